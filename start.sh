@@ -1,0 +1,16 @@
+#!/usr/bin/env bash
+# Starts the program with what it needs from stubs/: the database replacement and the Office
+# stand-ins on PATH. Without a display it runs under xvfb-run. Arguments go to the program, e.g.
+# ./start.sh "ondoc::?funktion=showdoc&id=OD00000001"
+set -e
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+mkdir -p .data
+dotnet build src/OnDoc.csproj -v q -nologo
+stubs/SqlServer/db.sh start
+export PATH="$PWD/stubs/bin:$PATH"
+if [ -n "$DISPLAY" ]; then
+    exec mono src/bin/Debug/net48/OnDoc.exe "$@"
+else
+    exec xvfb-run -a mono src/bin/Debug/net48/OnDoc.exe "$@"
+fi

@@ -1,0 +1,23 @@
+#!/usr/bin/env bash
+# Builds the program, the stand-ins and the tests, loads the database replacement afresh and runs
+# all tests under Xvfb. The last line of the run says: N passed, N failed.
+set -e
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+mkdir -p .data
+dotnet build tests/OnDoc.Tests/OnDoc.Tests.csproj -v q -nologo
+stubs/SqlServer/db.sh reload
+packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
+set +e
+xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+    tests/OnDoc.Tests/bin/Debug/net48/OnDoc.Tests.dll -parallel none -xml .data/results.xml
+status=$?
+python3 - <<'PY'
+import xml.etree.ElementTree as ET
+try:
+    a = [x.attrib for x in ET.parse('.data/results.xml').getroot().iter('assembly')]
+    print("%d passed, %d failed" % (sum(int(x['passed']) for x in a), sum(int(x['failed']) + int(x['errors']) for x in a)))
+except Exception:
+    print("0 passed, 1 failed")
+PY
+exit $status
