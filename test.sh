@@ -1,12 +1,15 @@
 #!/usr/bin/env bash
-# Builds the program, the stand-ins and the tests, loads the database replacement afresh and runs
-# all tests under Xvfb. The last line of the run says: N passed, N failed.
+# Builds the program, the stand-ins and the tests, loads the database replacement afresh, starts
+# the REST replacement and runs all tests under Xvfb with the Office stand-ins on PATH (they log
+# to .data/office.log, printing goes to .data/printer). The last line says: N passed, N failed.
 set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-mkdir -p .data
+mkdir -p .data/printer
 dotnet build tests/OnDoc.Tests/OnDoc.Tests.csproj -v q -nologo
 stubs/SqlServer/db.sh reload
+stubs/RestApi/rest.sh start
+export PATH="$PWD/stubs/bin:$PATH" ONDOC_OFFICE_LOG="$PWD/.data/office.log" ONDOC_PRINTER="$PWD/.data/printer"
 packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
 set +e
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \

@@ -357,3 +357,13 @@ CREATE TABLE OnDoc_Admin_VorlagenSync (
     synchronisiert_am DATETIME NULL,
     status VARCHAR(50) NOT NULL DEFAULT ''
 );
+
+-- Named grid layouts (TableHelper.FormatTable): the columns shown, their captions and widths.
+CREATE TABLE OnDoc_Gridlayout (
+    id INT AUTO_INCREMENT PRIMARY KEY,
+    layout VARCHAR(50) NOT NULL,
+    spalte VARCHAR(50) NOT NULL,
+    caption VARCHAR(100) NOT NULL DEFAULT '',
+    breite INT NOT NULL DEFAULT 0,
+    reihenfolge INT NOT NULL DEFAULT 0
+);

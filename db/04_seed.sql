@@ -73,7 +73,7 @@ INSERT INTO Vorlagenfeldregel (vorlagenfeldregelnr, dokumenttypnr, bezeichnung, 
 INSERT INTO dokument (dokumentid, dokumenttypnr, nrpar00, bezeichnung, dokumentdatum, erstellt_am, ersteller, mutiertam, mutierer, verantwortlich, zustaendig, teamnr, status, unterschriftlinks, unterschriftrechts, toApprove, approved, approval1, approval2, bearbeitung_zwingend, faksimile, signiert, zu_retournieren, termin) VALUES
  ('OD00000001', 1, 1000208, 'Offerte Zahlungsverkehr', '2026-12-01', '2026-12-01 09:00', 1, '2026-12-01 09:00', 1, 1, 1, 1, 2, 1, 2, 0, 0, 0, 0, 0, 0, 0, 0, NULL),
  ('OD00000002', 2, 1000208, 'Zinskalkulation', '2026-12-02', '2026-12-02 10:00', 1, '2026-12-02 10:00', 1, 1, 1, 1, 1, 1, 2, 0, 0, 0, 0, 0, 0, 0, 0, NULL),
- ('OD00000003', 3, 1000300, 'Formular Kontoeröffnung', '2026-12-03', '2026-12-03 11:00', 1, '2026-12-03 11:00', 1, 1, 1, 1, 2, 1, 2, 0, 0, 0, 0, 0, 0, 0, 0, NULL),
+ ('OD00000003', 3, 1000300, 'Formular Kontoeröffnung', '2026-12-03', '2026-12-03 11:00', 1, '2026-12-03 11:00', 3, 1, 1, 1, 2, 1, 2, 0, 0, 0, 0, 0, 0, 0, 0, NULL),
  ('OD00000004', 1, 1000300, 'Kreditbestätigung', '2026-12-04', '2026-12-04 08:30', 2, '2026-12-04 08:30', 2, 1, 1, 1, 2, 2, 1, 1, 0, 0, 0, 0, 1, 0, 0, NULL),
  ('OD00000005', 4, 1000208, 'Rahmenvertrag', '2026-12-05', '2026-12-05 14:00', 1, '2026-12-05 14:00', 1, 1, 1, 1, 2, 1, 2, 1, 1, 1, 1, 0, 1, 0, 1, '2026-12-31'),
  ('OD00000006', 1, 1000208, 'Bestätigung (archiviert)', '2026-11-20', '2026-11-20 09:00', 1, '2026-11-21 09:00', 1, 1, 1, 1, -2, 1, 2, 0, 0, 0, 0, 0, 0, 0, 0, NULL),
@@ -121,3 +121,30 @@ INSERT INTO OnDoc_QDF_Log (datum, mitarbeiternr, funktion, dokumentid, meldung) 
  ('2026-12-03 11:02', 1, 'Schnelldokument', 'OD00000003', 'Formular erstellt');
 INSERT INTO OnDoc_Admin_VorlagenSync (office_vorlagenr, bezeichnung, quelle, synchronisiert_am, status) VALUES
  (1, 'Brief', 'Vorlagenverwaltung', '2026-11-30 18:00', 'übernommen');
+
+INSERT INTO OnDoc_Gridlayout (layout, spalte, caption, breite, reihenfolge) VALUES
+ ('trefferliste_relaunch', 'fileext', '', 64, 1),
+ ('trefferliste_relaunch', 'dokumentid', 'Dokument-ID', 110, 2),
+ ('trefferliste_relaunch', 'Partner-Nr', 'Partner-Nr', 90, 3),
+ ('trefferliste_relaunch', 'Partner', 'Partner', 150, 4),
+ ('trefferliste_relaunch', 'DokBez', 'Bezeichnung', 220, 5),
+ ('trefferliste_relaunch', 'DokTyp', 'Dokumenttyp', 150, 6),
+ ('trefferliste_relaunch', 'Status', 'Status', 110, 7),
+ ('trefferliste_relaunch', 'Verantwortlich', 'Verantwortlich', 130, 8),
+ ('trefferliste_relaunch', 'Erstellt am', 'Erstellt am', 120, 9),
+ ('trefferliste_relaunch', 'Mutiert am', 'Mutiert am', 120, 10),
+ ('trefferliste_relaunch', 'Termin', 'Termin', 90, 11),
+ ('trefferliste_relaunch', 'Prüfung_Links', 'Prüfung links', 150, 12),
+ ('trefferliste_relaunch', 'Prüfung_Rechts', 'Prüfung rechts', 150, 13),
+ ('trefferliste_relaunch', 'aktion', 'Aktion', 140, 14),
+ ('trefferliste_relaunch', 'zu_retournieren', 'Retour', 60, 15),
+ ('view_dokumentpaket', 'fileext', '', 64, 1),
+ ('view_dokumentpaket', 'dokumentid', 'Dokument-ID', 110, 2),
+ ('view_dokumentpaket', 'DokBez', 'Bezeichnung', 220, 3),
+ ('view_dokumentpaket', 'DokTyp', 'Dokumenttyp', 150, 4),
+ ('view_dokumentpaket', 'Status', 'Status', 110, 5),
+ ('Partner', 'nrpar00', 'Kunden-Nr.', 90, 1),
+ ('Partner', 'bkpar00', 'Kurzbezeichnung', 200, 2),
+ ('Partner', 'ort', 'Ort', 120, 3),
+ ('Partner', 'saldiert', 'Saldiert', 60, 4),
+ ('Partner', 'Typ', '', 30, 5);

@@ -36,7 +36,7 @@ start() {
         --bind-address=127.0.0.1 --pid-file="$data/mysqld.pid" --lower-case-table-names=1 \
         --log-bin-trust-function-creators=1 --secure-file-priv="$root/db" \
         --character-set-server=utf8mb4 --collation-server=utf8mb4_general_ci \
-        --max-allowed-packet=64M --sql-mode=STRICT_TRANS_TABLES,ERROR_FOR_DIVISION_BY_ZERO,NO_ENGINE_SUBSTITUTION,NO_BACKSLASH_ESCAPES >"$root/.data/mariadb.log" 2>&1 &
+        --max-allowed-packet=64M --sql-mode=STRICT_TRANS_TABLES,ERROR_FOR_DIVISION_BY_ZERO,NO_ENGINE_SUBSTITUTION >"$root/.data/mariadb.log" 2>&1 &
     for i in $(seq 120); do
         client -e 'select 1' >/dev/null 2>&1 && break
         sleep 0.5
