@@ -1,11 +1,13 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 
 namespace OnDoc.Tests
 {
     /// <summary>
-    /// Reaches the controls a designer keeps private, as a person sees them on the screen.
+    /// Drives the screens as a person would: reaches the controls a designer keeps private,
+    /// invokes their handlers, and answers the modal dialogs and message boxes they open.
     /// </summary>
     internal static class Ui
     {
@@ -18,6 +20,51 @@ namespace OnDoc.Tests
                     return (T)field.GetValue(owner);
             }
             throw new MissingFieldException(owner.GetType().Name, name);
+        }
+
+        /// <summary>Calls a (private) handler or method, as its button or menu item would.</summary>
+        public static object Invoke(object owner, string method, params object[] args)
+        {
+            MethodInfo info = owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            try
+            {
+                return info.Invoke(owner, args.Length == 0 && info.GetParameters().Length == 2 ? new object[] { null, EventArgs.Empty } : args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Answers the next modal window: when a form of type T (a message box: T = Form and
+        /// the window's text containing <paramref name="title"/>) is shown, runs answer on it.
+        /// Returns the texts of the windows answered (a message box's message), for the test to
+        /// check.
+        /// </summary>
+        public static System.Collections.Generic.List<string> WhenShown<T>(Action<T> answer, string title = null) where T : Form
+        {
+            var seen = new System.Collections.Generic.List<string>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (title == null || f.Text.Contains(title)));
+                if (form == null)
+                    return;
+                timer.Stop();
+                timer.Dispose();
+                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                seen.Add(text != null ? (string)text.GetValue(form) : form.Text);
+                answer(form);
+            };
+            timer.Start();
+            return seen;
+        }
+
+        /// <summary>Answers the next message box with the given button.</summary>
+        public static System.Collections.Generic.List<string> Answer(DialogResult result, string title = "")
+        {
+            return WhenShown<Form>(f => f.DialogResult = result, title);
         }
 
         /// <summary>A path in the checkout (tests run in their bin folder).</summary>
