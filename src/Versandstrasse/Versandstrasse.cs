@@ -20,7 +20,7 @@ namespace OnDoc.Versandstrasse
     {
         public serienbrief sb;
         private readonly List<Versandpaket> pakete;
-        private readonly string outbox = ConfigurationManager.AppSettings["versandstrasse_outbox"] ?? AppParams.tempdir + "versandstrasse/";
+        private readonly string outbox = ConfigurationManager.AppSettings["versandstrasse_outbox"];
         private Versandpaket paket;
 
         public Versandstrasse(List<Versandpaket> pakete)
