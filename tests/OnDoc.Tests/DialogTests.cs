@@ -116,5 +116,42 @@ namespace OnDoc.Tests
             string body = Encoding.UTF8.GetString(Convert.FromBase64String(eml.Split(new[] { "\r\n\r\n", "\n\n" }, 2, StringSplitOptions.None)[1]));
             Assert.Contains("<a href=ondoc::?funktion=showdoc&id=OD00000001>", body);
         }
+
+        [Fact]
+        public void DocumentsMoveToAnotherCustomerOfTheirKindOnly()
+        {
+            AppParams.CurrentMitarbeiter = 1;
+            var db = new DB(AppParams.connectionstring);
+            string[] ids = { db.copydoc("OD00000002", 1), db.copydoc("OD00000002", 1), db.copydoc("OD00000002", 1) };
+            var pu = new PartnerUmteilung();
+            foreach (string id in ids.Take(2))
+                pu.doks.Add(new PartnerUmteilung.dokument { partnernr = "1000208", dokumenttyp = "Kalkulation", dokumentid = id });
+            pu.Show();
+            Ui.WhenShown<UIControls.Partnersuche>(f =>
+            {
+                Ui.Get<TextBox>(f, "txtKurzname").Text = "Beispiel";
+                Ui.Invoke(f, "btnsuche_Click");
+                if (f.DialogResult != DialogResult.OK) f.Close();
+            });
+            Ui.Invoke(pu, "btnsuche_Click");
+            Ui.Invoke(pu, "btnok_Click");
+            pu.Close();
+            Assert.Equal(new[] { 1000300, 1000300, 1000208 }, ids.Select(id => Convert.ToInt32(Rows("select nrpar00 from dokument where dokumentid='" + id + "'").Rows[0][0])));
+            DataRow log = Rows("select aktion, meldung from OnDoc_DocLog where dokumentid='" + ids[1] + "' order by id desc").Rows[0];
+            Assert.Equal("Kunde umgeteilt", log["aktion"]);
+            Assert.Equal("Umgeteilt von 1000208 Muster AG zu 1000300 Beispiel GmbH", log["meldung"]);
+        }
+
+        [Fact]
+        public void NativeTemplateShownInTheDetails()
+        {
+            AppParams.CurrentMitarbeiter = 1;
+            var nv = new NativVorlagen();
+            nv.Show();
+            var detail = Ui.Get<UIControls.DokTypDetail>(nv, "dokTypDetail1");
+            Assert.Equal(6, detail.dokumenttypnr);
+            Assert.Equal("Notiz (Einzeldokument)", ((DataTable)Ui.Get<SfDataGrid>(detail, "sfDataGrid1").DataSource).Rows[1][1]);
+            nv.Close();
+        }
     }
 }
