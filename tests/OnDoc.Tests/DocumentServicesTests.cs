@@ -15,7 +15,7 @@ namespace OnDoc.Tests
 {
     public class DocumentServicesTests
     {
-        private static string Bookmark(string base64, string name)
+        internal static string Bookmark(string base64, string name)
         {
             string file = AppParams.tempdir + Guid.NewGuid() + ".docx";
             File.WriteAllBytes(file, Convert.FromBase64String(base64));

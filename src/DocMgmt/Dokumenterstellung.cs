@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using OnDoc.Klassen;
 namespace OnDoc.DocMgmt
 {
-    public partial class FrmDokumenterstellung : Syncfusion.WinForms.Controls.SfForm
+    public partial class Dokumenterstellung : Syncfusion.WinForms.Controls.SfForm
     {
-        public FrmDokumenterstellung()
+        public Dokumenterstellung()
         {
             InitializeComponent();
         }
@@ -18,11 +18,24 @@ namespace OnDoc.DocMgmt
         /// A value of zero means "not supplied". Load then skips the matching header or profile
         /// lookup.
         /// </summary>
-        int partnernr = 0;
+        public int partnernr = 0;
         int profilnr = 0;
         int dokumenttypnr = 0;
 
-        public FrmDokumenterstellung(int PartnerNr, int Dokumenttpynr, int Profilnr)
+        /// <summary>
+        /// What the caller does next: 0 nothing, release the lock (also on cancel), 1 open,
+        /// 3 and 5 nothing, 4 archive, 6 this form opened filename itself.
+        /// </summary>
+        public int DocFunction = 0;
+        public string dokumentid = "";
+        public bool interop = false;
+        public bool runmacros = false;
+        public string filename = "";
+
+        /// <summary>The row of the existing document the form was opened for, else null.</summary>
+        DataRow dokument;
+
+        public Dokumenterstellung(int PartnerNr, int Dokumenttpynr, int Profilnr)
         {
             partnernr = PartnerNr;
             dokumenttypnr = Dokumenttpynr;
@@ -30,7 +43,24 @@ namespace OnDoc.DocMgmt
             InitializeComponent();
         }
 
-        private void FrmDokumenterstellung_Load(object sender, EventArgs e)
+        /// <summary>
+        /// Opens the form for an existing document: its values are shown and the radio buttons
+        /// choose the follow-up instead of a generation.
+        /// </summary>
+        public Dokumenterstellung(string dokumentid)
+        {
+            this.dokumentid = dokumentid;
+            Database.DB db = new Database.DB(AppParams.connectionstring);
+            db.add_parameter("@dokumentid", dokumentid);
+            db.Get_Tabledata("select * from dokument where dokumentid=@dokumentid");
+            dokument = db.dsdaten.Tables[0].Rows[0];
+            partnernr = Convert.ToInt32(dokument["nrpar00"]);
+            dokumenttypnr = Convert.ToInt32(dokument["dokumenttypnr"]);
+            InitializeComponent();
+            sfButton2.Text = "Ausführen";
+        }
+
+        private void Dokumenterstellung_Load(object sender, EventArgs e)
         {
             //Load combobox data
 
@@ -160,6 +190,19 @@ namespace OnDoc.DocMgmt
             // after that line. Setting index 0 throws if the procedure returns no team.
             Refresh_Team();
             cbboxteam.SelectedIndex = 0;
+            if (dokument != null)
+            {
+                txtbezeichnung.Text = dokument["bezeichnung"].ToString();
+                DateDokumentDatum.Value = dokument["dokumentdatum"] as DateTime? ?? DateTime.Today;
+                cbboxpostzustellung.SelectedValue = dokument["postzustellung"];
+                cbboxstatus.SelectedValue = dokument["status"];
+                cbboxverantwortlich.SelectedValue = dokument["verantwortlich"];
+                cbboxzustaendigmitarbeiter.SelectedValue = dokument["zustaendig"];
+                cbboxunterschriftlinks.SelectedValue = dokument["unterschriftlinks"];
+                cbboxunterschriftrechts.SelectedValue = dokument["unterschriftrechts"];
+                cbboxteam.SelectedValue = dokument["teamnr"];
+                cbdigitaleunterschrfiten.Checked = Convert.ToBoolean(dokument["faksimile"]);
+            }
         }
 
         /// <summary>
@@ -219,13 +262,34 @@ namespace OnDoc.DocMgmt
         }
 
         /// <summary>
-        /// This collects the form values and generates the document, then saves or opens it
-        /// according to the chosen usage. Any combo box without a selection throws on
-        /// SelectedValue.ToString().
+        /// For an existing document this carries out the chosen follow-up: "als PDF speichern"
+        /// stores the document as PDF here, the others are left to the caller.
         /// </summary>
         private void sfButton2_Click(object sender, EventArgs e)
         {
-            OnDoc.Model.clsDocData docdata = new Model.clsDocData();
+            if (dokument == null)
+            {
+                Dokument_Erstellen(true);
+                return;
+            }
+            if (rbasPDF.Checked)
+            {
+                filename = AppParams.tempdir + dokumentid + ".pdf";
+                File.WriteAllBytes(filename, Convert.FromBase64String(new DOCGEN.DocGet(AppParams.connectionstring).GetDocAsPDF(dokumentid).dokument));
+                new Database.DB(AppParams.connectionstring).Save_To_DB(dokumentid, filename, "", AppParams.CurrentMitarbeiter);
+            }
+            DocFunction = rbDokumentbearbeiten.Checked ? 1 : rbasPDFarchivieren.Checked ? 4 : 0;
+            Close();
+        }
+
+        /// <summary>
+        /// This collects the form values and generates the document, then saves or opens it
+        /// according to the chosen usage. Any combo box without a selection throws on
+        /// SelectedValue.ToString(). Without showdocument nothing is opened.
+        /// </summary>
+        public void Dokument_Erstellen(bool showdocument)
+        {
+            Model.clsDocData docdata = new Model.clsDocData();
 
             docdata.PartnerNr = partnernr.ToString();
             docdata.UseEDOKA_Values = "True";
@@ -251,7 +315,7 @@ namespace OnDoc.DocMgmt
             docdata.Bezeichnung = txtbezeichnung.Text;
             docdata.UseEDOKA_Values = "True";
 
-            if (rbasPDFarchivieren.Checked)
+            if (rbasPDFarchivieren.Checked || rbasPDF.Checked)
             {
                 docdata.Result_as_PDF = "True";
             }
@@ -271,7 +335,7 @@ namespace OnDoc.DocMgmt
             DOCGEN.DocGen gen = new DOCGEN.DocGen(Klassen.AppParams.connectionstring);
             // The new document id is generated first. An empty id stops the process and keeps the
             // form open.
-            string dokumentid = gen.GenDocID(docdata);
+            dokumentid = gen.GenDocID(docdata);
 
             docdata.Dokumentid = dokumentid;
             if (dokumentid != "")
@@ -286,7 +350,7 @@ namespace OnDoc.DocMgmt
                     db.Get_Tabledata("sp_get_barcodetype_and_value", true, false, null);
                     // The barcode content is the second column of the first row the procedure
                     // returns.
-                    docdata.barcode_content = db.daten.Tables[0].Rows[0][1].ToString();
+                    docdata.barcode_content = db.dsdaten.Tables[0].Rows[0][1].ToString();
                     db = null;
                 }
                 DOCGEN.Generator.DocGenerator_from_EDOKA gen_doc = new DOCGEN.Generator.DocGenerator_from_EDOKA(AppParams.connectionstring,
@@ -310,21 +374,27 @@ namespace OnDoc.DocMgmt
                     Database.DB db = new Database.DB(AppParams.connectionstring);
                     db.Save_To_DB(docdata.Dokumentid,newfname,"",0);
                     db = null;
-                    // The path is quoted so folders containing spaces reach Word as one argument.
-                    System.Diagnostics.Process.Start("winword.exe", "\"" + newfname + "\"");
-                    // This registers the file and document id so the edited file can be tracked
-                    // while Word has it open.
-                    OnDoc.Klassen.clsProcessWatch.AddToList(docdata.Dokumentid,newfname, "Word");
+                    filename = newfname;
+                    DocFunction = 3;
+                    if (showdocument)
+                    {
+                        // The path is quoted so folders containing spaces reach Word as one
+                        // argument. The caller registers the file with the process watch.
+                        System.Diagnostics.Process.Start("winword.exe", "\"" + newfname + "\"");
+                        DocFunction = 6;
+                    }
                 }
-                if (rbasPDFarchivieren.Checked)
+                if (rbasPDFarchivieren.Checked || rbasPDF.Checked)
                 {
-                    // Result_as_PDF was set for this option, so the file gets a pdf extension
+                    // Result_as_PDF was set for these options, so the file gets a pdf extension
                     // whatever the generator reported.
                     result.extension = "pdf";
                     string newfname = AppParams.tempdir  + dokumentid + "." + result.extension;
                     File.WriteAllBytes(newfname, Convert.FromBase64String(result.dokument));
                     Database.DB db = new Database.DB(AppParams.connectionstring);
                     db.Save_To_DB(docdata.Dokumentid, newfname, "", 0);
+                    filename = newfname;
+                    DocFunction = rbasPDF.Checked ? 3 : 4;
                 }
                 if (rbEditlater.Checked)
                 {
@@ -333,6 +403,8 @@ namespace OnDoc.DocMgmt
                     Database.DB db = new Database.DB(AppParams.connectionstring);
                     db.Save_To_DB(docdata.Dokumentid, newfname, "", 0);
                     db = null;
+                    filename = newfname;
+                    DocFunction = 5;
                 }
 
                 // The form closes only when an id was generated.

@@ -1,6 +1,6 @@
 namespace OnDoc.DocMgmt
 {
-    partial class FrmDokumenterstellung
+    partial class Dokumenterstellung
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -15,7 +15,7 @@ namespace OnDoc.DocMgmt
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FrmDokumenterstellung));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Dokumenterstellung));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
@@ -539,7 +539,7 @@ namespace OnDoc.DocMgmt
             this.sfButton1.Size = new System.Drawing.Size(47, 28);
             this.sfButton1.TabIndex = 2;
             // 
-            // FrmDokumenterstellung
+            // Dokumenterstellung
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -557,11 +557,11 @@ namespace OnDoc.DocMgmt
             this.Controls.Add(this.lblVerantwortlich);
             this.Controls.Add(this.cbboxstatus);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-            this.Name = "FrmDokumenterstellung";
+            this.Name = "Dokumenterstellung";
             this.Style.MdiChild.IconHorizontalAlignment = System.Windows.Forms.HorizontalAlignment.Center;
             this.Style.MdiChild.IconVerticalAlignment = System.Windows.Forms.VisualStyles.VerticalAlignment.Center;
             this.Text = "Dokumenterstellung";
-            this.Load += new System.EventHandler(this.FrmDokumenterstellung_Load);
+            this.Load += new System.EventHandler(this.Dokumenterstellung_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox4.ResumeLayout(false);
