@@ -36,9 +36,11 @@ namespace DOCGEN.Generator
         /// <summary>
         /// The generated document (as PDF when docdata.Result_as_PDF is "True"). nurVorlage gives
         /// the template unfilled, partnernr other than 0 fills it for that partner instead of
-        /// docdata's, mitUnterschriften signs it at once.
+        /// docdata's, mitUnterschriften signs it at once. vorlage64 (base64) replaces the type's
+        /// template, platzhalter gives further bookmarks their values.
         /// </summary>
-        public clsdok Generate_Doc_EDOKA(string dokumentid, ref clsDocData docdata, bool nurVorlage, int partnernr, bool mitUnterschriften)
+        public clsdok Generate_Doc_EDOKA(string dokumentid, ref clsDocData docdata, bool nurVorlage, int partnernr, bool mitUnterschriften,
+            string vorlage64 = null, Dictionary<string, string> platzhalter = null)
         {
             var db = new DB(connectionstring);
             db.add_parameter("@dokumenttypnr", docdata.DokumenttypNr);
@@ -46,7 +48,7 @@ namespace DOCGEN.Generator
                 + "inner join office_vorlage v on v.office_vorlagenr=t.office_vorlagenr where t.dokumenttypnr=@dokumenttypnr");
             DataRow vorlage = db.dsdaten.Tables[0].Rows[0];
             string extension = vorlage["extension"].ToString();
-            string dokument = vorlage["vorlage"].ToString();
+            string dokument = vorlage64 ?? vorlage["vorlage"].ToString();
 
             if (!nurVorlage && vorlage["apptype"].ToString() == "WORD")
             {
@@ -54,7 +56,10 @@ namespace DOCGEN.Generator
                 File.WriteAllBytes(filename, Convert.FromBase64String(dokument));
                 var word = new Word.Application();
                 Word.Document doc = word.Documents.Open(filename);
-                foreach (KeyValuePair<string, string> feld in Feldwerte(dokumentid, docdata, partnernr != 0 ? partnernr.ToString() : docdata.PartnerNr, mitUnterschriften))
+                Dictionary<string, string> werte = Feldwerte(dokumentid, docdata, partnernr != 0 ? partnernr.ToString() : docdata.PartnerNr, mitUnterschriften);
+                foreach (KeyValuePair<string, string> feld in platzhalter ?? new Dictionary<string, string>())
+                    werte[feld.Key] = feld.Value;
+                foreach (KeyValuePair<string, string> feld in werte)
                 {
                     if (doc.Bookmarks.Exists(feld.Key))
                         doc.Bookmarks[feld.Key].Range.Text = feld.Value;

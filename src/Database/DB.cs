@@ -259,14 +259,14 @@ namespace Database
         }
 
         /// <summary>
-        /// The template of a mail-merge letter: left in dsdaten row 0 as base64 and written to a
-        /// file in tempdir, whose name is returned.
+        /// The template of a mail-merge letter (its own, else its type's): left in dsdaten row 0 as
+        /// base64 and written to a file in tempdir, whose name is returned.
         /// </summary>
         public string get_sb_vorlage(int serienbriefnr, string tempdir)
         {
             clear_parameter();
             add_parameter("@serienbriefnr", serienbriefnr);
-            Get_Tabledata("select dbo.BinaryToBase64(v.vorlage) as vorlage, v.extension from edex_sb_serienbrief s "
+            Get_Tabledata("select dbo.BinaryToBase64(isnull(s.vorlage, v.vorlage)) as vorlage, v.extension from edex_sb_serienbrief s "
                 + "inner join dokumenttyp t on t.dokumenttypnr=s.dokumenttypnr inner join office_vorlage v on v.office_vorlagenr=t.office_vorlagenr "
                 + "where s.serienbriefnr=@serienbriefnr");
             clear_parameter();

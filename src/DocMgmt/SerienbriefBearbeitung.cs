@@ -223,6 +223,48 @@ namespace OnDoc.DocMgmt
             }
             return UsedFelder;
         }
+
+        /// <summary>
+        /// The bookmarks and fields of the open template, each with the standard field it shows:
+        /// found by its name, a TMSB_n placeholder by its text.
+        /// </summary>
+        public void get_usedfelder(ref DataTable usedfelder)
+        {
+            usedfelder = new DataTable();
+            foreach (string spalte in new[] { "Regelnr", "Bezeichnung", "Feldname", "beginntextmarke", "endetextmarke" })
+            {
+                usedfelder.Columns.Add(spalte);
+            }
+            foreach (Bookmark tm in doc.Bookmarks)
+            {
+                string text = tm.Name.StartsWith("TMSB") ? tm.Range.Text : null;
+                DataRow regel = text != null ? regel_suchen("Bezeichnung", text) : regel_suchen("Feldname", tm.Name);
+                usedfelder.Rows.Add(regel?[0] ?? 0, text ?? regel?[1], "", tm.Name, "");
+            }
+            foreach (Field feld in doc.Fields)
+            {
+                string name = feld.Code.Text.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).FirstOrDefault() ?? "";
+                DataRow regel = regel_suchen("Feldname", name);
+                usedfelder.Rows.Add(regel?[0] ?? 0, regel?[1] ?? name, name, "", "");
+            }
+        }
+
+        private DataRow regel_suchen(string spalte, string wert)
+        {
+            return StdFelder.Select(spalte + "='" + wert.Replace("'", "''") + "'").FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Inserts the placeholder text row[1] at the cursor as bookmark row[3] and saves the
+        /// template.
+        /// </summary>
+        public void insert_tm(ref DataRow row)
+        {
+            Range bereich = word.Selection.Range;
+            bereich.Text = row[1].ToString();
+            word.ActiveDocument.Bookmarks.Add(row[3].ToString(), bereich);
+            word.ActiveDocument.Save();
+        }
         //prüft, ob Gridinhalt leer ist
         public bool grid_empty(ref SfDataGrid grid)
         {
