@@ -37,7 +37,7 @@ namespace OnDoc.Tests
         }
 
         /// <summary>
-        /// Answers the next modal window: when a form of type T (a message box: T = Form and
+        /// Answers the next modal window: when a dialog of type T (a message box: T = Form and
         /// the window's text containing <paramref name="title"/>) is shown, runs answer on it.
         /// Returns the texts of the windows answered (a message box's message), for the test to
         /// check.
@@ -48,7 +48,7 @@ namespace OnDoc.Tests
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (title == null || f.Text.Contains(title)));
+                T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible && f.Modal && (title == null || f.Text.Contains(title)));
                 if (form == null)
                     return;
                 timer.Stop();
