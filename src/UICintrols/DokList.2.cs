@@ -205,7 +205,7 @@ namespace OnDoc.UICintrols
         /// Holt einen Dokumentobjekt ab.
         /// </summary>
         /// <returns></returns>
-        private Model.clsdok GetDoc(bool AsPDF)
+        private Model.clsdok GetDoc(bool AsPDF = false)
         {
             // Starts from an empty document, so callers always get a non-null object, even when no
             // row is selected.
@@ -272,7 +272,7 @@ namespace OnDoc.UICintrols
         /// <param name="dok">Dokument als model.clsdok</param>
         /// <param name="editdoc">Dokument soll editiert werden - in diesem Falle wird es in die clsProcessWatch aufgenommen</param>
         /// <param name="interop">Word, Excel... wird zusammen mit Visual Studio Tools for Office geöffnet</param>
-        private void OpenDoc(Model.clsdok dok, bool editdoc, bool interop = false, bool runmacros = false)
+        private void OpenDoc(Model.clsdok dok, bool editdoc = false, bool interop = false, bool runmacros = false)
         {
             // Only the first letter of the extension is checked: D selects Word, X selects Excel,
             // P selects PDF. An empty extension throws here, and any other letter does nothing.
