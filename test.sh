@@ -6,6 +6,7 @@ set -e
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 mkdir -p .data/printer
+rm -f .data/office.log
 dotnet build tests/OnDoc.Tests/OnDoc.Tests.csproj -v q -nologo
 stubs/SqlServer/db.sh reload
 stubs/RestApi/rest.sh start

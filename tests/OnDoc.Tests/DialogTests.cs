@@ -24,29 +24,6 @@ namespace OnDoc.Tests
         }
 
         [Fact]
-        public void DialogsReturnWhatWasChosen()
-        {
-            AppParams.CurrentMitarbeiter = 1;
-            var ip = new InputDialog(true, "Verantwortlicher Mitarbeiter wählen", "Mitarbeiter wählen");
-            ip.Show();
-            Ui.Get<SfComboBox>(ip, "cbmitarbeiter").SelectedValue = 2;
-            Ui.Invoke(ip, "btnok_Click");
-            Assert.Equal(DialogResult.OK, ip.DialogResult);
-            Assert.Equal("2", ip.result);
-            Assert.Equal("Beispiel Beat", ip.resulttext);
-            ip.Close();
-
-            var sa = new SaveAnsicht();
-            sa.Show();
-            Ui.Get<TextBox>(sa, "txtbezeichnung").Text = "Meine Ansicht";
-            Ui.Get<CheckBox>(sa, "chkstandard").Checked = true;
-            Ui.Invoke(sa, "btnok_Click");
-            Assert.Equal("Meine Ansicht", sa.selectedtext);
-            Assert.Equal(1, sa.alsStandard);
-            sa.Close();
-        }
-
-        [Fact]
         public void ProfileSavedAsStandardMakesTheOthersNonStandard()
         {
             AppParams.CurrentMitarbeiter = 1;

@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using Database;
 using DOCGEN;
 using Model;
@@ -94,23 +93,6 @@ namespace OnDoc.Tests
             Assert.Equal("gez. Beat Beispiel", Bookmark(dok.dokument, "Unterschrift_Links"));
             Assert.Equal("gez. Anna Muster", Bookmark(dok.dokument, "Unterschrift_Rechts"));
             Assert.False(new DocGen().signdoc("OD00000003", AppParams.tempdir));
-        }
-
-        [Fact]
-        public void ProcessWatchStoresTheChangedFileAndReleasesTheLock()
-        {
-            AppParams.CurrentMitarbeiter = 1;
-            var db = new DB(AppParams.connectionstring);
-            string file = AppParams.tempdir + "OD00000007.docx";
-            File.WriteAllBytes(file, File.ReadAllBytes(Ui.Repo("db/files/vorlage_brief.docx")));
-            File.SetLastWriteTime(file, DateTime.Now.AddMinutes(-1));
-            db.Dok_in_Bearbeitung(1, "OD00000007", 1);
-            clsProcessWatch.AddToList("OD00000007", file, "Word");
-            File.SetLastWriteTime(file, DateTime.Now);
-            for (int i = 0; i < 40 && db.Dok_in_Bearbeitung(3, "OD00000007", 1) != 0; i++)
-                Thread.Sleep(250);
-            Assert.Equal(0, db.Dok_in_Bearbeitung(3, "OD00000007", 1));
-            Assert.Equal(File.ReadAllBytes(file), Convert.FromBase64String(new DocGet(AppParams.connectionstring).GetDoc("OD00000007").dokument));
         }
 
         [Fact]

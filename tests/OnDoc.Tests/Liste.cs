@@ -19,16 +19,23 @@ namespace OnDoc.Tests
         /// <summary>Closes the window an earlier test opened, so that it no longer listens.</summary>
         public static DokList Start(int mitarbeiternr, params string[] args)
         {
-            if (offen != null)
-            {
-                BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(Ui.Get<DokList>(offen, "dokList1"));
-                offen.Close();
-            }
+            Schliessen();
             typeof(Program).GetMethod("Anmelden", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "mitarbeiternr", mitarbeiternr.ToString() });
             offen = new frmMain(args);
             offen.Show();
             Ui.Pump();
             return Ui.Get<DokList>(offen, "dokList1");
+        }
+
+        /// <summary>For Dispose of a test class, so that no window is left listening for other classes' broadcasts.</summary>
+        public static void Schliessen()
+        {
+            if (offen != null)
+            {
+                BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(Ui.Get<DokList>(offen, "dokList1"));
+                offen.Close();
+                offen = null;
+            }
         }
 
         public static SfDataGrid Grid(DokList liste)
@@ -59,6 +66,16 @@ namespace OnDoc.Tests
         public static void Waehle(DokList liste, params string[] dokumentids)
         {
             Waehle(liste, dokumentids, 1);
+        }
+
+        /// <summary>Clicks the document's row, then double-clicks it.</summary>
+        public static void Doppelklick(DokList liste, string dokumentid)
+        {
+            Waehle(liste, dokumentid);
+            SfDataGrid grid = Grid(liste);
+            var klick = new System.Windows.Forms.DataGridViewCellMouseEventArgs(1, Dokumente(liste).IndexOf(dokumentid), 1, 1,
+                new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 2, 1, 1, 0));
+            typeof(SfDataGrid).GetMethod("TableCellMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { grid.TableControl, klick });
         }
     }
 }

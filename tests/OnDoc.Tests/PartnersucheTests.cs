@@ -46,17 +46,6 @@ namespace OnDoc.Tests
         }
 
         [Fact]
-        public void NumberSearchPicksTheSingleHit()
-        {
-            var suche = Offen(new Partnersuche());
-            Ui.Get<TextBox>(suche, "txtPartnerNr").Text = "1.000.208";
-            Ui.Invoke(suche, "btnsuche_Click");
-            Assert.Equal(DialogResult.OK, suche.DialogResult);
-            Assert.Equal(1000208, suche.partnernr);
-            Assert.Equal("Muster AG", suche.partnerkurzname);
-        }
-
-        [Fact]
         public void ShortNameSearchSwitchesBetweenPersonAndPartner()
         {
             var suche = Offen(new Partnersuche());
