@@ -869,9 +869,7 @@ namespace OnDoc.UICintrols
                     string dokumentid = currentitem["dokumentid"].ToString();
                     connection.Exec_SQL("Update dokument set verantwortlich=" + verantwortlich.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where dokumentid = '" + dokumentid.Replace("'", "''") + "'");
                     Logging.DocLog.Info("Verantwortung zugewiesen auf " + abfrage.result, "Doklist", dokumentid, selected_partnernr, "Verantwortung zugewiesen");
-                    // The notification uses selected_dokumentid, the row currently focused, not
-                    // the dokumentid of the loop, so every mail names the same document.
-                    mailer.sendmail(102, abfrage.result, "", "", selected_dokumentid, "", AppParams.CurrentMitarbeiter.ToString(), "");
+                    mailer.sendmail(102, abfrage.result, "", "", dokumentid, "", AppParams.CurrentMitarbeiter.ToString(), "");
                 }
                 connection = null;
                 refresh_dokumente();

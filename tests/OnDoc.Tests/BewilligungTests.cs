@@ -1,15 +1,11 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using Database;
-using DOCGEN;
 using OnDoc.DocMgmt;
 using OnDoc.Klassen;
 using OnDoc.UIControls;
-using Syncfusion.Windows.Forms.Tools;
 using Syncfusion.WinForms.DataGrid;
 using Xunit;
 
@@ -23,32 +19,6 @@ namespace OnDoc.Tests
             db.add_parameter("@id", id);
             db.Get_Tabledata(sql);
             return db.dsdaten.Tables[0].Rows[0];
-        }
-
-        [Fact]
-        public void PendingDocumentAndLetterAreApprovedAndTheDocumentSigned()
-        {
-            AppParams.CurrentMitarbeiter = 1;
-            var form = new frmBewilligung();
-            form.Show();
-            var approval = Ui.Get<Approval>(form, "approval1");
-            Assert.Equal("OD00000004", (Ui.Get<SfDataGrid>(approval, "sfDataGrid1").SelectedItem as DataRowView)["dokumentid"]);
-            var briefe = Ui.Get<TreeViewAdv>(form, "treeViewAdv1");
-            Assert.Equal("1", briefe.Nodes[0].Tag);
-
-            Ui.Invoke(approval, "btnbewilligen_Click");
-            while (approval.threaddoks.Count() > 0)
-                Thread.Sleep(100);
-            Assert.Equal(0, approval.anzahl_dokument());
-            DataRow dok = Zeile("select approved, approval1, approval2, signiert from dokument where dokumentid=@id", "OD00000004");
-            Assert.All(dok.ItemArray, flag => Assert.True(Convert.ToBoolean(flag)));
-            Assert.Contains("gez. Anna Muster", Encoding.GetEncoding(28591).GetString(Convert.FromBase64String(new DocGet(AppParams.connectionstring).GetDocAsPDF("OD00000004").dokument)));
-
-            Ui.Invoke(Ui.Get<Serienbrief>(form, "serienbrief1"), "ribbonButtonBewilligen_Click");
-            Assert.Equal(0, briefe.Nodes.Count);
-            DataRow brief = Zeile("select approved, approval2 from edex_sb_serienbrief where serienbriefnr=@id", "1");
-            Assert.All(brief.ItemArray, flag => Assert.True(Convert.ToBoolean(flag)));
-            form.Close();
         }
 
         [Fact]

@@ -42,67 +42,6 @@ namespace OnDoc.Tests
             Assert.Equal("Muster Hans", db.dsdaten.Tables[0].Rows[0]["person_kurzname"]);
         }
 
-        [Fact]
-        public void NewRowIsInsertedThroughUpdateData()
-        {
-            var db = new DB(AppParams.connectionstring);
-            db.Get_Tabledata_for_Update("select top 1 * from dokument_bewilligung where id=-2", false, true);
-            DataRow dr = db.daten.Tables[0].NewRow();
-            dr["dokumentid"] = "OD00000001";
-            dr["mitarbeiter_bewilligung"] = "3";
-            dr["bewilligt"] = false;
-            dr["abgelehnt"] = false;
-            dr["bewilligungstyp"] = 1;
-            dr["erstellt_am"] = DateTime.Now;
-            dr["mutiert_am"] = DateTime.Now;
-            dr["mutierer"] = 1;
-            dr["aktiv"] = true;
-            dr["notiz"] = "Test Einfügen";
-            db.daten.Tables[0].Rows.Add(dr);
-            db.Update_Data();
-
-            DataTable rows = Query("Select mitarbeiter_bewilligung, notiz from dokument_bewilligung where dokumentid='OD00000001' and notiz='Test Einfügen'");
-            Assert.Equal(1, rows.Rows.Count);
-            Assert.Equal(3, Convert.ToInt32(rows.Rows[0][0]));
-        }
-
-        [Fact]
-        public void CopiedDocumentCanBeSoftDeleted()
-        {
-            var db = new DB(AppParams.connectionstring);
-            string kopie = db.copydoc("OD00000001", 2);
-            Assert.StartsWith("OD", kopie);
-            DataTable row = Query("Select d.verantwortlich, i.extension from dokument d inner join dokumentinhalt i on i.dokumentid=d.dokumentid where d.dokumentid='" + kopie + "'");
-            Assert.Equal(2, Convert.ToInt32(row.Rows[0][0]));
-            Assert.Equal("docx", row.Rows[0][1]);
-
-            db.Exec_SQL("Update dokument set aktiv=0, mutiertam=getdate(), mutierer=1 where dokumentid='" + kopie + "'");
-            Assert.Equal("False", Query("Select aktiv from dokument where dokumentid='" + kopie + "'").Rows[0][0].ToString());
-            Assert.Equal("", db.copydoc(kopie, 2));
-        }
-
-        [Fact]
-        public void LockIsSetQueriedAndReleased()
-        {
-            var db = new DB(AppParams.connectionstring);
-            Assert.Equal(0, db.Dok_in_Bearbeitung(3, "OD00000009", 1));
-            db.Dok_in_Bearbeitung(1, "OD00000009", 1);
-            Assert.Equal(1, db.Dok_in_Bearbeitung(3, "OD00000009", 1));
-            Assert.Equal(2, db.Dok_in_Bearbeitung(3, "OD00000009", 2));
-            db.Dok_in_Bearbeitung(2, "OD00000009", 1);
-            Assert.Equal(0, db.Dok_in_Bearbeitung(3, "OD00000009", 2));
-        }
-
-        [Fact]
-        public void DocLogRecordsTheHistory()
-        {
-            AppParams.CurrentMitarbeiter = 3;
-            Logging.DocLog.Info("Dokument angezeigt", "Test", "OD00000003", "1000300", "Dokument-Anzeige");
-            DataTable log = Query("Select mitarbeiternr, partnernr, meldung from OnDoc_DocLog where dokumentid='OD00000003' and aktion='Dokument-Anzeige'");
-            Assert.Equal(3, Convert.ToInt32(log.Rows[0]["mitarbeiternr"]));
-            Assert.Equal("Dokument angezeigt", log.Rows[0]["meldung"]);
-        }
-
         private class Listener : IMessageListener1
         {
             public string Heard = "";

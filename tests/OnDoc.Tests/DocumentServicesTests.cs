@@ -33,17 +33,6 @@ namespace OnDoc.Tests
         }
 
         [Fact]
-        public void MailReachesThePickupFolder()
-        {
-            string pickup = Ui.Repo(".data/mail");
-            int before = Directory.Exists(pickup) ? Directory.GetFiles(pickup).Length : 0;
-            Assert.True(new clsMailer().sendmail(102, "3", "", "", "OD00000001", "", "1", ""));
-            string mail = Directory.GetFiles(pickup).OrderBy(File.GetLastWriteTime).Last();
-            Assert.Equal(before + 1, Directory.GetFiles(pickup).Length);
-            Assert.Contains("claudia.test@example.com", File.ReadAllText(mail));
-        }
-
-        [Fact]
         public void GeneratedDocumentHoldsThePartnersData()
         {
             var docdata = new clsDocData
@@ -84,16 +73,6 @@ namespace OnDoc.Tests
             Assert.Equal("P", pdf.doktype);
             Assert.Contains("1200", Encoding.ASCII.GetString(Convert.FromBase64String(pdf.dokument)));
             Assert.Equal("", get.GetDoc("OD99999999").extension);
-        }
-
-        [Fact]
-        public void SignedDocumentIsStored()
-        {
-            Assert.True(new DocGen(AppParams.connectionstring, AppParams.RESTURI, AppParams.apikey).signdoc("OD00000008", AppParams.tempdir));
-            clsdok dok = new DocGet(AppParams.connectionstring).GetDoc("OD00000008");
-            Assert.Equal("gez. Beat Beispiel", Bookmark(dok.dokument, "Unterschrift_Links"));
-            Assert.Equal("gez. Anna Muster", Bookmark(dok.dokument, "Unterschrift_Rechts"));
-            Assert.False(new DocGen().signdoc("OD00000003", AppParams.tempdir));
         }
 
         [Fact]

@@ -19,16 +19,23 @@ namespace OnDoc.Tests
         /// <summary>Closes the window an earlier test opened, so that it no longer listens.</summary>
         public static DokList Start(int mitarbeiternr, params string[] args)
         {
-            if (offen != null)
-            {
-                BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(Ui.Get<DokList>(offen, "dokList1"));
-                offen.Close();
-            }
+            Schliessen();
             typeof(Program).GetMethod("Anmelden", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { "mitarbeiternr", mitarbeiternr.ToString() });
             offen = new frmMain(args);
             offen.Show();
             Ui.Pump();
             return Ui.Get<DokList>(offen, "dokList1");
+        }
+
+        /// <summary>For Dispose of a test class, so that no window is left listening for other classes' broadcasts.</summary>
+        public static void Schliessen()
+        {
+            if (offen != null)
+            {
+                BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(Ui.Get<DokList>(offen, "dokList1"));
+                offen.Close();
+                offen = null;
+            }
         }
 
         public static SfDataGrid Grid(DokList liste)

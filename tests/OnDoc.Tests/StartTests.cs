@@ -1,11 +1,17 @@
+using System;
 using System.Linq;
 using OnDoc.Klassen;
 using Xunit;
 
 namespace OnDoc.Tests
 {
-    public class StartTests
+    public class StartTests : IDisposable
     {
+        public void Dispose()
+        {
+            Liste.Schliessen();
+        }
+
         [Fact]
         public void ListOpensForTheEmployeeAndOnALinkedDocument()
         {
