@@ -685,7 +685,7 @@ namespace OnDoc.UICintrols
             // 
             // timer1
             // 
-            this.timer1.Interval = 300000;
+            this.timer1.Interval = 10000;
             this.timer1.Tick += this.timer1_Tick;
             // 
             // DokList
