@@ -3,25 +3,19 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using BroadcastListener.Classes;
-using BroadcastListener.Interfaces;
 using Database;
+using OnDoc.DocMgmt;
 using OnDoc.Klassen;
+using OnDoc.UICintrols;
 using OnDoc.UIControls.Administrator;
 using Syncfusion.WinForms.DataGrid;
 using Xunit;
 
 namespace OnDoc.Tests
 {
-    public class AdminTests : IMessageListener1
+    /// <summary>The administration ribbon of the list, as a sysadmin uses it.</summary>
+    public class AdminTests
     {
-        private SenderInfo heard;
-
-        public void OnListen(string message, SenderInfo sender)
-        {
-            heard = sender;
-        }
-
         private static string Wert(string sql)
         {
             var db = new DB(AppParams.connectionstring);
@@ -29,20 +23,23 @@ namespace OnDoc.Tests
             return string.Join(",", db.dsdaten.Tables[0].Select().Select(r => r[0]));
         }
 
-        private static T Open<T>(T form, string column, object value) where T : Form
+        /// <summary>Presses a button of the list's ribbon and returns the window it opened.</summary>
+        internal static T Knopf<T>(DokList liste, string button) where T : Form
         {
-            AppParams.CurrentMitarbeiter = 1;
-            form.Show();
+            Ui.Get<RibbonButton>(liste, button).PerformClick();
             Ui.Pump();
-            Select(form, column, value);
-            return form;
+            return Application.OpenForms.OfType<T>().Last();
+        }
+
+        private static DataTable Tabelle(Form form)
+        {
+            return (DataTable)Ui.Get<SfDataGrid>(form, "sfDataGrid1").DataSource;
         }
 
         private static void Select(Form form, string column, object value)
         {
             var grid = Ui.Get<SfDataGrid>(form, "sfDataGrid1");
-            var table = (DataTable)grid.DataSource;
-            grid.SelectedIndex = table.Rows.IndexOf(table.Select(column + "='" + value + "'")[0]);
+            grid.SelectedIndex = Tabelle(form).Rows.IndexOf(Tabelle(form).Select(column + "='" + value + "'")[0]);
         }
 
         private static DataRow Selected(Form form)
@@ -51,19 +48,31 @@ namespace OnDoc.Tests
         }
 
         [Fact]
-        public void TableEditorSavesEditsAndDeletesOnlyWhereAllowed()
+        public void TableEditorsShowTheirTablesAndDeleteOnlyWhereAllowed()
         {
+            var liste = Liste.Start(1);
             Assert.Throws<ArgumentException>(() => new TableEditor("mitarbeiter]; delete from [mitarbeiter", false));
+            foreach (var (button, table, loeschen) in new[] { ("RibbonButtonBerechtigungsgruppe", "Relaunch_Berechtigungsgruppe", false),
+                ("ribbonButtonVorlagenfeldregel", "Vorlagenfeldregel", true), ("ribbonbuttonedkverarbeitung", "OnDoc_EDK_Routing", true) })
+            {
+                var editor = Knopf<TableEditor>(liste, button);
+                Assert.Equal(table, editor.Text);
+                Assert.Equal(Wert("select count(*) from " + table), Tabelle(editor).Rows.Count.ToString());
+                Assert.Equal(loeschen, Ui.Get<Button>(editor, "btnloeschen").Enabled);
+                editor.Close();
+            }
 
-            var admins = Open(new TableEditor("ondoc_admin", false), "tgnummer", "TG001");
+            var admins = Knopf<TableEditor>(liste, "ribbonButtonSysadmins");
             Assert.False(Ui.Get<Button>(admins, "btnloeschen").Enabled);
+            Select(admins, "tgnummer", "TG001");
             Selected(admins)["bemerkung"] = "Hauptadministratorin";
             Ui.Invoke(admins, "btnspeichern_Click");
             admins.Close();
             Assert.Equal("Hauptadministratorin", Wert("select bemerkung from ondoc_admin where tgnummer='TG001'"));
 
             new DB(AppParams.connectionstring).Dok_in_Bearbeitung(1, "OD00000008", 2);
-            var sperren = Open(new TableEditor("DokInBearbeitung", true), "dokumentid", "OD00000008");
+            var sperren = Knopf<TableEditor>(liste, "ribbonButtonDokinBearbeitung");
+            Select(sperren, "dokumentid", "OD00000008");
             Ui.Invoke(sperren, "btnloeschen_Click");
             Ui.Invoke(sperren, "btnspeichern_Click");
             sperren.Close();
@@ -73,7 +82,8 @@ namespace OnDoc.Tests
         [Fact]
         public void VerbindungseditorSavesChangedLinks()
         {
-            var editor = Open(new Verbindungseditor("Relaunch_Berechtigungsgruppe", "Mitarbeiter", "Relaunch_Berechtigungsgruppe_Mitarbeiter"), "id", 2);
+            var editor = Knopf<Verbindungseditor>(Liste.Start(1), "ribbonButton2");
+            Select(editor, "id", 2);
             var mitarbeiter = (DataTable)Ui.Get<SfDataGrid>(editor, "sfDataGrid2").DataSource;
             Assert.Equal("False,False,True", string.Join(",", mitarbeiter.Select("", "mitarbeiternr").Select(r => r["verbunden"])));
             mitarbeiter.Select("mitarbeiternr=2")[0]["verbunden"] = true;
@@ -87,7 +97,8 @@ namespace OnDoc.Tests
         {
             var db = new DB(AppParams.connectionstring);
             db.Exec_SQL("insert into dokumenttyp (dokumenttypnr, bezeichnung, office_vorlagenr, aktiv) values (98, 'Admin-Test', 1, 0)");
-            var form = Open(new Dokumenttyp(), "dokumenttypnr", 98);
+            var form = Knopf<Dokumenttyp>(Liste.Start(1), "RibbonButtonDokumenttyp");
+            Select(form, "dokumenttypnr", 98);
             var vorlage = Ui.Get<ComboBox>(form, "cbvorlage");
             var erstellung = Ui.Get<ComboBox>(form, "cberstellung");
             Assert.Equal(1, vorlage.SelectedValue);
@@ -109,7 +120,8 @@ namespace OnDoc.Tests
         {
             var db = new DB(AppParams.connectionstring);
             db.Exec_SQL("insert into office_vorlage (office_vorlagenr, bezeichnung, apptype, extension, aktiv) values (99, 'Admin-Test', 'WORD', 'docx', 0)");
-            var form = Open(new OfficeVorlage(), "office_vorlagenr", 99);
+            var form = Knopf<OfficeVorlage>(Liste.Start(1), "RibbonButtonVorlagen");
+            Select(form, "office_vorlagenr", 99);
             string export = AppParams.tempdir + "admin_export.pdf";
             Ui.Get<OpenFileDialog>(form, "openFileDialog1").FileName = Ui.Repo("db/files/formular.pdf");
             Ui.Get<SaveFileDialog>(form, "saveFileDialog1").FileName = export;
@@ -126,36 +138,82 @@ namespace OnDoc.Tests
         }
 
         [Fact]
-        public void ReservationReleasedAndEdkLogNewestFirst()
+        public void NativeTemplatesShownInTheDetails()
+        {
+            var liste = Liste.Start(1);
+            foreach (string button in new[] { "ribbonButtonNativ", "ribbonButtonNativVorlagen" })
+            {
+                var nv = Knopf<Diverses.NativVorlagen>(liste, button);
+                var detail = Ui.Get<UIControls.DokTypDetail>(nv, "dokTypDetail1");
+                Assert.Equal(6, detail.dokumenttypnr);
+                Assert.Equal("Notiz (Einzeldokument)", ((DataTable)Ui.Get<SfDataGrid>(detail, "sfDataGrid1").DataSource).Rows[1][1]);
+                nv.Close();
+            }
+        }
+
+        [Fact]
+        public void ReservationReleasedAndLogsNewestFirst()
         {
             var db = new DB(AppParams.connectionstring);
             db.add_parameter("@dokumentid", "OD00000008");
             db.add_parameter("@mitarbeiter", "2");
             db.add_parameter("@fnkt", "1");
             db.Get_Tabledata("Ondoc_Handle_Versandstrasse_Reserved_Dokcuments", true);
-            var form = Open(new Admin_Taableeditor(), "dokumentid", "OD00000008");
+            var liste = Liste.Start(1);
+            var form = Knopf<Admin_Taableeditor>(liste, "rbbtnvsreserveddoks");
+            Select(form, "dokumentid", "OD00000008");
             Assert.Equal("Beispiel Beat", Selected(form)["Mitarbeiter"]);
             Ui.Invoke(form, "btnfreigeben_Click");
             form.Close();
             Assert.Equal("", Wert("select fnkt from versandstrasse_reserviert where dokumentid='OD00000008'"));
 
-            var log = Open(new edk_viewer(), "dokumentid", "OD00000005");
-            Assert.Equal(0, Ui.Get<SfDataGrid>(log, "sfDataGrid1").SelectedIndex);
-            log.Close();
+            var edk = Knopf<edk_viewer>(liste, "ribbonbuttonedklog");
+            Assert.Equal("OD00000005", Tabelle(edk).Rows[0]["dokumentid"]);
+            edk.Close();
+            var qdf = Knopf<Diverses.qdfLog>(liste, "ribbonbtnqdf");
+            Assert.Equal(Wert("select max(datum) from OnDoc_QDF_Log"), Tabelle(qdf).Rows[0]["datum"].ToString());
+            qdf.Close();
         }
 
         [Fact]
-        public void AdminDokErstellungCarriesTypeNumber()
+        public void TestGenerationCreatesADocumentOfTheChosenType()
         {
-            var form = new AdminDokTypGenerierung();
-            form.Show();
+            var liste = Liste.Start(1);
+            Ui.Get<RibbonPanel>(liste, "ribbonPanel3").PerformClick();
+            var form = Application.OpenForms.OfType<AdminDokTypGenerierung>().Last();
             Ui.Get<Syncfusion.WinForms.ListView.SfComboBox>(form, "cbdokumenttyp").SelectedValue = 4;
-            Factory.Broadcaster().AddListener(this);
+            string id = null;
+            Ui.WhenShown<Dokumenterstellung>(f =>
+            {
+                Ui.Get<RadioButton>(f, "rbEditlater").Checked = true;
+                Ui.Invoke(f, "sfButton2_Click");
+                id = f.dokumentid;
+            });
             Ui.Invoke(form, "btnerstellen_Click");
-            Factory.Broadcaster().RemoveListener(this);
             form.Close();
-            Assert.Equal("AdminDokErstellung", heard.SenderName);
-            Assert.Equal("4", heard.Details);
+            Assert.Equal("4", Wert("select dokumenttypnr from dokument where dokumentid='" + id + "'"));
+            Assert.Contains(id, Liste.Dokumente(liste));
+        }
+
+        [Fact]
+        public void BarcodesAndDemos()
+        {
+            var liste = Liste.Start(1);
+            Ui.Get<RibbonButton>(liste, "ribbonButtonBCK").PerformClick();
+            string[] bilder = Directory.GetFiles(AppParams.tempdir, "BCK_*.png");
+            // Images left in tempdir hang Mono's file dialogs there (their thumbnails).
+            foreach (string bild in bilder)
+                File.Delete(bild);
+            Assert.Contains(AppParams.tempdir + "BCK_OD00000005.png", bilder);
+            Assert.Equal("OD00000005", Wert("select barcode from dokument where dokumentid='OD00000005'"));
+
+            Liste.Waehle(liste, "OD00000002");
+            Assert.ThrowsAny<IOException>(() => Ui.Get<ToolStripMenuItem>(liste, "barcodeDemoToolStripMenuItem").PerformClick());
+
+            string druck = Path.Combine(Environment.GetEnvironmentVariable("ONDOC_PRINTER"), "Testdruck.docx");
+            File.Delete(druck);
+            Ui.Get<RibbonButton>(liste, "RibbonButtonTest1").PerformClick();
+            Assert.True(File.Exists(druck));
         }
     }
 }

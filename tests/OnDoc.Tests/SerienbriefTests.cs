@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using BroadcastListener.Classes;
 using Database;
 using OnDoc.DocMgmt;
 using OnDoc.Klassen;
@@ -22,41 +21,64 @@ namespace OnDoc.Tests
             typeof(SerienbriefBearbeitung).GetField("regelbez", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(editor, bezeichnung);
         }
 
-        [Fact]
-        public void LetterWithTwoRecipientsIsGeneratedAndStored()
+        private static void Empfaenger(UIControls.Partnersuche suche, string partnernr)
         {
-            AppParams.CurrentMitarbeiter = 2;
-            var form = new frmSerienbrief(3);
-            form.Show();
-            form.create_new_sb(1);
+            Ui.Get<TextBox>(suche, "txtPartnerNr").Text = partnernr;
+            Ui.Invoke(suche, "btnsuche_Click");
+            Ui.Invoke(suche, "TableControl_DoubleClick");
+        }
+
+        [Fact]
+        public void LetterFromTheListIsGeneratedAndDispatched()
+        {
+            var liste = Liste.Start(2);
+            var leer = AdminTests.Knopf<frmSerienbrief>(liste, "RibbonButtonCreateNewSerienbrief");
+            Assert.False(Ui.Get<UIControls.Serienbrief>(leer, "serienbrief1").Enabled);
+            leer.Close();
+            liste.createsb(1);
+            var form = Application.OpenForms.OfType<frmSerienbrief>().Last();
             var brief = Ui.Get<UIControls.Serienbrief>(form, "serienbrief1");
             int nr = brief.sb.serienbriefnr;
-            Ui.Invoke(brief, "ribbonButtonEmpfaenger_Click");
-            foreach (string partner in new[] { "1000208", "100000002" })
-                Factory.Broadcaster().Broadcast("SBPartnersuche", new SenderInfo("Partnersuche", "SelectedPartner", partner));
-            Ui.Invoke(brief, "ribbonButtonVorlage_Click");
+            Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger").PerformClick();
+            var suche = Application.OpenForms.OfType<UIControls.Partnersuche>().Last();
+            Empfaenger(suche, "1000208");
+            Empfaenger(suche, "100000002");
+            Ui.Get<RibbonButton>(brief, "ribbonButtonVorlage").PerformClick();
             var editor = Application.OpenForms.OfType<SerienbriefBearbeitung>().Last();
             Waehle(editor, 0, "Kurzbezeichnung");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
             Ui.Invoke(editor, "toolStripButton1_Click");
-            form.Close();
-
-            form = new frmSerienbrief(3);
-            form.Show();
-            brief = Ui.Get<UIControls.Serienbrief>(form, "serienbrief1");
-            brief.open_sb(nr);
-            DataRow platzhalter = brief.sb.dsempfaenger.Tables["UsedFelder"].Select("beginntextmarke='TMSB_0'").Single();
-            Assert.Equal("Kurzbezeichnung", platzhalter["Bezeichnung"]);
-            Ui.Invoke(brief, "btnGeneriergen_Click");
-            form.Close();
+            Ui.Get<Button>(brief, "btnGeneriergen").PerformClick();
+            Assert.Equal(2, Ui.Get<Syncfusion.Windows.Forms.Tools.TreeViewAdv>(brief, "treeviewDruckstapel").Nodes.Count);
 
             var db = new DB(AppParams.connectionstring);
             db.add_parameter("@nr", nr.ToString());
-            db.Get_Tabledata("select partnernr, dokument from edex_sb_serienbrief_dokument where serienbriefnr=@nr order by partnernr");
-            Assert.Equal(new[] { 1000208, 100000002 }, db.dsdaten.Tables[0].Rows.Cast<DataRow>().Select(r => (int)r[0]));
-            string text = Encoding.GetEncoding(28591).GetString((byte[])db.dsdaten.Tables[0].Rows[1][1]);
+            db.Get_Tabledata("select daten from edex_sb_serienbrief where serienbriefnr=@nr");
+            Assert.Contains("TMSB_0", db.dsdaten.Tables[0].Rows[0][0].ToString());
+            db.Get_Tabledata("select partnernr, dokument, dokumentid from edex_sb_serienbrief_dokument where serienbriefnr=@nr order by partnernr");
+            DataRow[] briefe = db.dsdaten.Tables[0].Select();
+            Assert.Equal(new[] { 1000208, 100000002 }, briefe.Select(r => (int)r[0]));
+            Assert.True(File.Exists(AppParams.tempdir + briefe[0][2] + ".pdf"));
+            string text = Encoding.GetEncoding(28591).GetString((byte[])briefe[1][1]);
             Assert.Contains("Sehr geehrte Frau Beispiel", text);
             Assert.Contains("Beispiel Eva", text);
+
+            Ui.WhenShown<Versandstrasse.Versandstrasse>(v =>
+            {
+                Ui.Answer(DialogResult.OK, "Versandstrasse");
+                Ui.Invoke(v, "btnVersenden_Click");
+                v.Close();
+            });
+            Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse").PerformClick();
+            Assert.Equal(new object[] { 2, 2 }, brief.sb.dsempfaenger.Tables[0].Select().Select(r => r["Status"]));
+            db.Get_Tabledata("select c.partnernr, d.dokumentid from versandcouvert c inner join versandcouvert_dokument d on d.couvertnr=c.couvertnr where c.serienbriefnr=@nr order by c.partnernr");
+            Assert.Equal(briefe.Select(r => r[0] + " " + r[2]), db.dsdaten.Tables[0].Select().Select(r => r[0] + " " + r[1]));
+
+            Empfaenger(suche, "1000300");
+            var meldung = Ui.Answer(DialogResult.OK, "Serienbrief");
+            Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse").PerformClick();
+            form.Close();
+            Assert.Contains("Banklagernd", meldung.Single());
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Database;
 using Model;
@@ -41,18 +42,28 @@ namespace OnDoc.Tests
             return Sql("select count(*) from versandstrasse_reserviert where dokumentid=@id", id);
         }
 
+        /// <summary>
+        /// The documents chosen in the list go into one package per partner; one more is added
+        /// from the menu while the window is open; the dispatch makes one couvert per package.
+        /// </summary>
         [Fact]
-        public void DispatchRecordsCouvertsAndFillsOutbox()
+        public void ListPacksPerPartnerAndDispatchesCouverts()
         {
-            AppParams.CurrentMitarbeiter = 1;
-            foreach (string n in new[] { "1", "2", "3" })
-                Sql("insert into dokumentinhalt (dokumentid, inhalt, extension) select 'VS0000001" + n + "', inhalt, extension from dokumentinhalt where dokumentid=@id", "OD0000000" + n);
-            var f = new Versandstrasse.Versandstrasse(new List<Versandpaket> { Paket(1000208, "VS00000011"), Paket(1000300, "VS00000012") });
-            f.Show();
-            f.add_doc(new Versanddokument("VS00000013", "2", "1000208"), "");
+            var db = new DB(AppParams.connectionstring);
+            string a = db.copydoc("OD00000001", 1), b = db.copydoc("OD00000003", 1), c = db.copydoc("OD00000001", 1);
+            var liste = Liste.Start(1);
+            Liste.Waehle(liste, a, b);
+            Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse").PerformClick();
+            var f = Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single();
+            Assert.True(AppParams.versandstrassewindows_open);
+            Assert.Equal("1", Reserviert(b));
+            Liste.Waehle(liste, c);
+            Ui.Get<ToolStripMenuItem>(liste, "zumVersandpaketHinzufügenToolStripMenuItem").PerformClick();
+            Ui.Get<RibbonButton>(liste, "ribbonbuttonpostausgang").PerformClick();
+            Assert.Same(f, Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single());
             var tree = Ui.Get<TreeViewAdv>(f, "treeViewPakete");
-            Assert.Equal("1000208 - Muster AG", tree.Nodes[0].Text);
-            Assert.Equal(2, tree.Nodes[0].Nodes.Count);
+            Assert.Equal(new[] { "1000208 - Muster AG", "1000300 - Beispiel GmbH" }, ((TreeView)tree).Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { a + " - Offerte Zahlungsverkehr", c + " - Offerte Zahlungsverkehr" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             tree.SelectedNode = tree.Nodes[1];
             Ui.Get<ComboBox>(f, "cbVersandoption").Text = "B1";
 
@@ -61,42 +72,24 @@ namespace OnDoc.Tests
             f.Close();
 
             string outbox = Ui.Get<string>(f, "outbox");
-            string couvert1 = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", "VS00000011");
-            string couvert2 = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", "VS00000012");
+            string couvert1 = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", a);
+            string couvert2 = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", b);
             Assert.NotEqual(couvert1, couvert2);
-            Assert.Equal(couvert1, Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", "VS00000013"));
+            Assert.Equal(couvert1, Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", c));
             Assert.Equal("B1", Sql("select versandoption from versandcouvert where couvertnr=@id", couvert2));
-            foreach (string id in new[] { "VS00000011", "VS00000012", "VS00000013" })
+            foreach (string id in new[] { a, b, c })
             {
                 Assert.Equal("1", Sql("select dbo.check_versandcouvert(@id)", id));
                 Assert.Equal("0", Reserviert(id));
             }
-            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(outbox, couvert1, "VS00000011.pdf")));
-            Assert.Equal(File.ReadAllBytes(Ui.Repo("db/files/formular.pdf")), File.ReadAllBytes(Path.Combine(outbox, couvert1, "VS00000013.pdf")));
-            Assert.True(File.Exists(Path.Combine(outbox, couvert2, "VS00000012.pdf")));
-        }
+            Assert.StartsWith("%PDF", File.ReadAllText(Path.Combine(outbox, couvert1, a + ".pdf")));
+            Assert.Equal(File.ReadAllBytes(Ui.Repo("db/files/formular.pdf")), File.ReadAllBytes(Path.Combine(outbox, couvert2, b + ".pdf")));
 
-        [Fact]
-        public void MailMergeDispatchSetsStatus()
-        {
-            AppParams.CurrentMitarbeiter = 1;
-            var ep = new Versandpaket { isSerienbrief = true, sb = new serienbrief { serienbriefnr = 1 }, Versandoption = "B1", PaketNr = "0" };
-            foreach (string nr in new[] { "1000208", "1000300" })
-                ep.Dokument.Add(new Versanddokument("", "", "") { Partnernr = nr, DokumentID = "SB" + nr, dokument = Convert.ToBase64String(new byte[] { 1, 2 }) });
-            var f = new Versandstrasse.Versandstrasse(new List<Versandpaket> { ep });
-            Ui.WhenShown<Versandstrasse.Versandstrasse>(v =>
-            {
-                Ui.Answer(DialogResult.OK, "Versandstrasse");
-                Ui.Invoke(v, "btnVersenden_Click");
-                v.Close();
-            });
-            f.ShowDialog();
-
-            Assert.Equal(1, f.sb.status);
-            string couvert = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", "SB1000300");
-            Assert.Equal("1000300", Sql("select partnernr from versandcouvert where couvertnr=@id and serienbriefnr=1", couvert));
-            Assert.NotEqual(couvert, Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", "SB1000208"));
-            Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Path.Combine(Ui.Get<string>(f, "outbox"), couvert, "SB1000300.pdf")));
+            var meldung = Ui.Answer(DialogResult.OK, "Versandstrasse");
+            Liste.Waehle(liste, a);
+            Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse").PerformClick();
+            Assert.Contains("bereits couvertiert", meldung.Single());
+            Assert.False(AppParams.versandstrassewindows_open);
         }
 
         [Fact]
