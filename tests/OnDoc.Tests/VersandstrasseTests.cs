@@ -43,16 +43,17 @@ namespace OnDoc.Tests
         }
 
         /// <summary>
-        /// The documents chosen in the list go into one package per partner; one more is added
-        /// from the menu while the window is open; the dispatch makes one couvert per package.
+        /// The documents chosen in the list go into one package per partner, a person's into the
+        /// package of its partner; one more is added from the menu while the window is open; the
+        /// dispatch makes one couvert per package.
         /// </summary>
         [Fact]
         public void ListPacksPerPartnerAndDispatchesCouverts()
         {
             var db = new DB(AppParams.connectionstring);
-            string a = db.copydoc("OD00000001", 1), b = db.copydoc("OD00000003", 1), c = db.copydoc("OD00000001", 1);
+            string a = db.copydoc("OD00000001", 1), b = db.copydoc("OD00000003", 1), c = db.copydoc("OD00000001", 1), p = db.copydoc("OD00000007", 1);
             var liste = Liste.Start(1);
-            Liste.Waehle(liste, a, b);
+            Liste.Waehle(liste, p, a, b);
             Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse").PerformClick();
             var f = Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single();
             Assert.True(AppParams.versandstrassewindows_open);
@@ -63,7 +64,7 @@ namespace OnDoc.Tests
             Assert.Same(f, Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single());
             var tree = Ui.Get<TreeViewAdv>(f, "treeViewPakete");
             Assert.Equal(new[] { "1000208 - Muster AG", "1000300 - Beispiel GmbH" }, ((TreeView)tree).Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.Equal(new[] { a + " - Offerte Zahlungsverkehr", c + " - Offerte Zahlungsverkehr" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { a + " - Offerte Zahlungsverkehr", p + " - Brief an Hans Muster", c + " - Offerte Zahlungsverkehr" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             tree.SelectedNode = tree.Nodes[1];
             Ui.Get<ComboBox>(f, "cbVersandoption").Text = "B1";
 
@@ -75,9 +76,9 @@ namespace OnDoc.Tests
             string couvert1 = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", a);
             string couvert2 = Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", b);
             Assert.NotEqual(couvert1, couvert2);
-            Assert.Equal(couvert1, Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", c));
+            Assert.Equal(new[] { couvert1, couvert1 }, new[] { c, p }.Select(id => Sql("select couvertnr from versandcouvert_dokument where dokumentid=@id", id)));
             Assert.Equal("B1", Sql("select versandoption from versandcouvert where couvertnr=@id", couvert2));
-            foreach (string id in new[] { a, b, c })
+            foreach (string id in new[] { a, b, c, p })
             {
                 Assert.Equal("1", Sql("select dbo.check_versandcouvert(@id)", id));
                 Assert.Equal("0", Reserviert(id));
