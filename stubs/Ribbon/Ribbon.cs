@@ -264,7 +264,8 @@ namespace System.Windows.Forms
             TextImageRelation = TextImageRelation.ImageAboveText;
             ImageAlign = ContentAlignment.TopCenter;
             TextAlign = ContentAlignment.BottomCenter;
-            SetStyle(ControlStyles.StandardClick | ControlStyles.StandardDoubleClick, true);
+            // The button raises Click itself; the standard click as well would raise it twice.
+            SetStyle(ControlStyles.StandardDoubleClick, true);
         }
     }
 

@@ -26,7 +26,7 @@ namespace OnDoc.Tests
         /// <summary>Presses a button of the list's ribbon and returns the window it opened.</summary>
         internal static T Knopf<T>(DokList liste, string button) where T : Form
         {
-            Ui.Get<RibbonButton>(liste, button).PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, button));
             Ui.Pump();
             return Application.OpenForms.OfType<T>().Last();
         }
@@ -199,7 +199,7 @@ namespace OnDoc.Tests
         public void BarcodesAndDemos()
         {
             var liste = Liste.Start(1);
-            Ui.Get<RibbonButton>(liste, "ribbonButtonBCK").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonButtonBCK"));
             string[] bilder = Directory.GetFiles(AppParams.tempdir, "BCK_*.png");
             // Images left in tempdir hang Mono's file dialogs there (their thumbnails).
             foreach (string bild in bilder)
@@ -212,7 +212,7 @@ namespace OnDoc.Tests
 
             string druck = Path.Combine(Environment.GetEnvironmentVariable("ONDOC_PRINTER"), "Testdruck.docx");
             File.Delete(druck);
-            Ui.Get<RibbonButton>(liste, "RibbonButtonTest1").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "RibbonButtonTest1"));
             Assert.True(File.Exists(druck));
         }
     }

@@ -42,7 +42,7 @@ namespace OnDoc.Tests
                 Ui.Invoke(pr, "btnspeichern_Click");
                 pr.Close();
             });
-            Ui.Get<RibbonButton>(liste, "ribbonButton1").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonButton1"));
             Assert.Equal("Beratung", Ui.Get<RibbonComboBox>(liste, "RibbonCBProfil").SelectedItem.Text);
             DataTable t = Rows("select bezeichnung, standard, unterschriftlinks from profil where mitarbeiternr=3 order by profilnr");
             Assert.Equal(new[] { "Standard", "Beratung" }, t.Rows.Cast<DataRow>().Select(r => r[0].ToString()));
@@ -152,7 +152,7 @@ namespace OnDoc.Tests
             string log = Environment.GetEnvironmentVariable("ONDOC_OFFICE_LOG");
             Func<int> eintraege = () => File.ReadAllLines(log).Count(l => l.StartsWith("druckereinstellungen.exe"));
             int vorher = File.Exists(log) ? eintraege() : 0;
-            Ui.Get<RibbonButton>(liste, "ribbonbuttonPrinterSettings").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonbuttonPrinterSettings"));
             for (int i = 0; i < 50 && (!File.Exists(log) || eintraege() == vorher); i++)
                 Thread.Sleep(100);
             Assert.Equal(vorher + 1, eintraege());
@@ -161,7 +161,7 @@ namespace OnDoc.Tests
             FormClosingEventHandler nein = (s, e) => { gefragt.Add(e.CloseReason); e.Cancel = true; };
             Form[] fenster = Application.OpenForms.Cast<Form>().ToArray();
             foreach (Form f in fenster) f.FormClosing += nein;
-            Ui.Get<RibbonButton>(liste, "RibbonButtonExit").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "RibbonButtonExit"));
             foreach (Form f in fenster) f.FormClosing -= nein;
             Assert.Equal(CloseReason.ApplicationExitCall, gefragt.Single());
             Assert.True(liste.FindForm().Visible);

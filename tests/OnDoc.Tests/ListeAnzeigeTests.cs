@@ -37,7 +37,7 @@ namespace OnDoc.Tests
 
         private static void Klick(DokList liste, string button)
         {
-            Ui.Get<RibbonButton>(liste, button).PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, button));
         }
 
         private static IEnumerable<string> Partner(DokList liste)

@@ -53,7 +53,7 @@ namespace OnDoc.Tests
 
         private static void Klick(DokList liste, string knopf)
         {
-            Ui.Get<RibbonButton>(liste, knopf).PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, knopf));
         }
 
         private static void Menue(DokList liste, string eintrag)

@@ -39,11 +39,11 @@ namespace OnDoc.Tests
             var form = Application.OpenForms.OfType<frmSerienbrief>().Last();
             var brief = Ui.Get<UIControls.Serienbrief>(form, "serienbrief1");
             int nr = brief.sb.serienbriefnr;
-            Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger"));
             var suche = Application.OpenForms.OfType<UIControls.Partnersuche>().Last();
             Empfaenger(suche, "1000208");
             Empfaenger(suche, "100000002");
-            Ui.Get<RibbonButton>(brief, "ribbonButtonVorlage").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVorlage"));
             var editor = Application.OpenForms.OfType<SerienbriefBearbeitung>().Last();
             Waehle(editor, 0, "Kurzbezeichnung");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
@@ -69,14 +69,14 @@ namespace OnDoc.Tests
                 Ui.Invoke(v, "btnVersenden_Click");
                 v.Close();
             });
-            Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse"));
             Assert.Equal(new object[] { 2, 2 }, brief.sb.dsempfaenger.Tables[0].Select().Select(r => r["Status"]));
             db.Get_Tabledata("select c.partnernr, d.dokumentid from versandcouvert c inner join versandcouvert_dokument d on d.couvertnr=c.couvertnr where c.serienbriefnr=@nr order by c.partnernr");
             Assert.Equal(briefe.Select(r => r[0] + " " + r[2]), db.dsdaten.Tables[0].Select().Select(r => r[0] + " " + r[1]));
 
             Empfaenger(suche, "1000300");
             var meldung = Ui.Answer(DialogResult.OK, "Serienbrief");
-            Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse"));
             form.Close();
             Assert.Contains("Banklagernd", meldung.Single());
         }

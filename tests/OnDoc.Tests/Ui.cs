@@ -73,6 +73,28 @@ namespace OnDoc.Tests
             return System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../..", path));
         }
 
+        /// <summary>
+        /// Clicks a ribbon button with the mouse: the button goes down and up on its control as the
+        /// window system delivers it (a disabled control gets no click).
+        /// </summary>
+        public static void Klick(RibbonItem item)
+        {
+            Control host = Get<Control>(item, "Host");
+            if (!host.Enabled)
+                return;
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+            try
+            {
+                foreach (int message in new[] { 0x201, 0x202 })
+                    wndProc.Invoke(host, new object[] { Message.Create(host.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(5 << 16 | 5)) });
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+            Pump();
+        }
+
         public static void Pump()
         {
             Application.DoEvents();

@@ -54,13 +54,13 @@ namespace OnDoc.Tests
             string a = db.copydoc("OD00000001", 1), b = db.copydoc("OD00000003", 1), c = db.copydoc("OD00000001", 1), p = db.copydoc("OD00000007", 1);
             var liste = Liste.Start(1);
             Liste.Waehle(liste, p, a, b);
-            Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse"));
             var f = Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single();
             Assert.True(AppParams.versandstrassewindows_open);
             Assert.Equal("1", Reserviert(b));
             Liste.Waehle(liste, c);
             Ui.Get<ToolStripMenuItem>(liste, "zumVersandpaketHinzufügenToolStripMenuItem").PerformClick();
-            Ui.Get<RibbonButton>(liste, "ribbonbuttonpostausgang").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonbuttonpostausgang"));
             Assert.Same(f, Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single());
             var tree = Ui.Get<TreeViewAdv>(f, "treeViewPakete");
             Assert.Equal(new[] { "1000208 - Muster AG", "1000300 - Beispiel GmbH" }, ((TreeView)tree).Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -88,7 +88,7 @@ namespace OnDoc.Tests
 
             var meldung = Ui.Answer(DialogResult.OK, "Versandstrasse");
             Liste.Waehle(liste, a);
-            Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse").PerformClick();
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonButtonVersandstrasse"));
             Assert.Contains("bereits couvertiert", meldung.Single());
             Assert.False(AppParams.versandstrassewindows_open);
         }
