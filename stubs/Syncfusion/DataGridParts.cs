@@ -182,6 +182,8 @@ namespace Syncfusion.WinForms.DataGrid
             foreach (GridColumn column in order)
             {
                 Items.Add(column);
+                // A column added again keeps its former display place unless it is given the new one.
+                column.Col.DisplayIndex = Items.Count - 1;
                 grid.TableControl.Columns.Add(column.Col);
             }
         }
@@ -346,6 +348,11 @@ namespace Syncfusion.WinForms.DataGrid
             if (e.Button == MouseButtons.Right)
             {
                 Grid.TableRightClick(hit.RowIndex);
+                // The table would select the row under the mouse alone; the grid has chosen already.
+                if (hit.Type == DataGridViewHitTestType.Cell)
+                {
+                    return;
+                }
             }
             AsUser(() => base.OnMouseDown(e));
         }

@@ -208,7 +208,7 @@ namespace OnDoc.Tests
             Assert.Equal("OD00000005", Wert("select barcode from dokument where dokumentid='OD00000005'"));
 
             Liste.Waehle(liste, "OD00000002");
-            Assert.ThrowsAny<IOException>(() => Ui.Get<ToolStripMenuItem>(liste, "barcodeDemoToolStripMenuItem").PerformClick());
+            Assert.ThrowsAny<IOException>(() => Liste.Menue(liste, "barcodeDemoToolStripMenuItem"));
 
             string druck = Path.Combine(Environment.GetEnvironmentVariable("ONDOC_PRINTER"), "Testdruck.docx");
             File.Delete(druck);

@@ -24,11 +24,6 @@ namespace OnDoc.Tests
             return db.dsdaten.Tables[0];
         }
 
-        private static ToolStripMenuItem Menu(UICintrols.DokList liste, string name)
-        {
-            return Ui.Get<ToolStripMenuItem>(liste, name);
-        }
-
         [Fact]
         public void ProfileSavedAsStandardIsChosenInTheList()
         {
@@ -67,7 +62,7 @@ namespace OnDoc.Tests
                 termin.Value = new DateTime(2027, 1, 15);
                 Ui.Invoke(ed, "btnspeichern_Click");
             });
-            Menu(liste, "dokumentMetaDatenBearbeitenToolStripMenuItem").PerformClick();
+            Liste.Menue(liste, "dokumentMetaDatenBearbeitenToolStripMenuItem");
             DataRow d = Rows("select bezeichnung, status, termin from dokument where dokumentid='" + id + "'").Rows[0];
             Assert.Equal("Zinskalkulation 2027", d["bezeichnung"]);
             Assert.Equal(3, Convert.ToInt32(d["status"]));
@@ -90,7 +85,7 @@ namespace OnDoc.Tests
                 Ui.Get<TextBox>(mail, "txtbetreff").Text = "Unterlagen";
                 Ui.Invoke(mail, "btnsenden_Click");
             });
-            Menu(liste, "dokumentLinkPerMailVersendenToolStripMenuItem").PerformClick();
+            Liste.Menue(liste, "dokumentLinkPerMailVersendenToolStripMenuItem");
             string eml = File.ReadAllText(Directory.GetFiles(Ui.Repo(".data/mail")).OrderBy(File.GetLastWriteTime).Last());
             Assert.Contains("To: claudia.test@example.com", eml);
             Assert.Contains("From: anna.muster@example.com", eml);
@@ -116,7 +111,7 @@ namespace OnDoc.Tests
                 Liste.Waehle(liste, wahl);
                 Ui.Answer(DialogResult.Yes, "Dokument umteilen");
                 meldungen.Add(Ui.Answer(DialogResult.OK, "Kunde umteilen"));
-                Menu(liste, "dokumenteZuAndermKundeUmteilenToolStripMenuItem").PerformClick();
+                Liste.Menue(liste, "dokumenteZuAndermKundeUmteilenToolStripMenuItem");
             }
             Assert.Equal(new[] { "Nicht alle Dokumente stammen vom gleichen Kunden. Umteilung nicht möglich.",
                 "Dokumente haben unterschiedliche Verantwortlichkeiten. Umteilung nicht möglich" }, meldungen.Select(m => m.Single()));
@@ -134,7 +129,7 @@ namespace OnDoc.Tests
                 Ui.Invoke(pu, "btnsuche_Click");
                 Ui.Invoke(pu, "btnok_Click");
             });
-            Menu(liste, "dokumenteZuAndermKundeUmteilenToolStripMenuItem").PerformClick();
+            Liste.Menue(liste, "dokumenteZuAndermKundeUmteilenToolStripMenuItem");
             Assert.Equal(new[] { 1000300, 1000300, 1000300, 1000208 }, ids.Select(id => Convert.ToInt32(Rows("select nrpar00 from dokument where dokumentid='" + id + "'").Rows[0][0])));
             Assert.DoesNotContain(ids[0], Liste.Dokumente(liste));
             DataRow log = Rows("select aktion, meldung from OnDoc_DocLog where dokumentid='" + ids[1] + "' order by id desc").Rows[0];

@@ -68,6 +68,19 @@ namespace OnDoc.Tests
             Waehle(liste, dokumentids, 1);
         }
 
+        /// <summary>Opens the list's menu with a right click on the current row (in the given column), then clicks the entry.</summary>
+        public static void Menue(DokList liste, string eintrag, int spalte = 1)
+        {
+            SfDataGrid grid = Grid(liste);
+            int zeile = grid.CurrentCell.RowIndex - 1;
+            grid.TableControl.FirstDisplayedScrollingRowIndex = zeile;
+            System.Drawing.Rectangle zelle = grid.TableControl.GetCellDisplayRectangle(spalte, zeile, false);
+            Ui.Maus(grid.TableControl, 0x204, zelle.X + 5, zelle.Y + 5);
+            var menue = Ui.Get<System.Windows.Forms.ContextMenuStrip>(liste, "ctxMenuDokList");
+            Ui.Get<System.Windows.Forms.ToolStripMenuItem>(liste, eintrag).PerformClick();
+            menue.Close();
+        }
+
         /// <summary>Clicks the document's row, then double-clicks it.</summary>
         public static void Doppelklick(DokList liste, string dokumentid)
         {

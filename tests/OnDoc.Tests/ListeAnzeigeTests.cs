@@ -239,15 +239,27 @@ namespace OnDoc.Tests
             Assert.Equal("", Wert("select id from mitarbeiter_gridsettings where aktiv=1 and bezeichnung='Nach Typ'"));
             Assert.DoesNotContain(ansicht.DropDownItems, a => a.Text == "Nach Typ");
 
+            // A built-in view shows its saved columns in their order, its preview and its attributes.
+            ansicht.PerformDropDownItemClick(ansicht.DropDownItems.First(a => a.Text == "Vorschau rechts"));
+            Assert.Equal(2, vorschau.SelectedIndex);
+            Assert.Equal(300, Ui.Get<Dokwerte>(liste, "dokwerte1").Width);
+            Assert.Equal(Helper.Strings.Base64Decode(Wert("select gridsettings from mitarbeiter_gridsettings where id=-100")).Split('\n')
+                    .Select(z => z.Split('\t')).Where(z => z[0] == "column" && z[3] == "1").Select(z => z[1]),
+                Liste.Grid(liste).TableControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name));
+
             // A built-in view cannot be deleted; a sysadmin overwrites it with the current layout.
             List<string> meldung = Ui.Answer(DialogResult.OK, "Ansicht löschen");
             Klick(liste, "RibbonButtonViewDelete");
             Assert.Contains("kann nicht gelöscht werden", meldung.Single());
+            string gespeichert = Wert("select gridsettings from mitarbeiter_gridsettings where id=-100");
+            Liste.Grid(liste).GroupColumnDescriptions.Add("Status");
             Ui.Answer(DialogResult.Yes, "Ansichten");
             Klick(liste, "ribbonSaveGridView");
-            string standard = Wert("select gridsettings from mitarbeiter_gridsettings where id=-101");
-            new DB(AppParams.connectionstring).Exec_SQL("update mitarbeiter_gridsettings set gridsettings='' where id=-101");
-            Assert.Contains("column\tdokumentid", Helper.Strings.Base64Decode(standard));
+            string ueberschrieben = Wert("select gridsettings from mitarbeiter_gridsettings where id=-100");
+            var db = new DB(AppParams.connectionstring);
+            db.add_parameter("@gespeichert", gespeichert);
+            db.Exec_SQL("update mitarbeiter_gridsettings set gridsettings=@gespeichert where id=-100");
+            Assert.Contains("group\tStatus", Helper.Strings.Base64Decode(ueberschrieben));
         }
 
         [Fact]
@@ -281,7 +293,7 @@ namespace OnDoc.Tests
 
             db.Dok_in_Bearbeitung(1, kopie, 1);
             meldung = Ui.Answer(DialogResult.No, "Dokumentsperrung aufheben");
-            Ui.Get<ToolStripMenuItem>(liste, "dokumentBearbeitenToolStripMenuItem").PerformClick();
+            Liste.Menue(liste, "dokumentBearbeitenToolStripMenuItem");
             Assert.Single(meldung);
             Assert.Equal("1", Wert(sperre));
 
@@ -307,7 +319,7 @@ namespace OnDoc.Tests
             Assert.Equal(Convert.ToBase64String(File.ReadAllBytes(datei)), new DocGet(AppParams.connectionstring).GetDoc(kopie).dokument);
 
             vorher = Office().Length;
-            Ui.Get<ToolStripMenuItem>(liste, "wordInterOPEditToolStripMenuItem").PerformClick();
+            Liste.Menue(liste, "wordInterOPEditToolStripMenuItem");
             Warte(() => Office().Skip(vorher).Contains(word));
             Assert.Contains(word, Office().Skip(vorher));
         }

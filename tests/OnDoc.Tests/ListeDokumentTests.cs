@@ -58,7 +58,7 @@ namespace OnDoc.Tests
 
         private static void Menue(DokList liste, string eintrag)
         {
-            Ui.Get<ToolStripMenuItem>(liste, eintrag).PerformClick();
+            Liste.Menue(liste, eintrag);
         }
 
         private static string[] Log()
@@ -342,7 +342,7 @@ namespace OnDoc.Tests
             Liste.Waehle(liste, new[] { "OD00000001" }, grid.Columns.IndexOf(grid.Columns["DokBez"]));
             string wert = Wert("select bezeichnung from dokument where dokumentid='OD00000001'");
             Clipboard.SetText("leer");
-            Menue(liste, "zellenwertInZwischenablageKopierenToolStripMenuItem");
+            Liste.Menue(liste, "zellenwertInZwischenablageKopierenToolStripMenuItem", grid.Columns.IndexOf(grid.Columns["DokBez"]));
             Assert.Equal(wert, Clipboard.GetText());
             Clipboard.SetText("leer");
             typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid.TableControl, new object[] { new Message(), Keys.Control | Keys.C });
@@ -359,18 +359,18 @@ namespace OnDoc.Tests
             var menue = Ui.Get<ContextMenuStrip>(liste, "ctxMenuDokList");
             menue.Show(grid, Point.Empty);
             Assert.True(Ui.Get<ToolStripMenuItem>(liste, "gruppenSchliessenToolStripMenuItem").Available);
-            Menue(liste, "gruppenSchliessenToolStripMenuItem");
+            Ui.Get<ToolStripMenuItem>(liste, "gruppenSchliessenToolStripMenuItem").PerformClick();
             Assert.Equal(0, offen());
-            Menue(liste, "gruppenÖffnenToolStripMenuItem");
+            Ui.Get<ToolStripMenuItem>(liste, "gruppenÖffnenToolStripMenuItem").PerformClick();
             Assert.Equal(grid.View.Records.Count, offen());
             menue.Close();
 
             var rechtsklick = new DataGridViewCellMouseEventArgs(1, 0, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0));
             typeof(SfDataGrid).GetMethod("TableCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { grid.TableControl, rechtsklick });
             Assert.Same(Ui.Get<ContextMenuStrip>(liste, "ctxMenuGroups"), grid.ContextMenuStrip);
-            Menue(liste, "gruppenSchliessenToolStripMenuItem1");
+            Ui.Get<ToolStripMenuItem>(liste, "gruppenSchliessenToolStripMenuItem1").PerformClick();
             Assert.Equal(0, offen());
-            Menue(liste, "gruppenÖffnenToolStripMenuItem1");
+            Ui.Get<ToolStripMenuItem>(liste, "gruppenÖffnenToolStripMenuItem1").PerformClick();
             Assert.Equal(grid.View.Records.Count, offen());
         }
 

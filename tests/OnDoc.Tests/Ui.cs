@@ -74,19 +74,26 @@ namespace OnDoc.Tests
         }
 
         /// <summary>
-        /// Clicks a ribbon button with the mouse: the button goes down and up on its control as the
-        /// window system delivers it (a disabled control gets no click).
+        /// Clicks a ribbon button with the mouse (a disabled control gets no click).
         /// </summary>
         public static void Klick(RibbonItem item)
         {
             Control host = Get<Control>(item, "Host");
-            if (!host.Enabled)
-                return;
+            if (host.Enabled)
+                Maus(host, 0x201, 5, 5);
+        }
+
+        /// <summary>
+        /// A mouse button goes down and up on the control at the point, as the window system
+        /// delivers it (down: 0x201 left, 0x204 right).
+        /// </summary>
+        public static void Maus(Control control, int down, int x, int y)
+        {
             MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             try
             {
-                foreach (int message in new[] { 0x201, 0x202 })
-                    wndProc.Invoke(host, new object[] { Message.Create(host.Handle, message, (IntPtr)(message == 0x201 ? 1 : 0), (IntPtr)(5 << 16 | 5)) });
+                foreach (int message in new[] { down, down + 1 })
+                    wndProc.Invoke(control, new object[] { Message.Create(control.Handle, message, (IntPtr)(message == 0x201 ? 1 : message == 0x204 ? 2 : 0), (IntPtr)(y << 16 | x)) });
             }
             catch (TargetInvocationException ex)
             {

@@ -59,7 +59,7 @@ namespace OnDoc.Tests
             Assert.True(AppParams.versandstrassewindows_open);
             Assert.Equal("1", Reserviert(b));
             Liste.Waehle(liste, c);
-            Ui.Get<ToolStripMenuItem>(liste, "zumVersandpaketHinzufügenToolStripMenuItem").PerformClick();
+            Liste.Menue(liste, "zumVersandpaketHinzufügenToolStripMenuItem");
             Ui.Klick(Ui.Get<RibbonButton>(liste, "ribbonbuttonpostausgang"));
             Assert.Same(f, Application.OpenForms.OfType<Versandstrasse.Versandstrasse>().Single());
             var tree = Ui.Get<TreeViewAdv>(f, "treeViewPakete");
