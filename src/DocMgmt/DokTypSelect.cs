@@ -12,9 +12,10 @@ namespace OnDoc.DocMgmt
     /// </summary>
     public partial class DokTypSelect : SfForm
     {
-        /// <summary>The kind of templates listed: 1 document types.</summary>
+        /// <summary>The kind of templates listed: 1 document types, 2 the types of mail merges.</summary>
         public int vorlagentype = 1;
         public int dokumenttypnr = 0;
+        private readonly bool favoriten;
 
         public DokTypSelect(bool favoriten)
         {
@@ -23,9 +24,17 @@ namespace OnDoc.DocMgmt
             this.Style.TitleBar.ForeColor = Theaming.TitelFontColor();
             this.Style.ShadowOpacity = Theaming.ShadowOpacity;
             this.Style.InactiveShadowOpacity = Theaming.InactivShadowOpacity;
+            this.favoriten = favoriten;
+        }
+
+        /// <summary>The list is read when the form opens, after the caller has set vorlagentype.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
             var db = new Database.DB(AppParams.connectionstring);
             db.add_parameter("@mitarbeiternr", AppParams.CurrentMitarbeiter.ToString());
             db.Get_Tabledata("select dokumenttypnr as Nr, bezeichnung as Bezeichnung from dokumenttyp where aktiv=1 and nativ=0"
+                + (vorlagentype == 2 ? " and serienbrief=1" : "")
                 + (favoriten ? " and dokumenttypnr in (select dokumenttypnr from Mitarbeiter_Favoriten where mitarbeiternr=@mitarbeiternr)" : "")
                 + " order by bezeichnung");
             sfDataGrid1.DataSource = db.dsdaten.Tables[0];

@@ -29,9 +29,16 @@ namespace OnDoc.Properties
         internal static Bitmap PDF_24x24_32 { get; } = Blank(24);
         internal static Bitmap PDF_Covertiert_24x24_32 { get; } = Blank(24);
 
+        // A blank square with a frame, so that a button showing only its image can be seen.
         private static Bitmap Blank(int size)
         {
-            return new Bitmap(size, size);
+            var image = new Bitmap(size, size);
+            using (Graphics graphics = Graphics.FromImage(image))
+            {
+                graphics.Clear(Color.White);
+                graphics.DrawRectangle(Pens.Gray, 0, 0, size - 1, size - 1);
+            }
+            return image;
         }
     }
 }

@@ -885,8 +885,12 @@ namespace OnDoc.UICintrols
 
         private void RibbonButtonCreateNewSerienbrief_Click(object sender, EventArgs e)
         {
-            frmSerienbrief packform = new frmSerienbrief(profilnr);
-            packform.Show();
+            var auswahldokumenttyp = new DokTypSelect(false);
+            auswahldokumenttyp.vorlagentype = 2;
+            if (auswahldokumenttyp.ShowDialog(this) == DialogResult.OK)
+            {
+                createsb(auswahldokumenttyp.dokumenttypnr);
+            }
         }
 
         private void RibbonButtonNewDoc_Click(object sender, EventArgs e)

@@ -110,6 +110,16 @@ namespace SqlServerReplacement
                 else if (Is(node, "isnull"))
                     node.Text = "ifnull";
             }
+            // "insert into t default values" (a row of defaults) becomes "insert into t values ()".
+            for (int d = 0; d < nodes.Count; d++)
+            {
+                int values = Skip(nodes, d + 1);
+                if (Is(nodes[d], "default") && values < nodes.Count && Is(nodes[values], "values"))
+                {
+                    nodes[d].Text = "values";
+                    nodes[values].Text = "()";
+                }
+            }
             // Chains a + b + c in which one term is a string literal become concat(a, b, c).
             int i = 0;
             while (i < nodes.Count)

@@ -1022,7 +1022,9 @@ namespace Syncfusion.WinForms.DataGrid
 
         /// <summary>
         /// Group captions get a plain background (their text is drawn over the whole row after
-        /// the cells). Record cells go through DrawCell when it has handlers.
+        /// the cells). Record cells go through DrawCell when it has handlers; text cells are
+        /// drawn here in any case, since the runtime's cells leave text out of low rows and
+        /// take "&amp;" for a mnemonic.
         /// </summary>
         private void TableCellPainting(object sender, DataGridViewCellPaintingEventArgs e)
         {
@@ -1039,11 +1041,11 @@ namespace Syncfusion.WinForms.DataGrid
                 e.Handled = true;
                 return;
             }
-            if (DrawCell == null)
+            GridColumn column = Columns[e.ColumnIndex];
+            if (DrawCell == null && column is GridImageColumn)
             {
                 return;
             }
-            GridColumn column = Columns[e.ColumnIndex];
             bool isSelected = (e.State & DataGridViewElementStates.Selected) != 0;
             Color back = isSelected ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor;
             using (SolidBrush brush = new SolidBrush(back))
@@ -1053,7 +1055,7 @@ namespace Syncfusion.WinForms.DataGrid
             string text = e.Value is Image ? "" : Convert.ToString(e.FormattedValue);
             DrawCellEventArgs args = new DrawCellEventArgs { Graphics = graphics, Bounds = bounds, Column = column, DataRow = new DataRowBase(entry.Data, e.RowIndex + 1), RowIndex = e.RowIndex + 1, DisplayText = text };
             args.Style.BackColor = back;
-            DrawCell(this, args);
+            DrawCell?.Invoke(this, args);
             e.Handled = true;
             if (args.Handled)
             {

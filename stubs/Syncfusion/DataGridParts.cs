@@ -371,6 +371,14 @@ namespace Syncfusion.WinForms.DataGrid
             }
         }
 
+        // Tab and Enter while a cell is edited reach the table here, not through OnKeyDown.
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            bool handled = false;
+            AsUser(() => handled = base.ProcessDataGridViewKey(e));
+            return handled;
+        }
+
         protected override void OnKeyUp(KeyEventArgs e)
         {
             base.OnKeyUp(e);

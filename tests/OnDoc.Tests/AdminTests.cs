@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -61,6 +62,14 @@ namespace OnDoc.Tests
                 Assert.Equal(loeschen, Ui.Get<Button>(editor, "btnloeschen").Enabled);
                 editor.Close();
             }
+
+            // A new row saved empty reaches the database, which refuses it for its missing number.
+            var regeln = Knopf<TableEditor>(liste, "ribbonButtonVorlagenfeldregel");
+            Ui.Invoke(regeln, "btnneu_Click");
+            List<string> fehler = Ui.Answer(DialogResult.OK, "Speichern");
+            Ui.Invoke(regeln, "btnspeichern_Click");
+            regeln.Close();
+            Assert.Contains("vorlagenfeldregelnr", fehler.Single());
 
             var admins = Knopf<TableEditor>(liste, "ribbonButtonSysadmins");
             Assert.False(Ui.Get<Button>(admins, "btnloeschen").Enabled);

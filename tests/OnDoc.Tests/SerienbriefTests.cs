@@ -32,12 +32,21 @@ namespace OnDoc.Tests
         public void LetterFromTheListIsGeneratedAndDispatched()
         {
             var liste = Liste.Start(2);
-            var leer = AdminTests.Knopf<frmSerienbrief>(liste, "RibbonButtonCreateNewSerienbrief");
-            Assert.False(Ui.Get<UIControls.Serienbrief>(leer, "serienbrief1").Enabled);
-            leer.Close();
-            liste.createsb(1);
+            int offen = Application.OpenForms.OfType<frmSerienbrief>().Count();
+            Ui.WhenShown<DokTypSelect>(f => f.DialogResult = DialogResult.Cancel);
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "RibbonButtonCreateNewSerienbrief"));
+            Assert.Equal(offen, Application.OpenForms.OfType<frmSerienbrief>().Count());
+            string[] typen = null;
+            Ui.WhenShown<DokTypSelect>(f =>
+            {
+                typen = Ui.Get<Syncfusion.WinForms.DataGrid.SfDataGrid>(f, "sfDataGrid1").View.Records.Select(r => ((DataRowView)r.Data)["Bezeichnung"].ToString()).ToArray();
+                Ui.Invoke(f, "btnok_Click");
+            });
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "RibbonButtonCreateNewSerienbrief"));
+            Assert.Equal(new[] { "Brief an Kunde" }, typen);
             var form = Application.OpenForms.OfType<frmSerienbrief>().Last();
             var brief = Ui.Get<UIControls.Serienbrief>(form, "serienbrief1");
+            Assert.Equal(1, brief.sb.dokumenttypnr);
             int nr = brief.sb.serienbriefnr;
             Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger"));
             var suche = Application.OpenForms.OfType<UIControls.Partnersuche>().Last();
