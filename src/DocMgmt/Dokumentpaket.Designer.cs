@@ -27,6 +27,7 @@ namespace OnDoc.DocMgmt
             this.cbboxpaket = new SfComboBox();
             this.btnErstellen = new SfButton();
             this.ucExtern = new OnDoc.UIControls.UCAllgemeinDokumentParamExtern();
+            this.dokTypDetail1 = new OnDoc.UIControls.DokTypDetail();
             this.dokList1 = new OnDoc.UICintrols.DokList();
             this.panel1.SuspendLayout();
             this.SuspendLayout();
@@ -40,15 +41,20 @@ namespace OnDoc.DocMgmt
             this.lblPaket.Text = "Dokumentpaket";
             this.cbboxpaket.Location = new Point(110, 12);
             this.cbboxpaket.Size = new Size(354, 21);
+            this.cbboxpaket.SelectedIndexChanged += new System.EventHandler(this.cbboxpaket_SelectedIndexChanged);
             this.btnErstellen.Location = new Point(480, 8);
             this.btnErstellen.Size = new Size(150, 28);
             this.btnErstellen.Text = "Dokumente erstellen";
             this.btnErstellen.Click += new System.EventHandler(this.btnErstellen_Click);
             this.ucExtern.Dock = DockStyle.Top;
             this.ucExtern.Height = 150;
+            this.dokTypDetail1.dokumentpaket = true;
+            this.dokTypDetail1.Dock = DockStyle.Top;
+            this.dokTypDetail1.Height = 260;
             this.dokList1.Dock = DockStyle.Fill;
             this.ClientSize = new Size(1200, 800);
             this.Controls.Add(this.dokList1);
+            this.Controls.Add(this.dokTypDetail1);
             this.Controls.Add(this.ucExtern);
             this.Controls.Add(this.panel1);
             this.Text = "Dokumentpaket";
@@ -66,6 +72,7 @@ namespace OnDoc.DocMgmt
         private SfComboBox cbboxpaket;
         private SfButton btnErstellen;
         private OnDoc.UIControls.UCAllgemeinDokumentParamExtern ucExtern;
+        private OnDoc.UIControls.DokTypDetail dokTypDetail1;
         private OnDoc.UICintrols.DokList dokList1;
     }
 }

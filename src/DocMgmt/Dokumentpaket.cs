@@ -9,9 +9,9 @@ using Syncfusion.WinForms.Controls;
 namespace OnDoc.DocMgmt
 {
     /// <summary>
-    /// Generates the templates of a document package for the partner chosen in the partner panel
-    /// and lists the new documents in the embedded document list; templates of types created
-    /// outside start there through the panel.
+    /// Shows the chosen document package with its templates, generates them for the partner
+    /// chosen in the partner panel and lists the new documents in the embedded document list;
+    /// templates of types created outside start there through the panel.
     /// </summary>
     public partial class Dokumentpaket : SfForm
     {
@@ -40,6 +40,16 @@ namespace OnDoc.DocMgmt
             {
                 ucExtern.partnernr = partnernr;
                 ucExtern.update_partner();
+            }
+        }
+
+        /// <summary>Shows the chosen package's properties and templates.</summary>
+        private void cbboxpaket_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (cbboxpaket.SelectedItem is DataRowView paket)
+            {
+                dokTypDetail1.dokumenttypnr = Convert.ToInt32(paket["dokumentpaketnr"]);
+                dokTypDetail1.Refresh_Details();
             }
         }
 

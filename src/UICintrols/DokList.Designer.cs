@@ -495,7 +495,7 @@ namespace OnDoc.UICintrols
             this.ribbonPanel3.Text = "Testgenerierung";
             this.ribbonPanel3.Click += this.ribbonPanel3_Click;
             this.ribbonButton4.Text = "Dokumenttypen";
-            this.ribbonButton4.Click += this.ribbonButton4_Click;
+            this.ribbonButton4.Click += this.ribbonPanel3_Click;
             this.RibbonPanelDiverses.Items.Add(this.ribbonButtonBCK);
             this.RibbonPanelDiverses.Text = "Diverses";
             this.ribbonButtonBCK.Text = "BCK-Barcodes";

@@ -225,8 +225,9 @@ namespace OnDoc.UICintrols
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             InitializeComponent();
             // Registers this control with the broadcaster so OnListen receives messages from the
-            // separate preview window and from the admin document creation.
+            // separate preview window and from the admin document creation, until it is disposed.
             BroadcastListener.Classes.Factory.Broadcaster().AddListener(this);
+            Disposed += (s, e) => BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(this);
             pos_elements();
             sfDataGrid1.FilterPopupShowing += SfDataGrid1_FilterPopupShowing;
         }

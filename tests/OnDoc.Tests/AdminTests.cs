@@ -188,8 +188,9 @@ namespace OnDoc.Tests
         public void TestGenerationCreatesADocumentOfTheChosenType()
         {
             var liste = Liste.Start(1);
-            Ui.Get<RibbonPanel>(liste, "ribbonPanel3").PerformClick();
-            var form = Application.OpenForms.OfType<AdminDokTypGenerierung>().Last();
+            // A closed package window's list no longer listens for the generation.
+            Knopf<DocMgmt.Dokumentpaket>(liste, "RibbonButtonCreateNewPaket").Close();
+            var form = Knopf<AdminDokTypGenerierung>(liste, "ribbonButton4");
             Ui.Get<Syncfusion.WinForms.ListView.SfComboBox>(form, "cbdokumenttyp").SelectedValue = 4;
             string id = null;
             Ui.WhenShown<Dokumenterstellung>(f =>

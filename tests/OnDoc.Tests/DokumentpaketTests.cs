@@ -23,6 +23,8 @@ namespace OnDoc.Tests
             string vorher = db.dsdaten.Tables[0].Rows[0][0].ToString();
             var paket = AdminTests.Knopf<Dokumentpaket>(Liste.Start(1), "RibbonButtonCreateNewPaket");
             Ui.Get<Syncfusion.WinForms.ListView.SfComboBox>(paket, "cbboxpaket").SelectedValue = 1;
+            var vorlagen = (System.Data.DataTable)Ui.Get<Syncfusion.WinForms.DataGrid.SfDataGrid>(Ui.Get<DokTypDetail>(paket, "dokTypDetail1"), "sfDataGrid2").DataSource;
+            Assert.Equal(new[] { "Brief an Kunde", "Kalkulation" }, vorlagen.Select().Select(r => r["DokTyp"].ToString()));
             Ui.WhenShown<Partnersuche>(f =>
             {
                 Ui.Get<TextBox>(f, "txtPartnerNr").Text = "1000300";
@@ -31,7 +33,6 @@ namespace OnDoc.Tests
             Ui.Invoke(Ui.Get<UCAllgemeinDokumentParamExtern>(paket, "ucExtern"), "sfButton1_Click");
             Ui.Invoke(paket, "btnErstellen_Click");
             var liste = Ui.Get<DokList>(paket, "dokList1");
-            BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(liste);
             paket.Close();
 
             db.add_parameter("@vorher", vorher);

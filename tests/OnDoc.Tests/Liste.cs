@@ -32,7 +32,6 @@ namespace OnDoc.Tests
         {
             if (offen != null)
             {
-                BroadcastListener.Classes.Factory.Broadcaster().RemoveListener(Ui.Get<DokList>(offen, "dokList1"));
                 offen.Close();
                 offen = null;
             }
