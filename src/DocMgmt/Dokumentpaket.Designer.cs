@@ -50,9 +50,9 @@ namespace OnDoc.DocMgmt
             this.ucExtern.Height = 150;
             this.dokTypDetail1.dokumentpaket = true;
             this.dokTypDetail1.Dock = DockStyle.Top;
-            this.dokTypDetail1.Height = 260;
+            this.dokTypDetail1.Height = 460;
             this.dokList1.Dock = DockStyle.Fill;
-            this.ClientSize = new Size(1200, 800);
+            this.ClientSize = new Size(1200, 940);
             this.Controls.Add(this.dokList1);
             this.Controls.Add(this.dokTypDetail1);
             this.Controls.Add(this.ucExtern);
