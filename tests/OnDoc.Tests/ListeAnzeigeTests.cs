@@ -240,10 +240,11 @@ namespace OnDoc.Tests
             Assert.DoesNotContain(ansicht.DropDownItems, a => a.Text == "Nach Typ");
 
             // A built-in view shows its saved columns in their order, its preview and its attributes.
+            string gespeichert = Wert("select gridsettings from mitarbeiter_gridsettings where id=-100");
             ansicht.PerformDropDownItemClick(ansicht.DropDownItems.First(a => a.Text == "Vorschau rechts"));
             Assert.Equal(2, vorschau.SelectedIndex);
             Assert.Equal(300, Ui.Get<Dokwerte>(liste, "dokwerte1").Width);
-            Assert.Equal(Helper.Strings.Base64Decode(Wert("select gridsettings from mitarbeiter_gridsettings where id=-100")).Split('\n')
+            Assert.Equal(Helper.Strings.Base64Decode(gespeichert).Split('\n')
                     .Select(z => z.Split('\t')).Where(z => z[0] == "column" && z[3] == "1").Select(z => z[1]),
                 Liste.Grid(liste).TableControl.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name));
 
@@ -251,7 +252,6 @@ namespace OnDoc.Tests
             List<string> meldung = Ui.Answer(DialogResult.OK, "Ansicht löschen");
             Klick(liste, "RibbonButtonViewDelete");
             Assert.Contains("kann nicht gelöscht werden", meldung.Single());
-            string gespeichert = Wert("select gridsettings from mitarbeiter_gridsettings where id=-100");
             Liste.Grid(liste).GroupColumnDescriptions.Add("Status");
             Ui.Answer(DialogResult.Yes, "Ansichten");
             Klick(liste, "ribbonSaveGridView");

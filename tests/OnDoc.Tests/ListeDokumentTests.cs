@@ -56,11 +56,6 @@ namespace OnDoc.Tests
             Ui.Klick(Ui.Get<RibbonButton>(liste, knopf));
         }
 
-        private static void Menue(DokList liste, string eintrag)
-        {
-            Liste.Menue(liste, eintrag);
-        }
-
         private static string[] Log()
         {
             string log = Environment.GetEnvironmentVariable("ONDOC_OFFICE_LOG");
@@ -155,7 +150,7 @@ namespace OnDoc.Tests
             var db = new DB(AppParams.connectionstring);
             Liste.Waehle(liste, "OD00000001");
             var typen = Erstellen("1", "rbDokumentbearbeiten");
-            Menue(liste, "dokumentFürPartnerErstellenToolStripMenuItem");
+            Liste.Menue(liste, "dokumentFürPartnerErstellenToolStripMenuItem");
             Assert.Contains("5", typen);
             string offen = Neu("rbDokumentbearbeiten");
             Assert.Contains(offen, Liste.Dokumente(liste));
@@ -214,7 +209,7 @@ namespace OnDoc.Tests
             Liste.Waehle(liste, vorbereitet);
             Ui.Answer(DialogResult.Yes, "Dokument löschen");
             meldung = Ui.Answer(DialogResult.OK, "Dokument archivieren");
-            Menue(liste, "dokumentLöschenToolStripMenuItem");
+            Liste.Menue(liste, "dokumentLöschenToolStripMenuItem");
             Assert.Contains("vorbereitet", meldung.Single());
             Assert.Equal(new[] { "False", "True", "True" }, new[] { frei, versandt, vorbereitet }.Select(id => Wert("select aktiv from dokument where dokumentid=@id", id)));
             Assert.Equal(new[] { versandt, vorbereitet }.OrderBy(id => id), Liste.Dokumente(liste).Intersect(new[] { frei, versandt, vorbereitet }).OrderBy(id => id));
@@ -266,7 +261,7 @@ namespace OnDoc.Tests
             {
                 Liste.Waehle(liste, id);
                 var texte = Antworten((DialogResult.Yes, "archivieren und abschliessen"), (DialogResult.OK, titel));
-                Menue(liste, "archivierenToolStripMenuItem");
+                Liste.Menue(liste, "archivierenToolStripMenuItem");
                 Assert.Contains(grund, texte[1]);
                 Assert.NotEqual("-2", Wert("select status from dokument where dokumentid=@id", id));
             }
@@ -285,7 +280,7 @@ namespace OnDoc.Tests
             var liste = Liste.Start(1);
             Liste.Waehle(liste, word, excel, "OD00000003");
             Ui.Answer(DialogResult.Yes, "Dokument drucken");
-            Assert.Throws<Win32Exception>(() => Menue(liste, "druckenToolStripMenuItem"));
+            Assert.Throws<Win32Exception>(() => Liste.Menue(liste, "druckenToolStripMenuItem"));
             Assert.True(Geschrieben(Path.Combine(Ui.Repo(".data/printer"), word + ".docx")));
             Warte(() => Office().Contains("excel.exe /w " + AppParams.tempdir + excel + ".xlsx"));
             Assert.Contains("excel.exe /w " + AppParams.tempdir + excel + ".xlsx", Office());
@@ -298,7 +293,7 @@ namespace OnDoc.Tests
             string id = Kopie("OD00000001");
             var liste = Liste.Start(1);
             Liste.Waehle(liste, id);
-            Menue(liste, "pDFGenerierenToolStripMenuItem");
+            Liste.Menue(liste, "pDFGenerierenToolStripMenuItem");
             Assert.True(Geschrieben(AppParams.tempdir + id + ".pdf"));
             Assert.StartsWith("%PDF", File.ReadAllText(AppParams.tempdir + id + ".pdf"));
         }
@@ -309,7 +304,7 @@ namespace OnDoc.Tests
             var liste = Liste.Start(1);
             Liste.Waehle(liste, "OD00000001");
             var texte = Antworten((DialogResult.Yes, "Dokument kopieren"), (DialogResult.OK, "Dokument kopieren"));
-            Menue(liste, "dokumentKopierenToolStripMenuItem");
+            Liste.Menue(liste, "dokumentKopierenToolStripMenuItem");
             string kopie = Regex.Match(texte[1], "OD\\d+").Value;
             Assert.Contains(kopie, Liste.Dokumente(liste));
             Assert.Equal(Wert("select bezeichnung from dokument where dokumentid='OD00000001'"), Wert("select bezeichnung from dokument where dokumentid=@id", kopie));
@@ -321,7 +316,7 @@ namespace OnDoc.Tests
                 historie = (DataTable)Ui.Get<SfDataGrid>(f, "sfDataGrid1").DataSource;
                 f.Close();
             });
-            Menue(liste, "historyToolStripMenuItem");
+            Liste.Menue(liste, "historyToolStripMenuItem");
             Assert.Equal("Dokumentkopie erstellt", historie.Rows[0]["Aktion"]);
             Assert.Equal("Muster Anna", historie.Rows[0]["Mitarbeiter"]);
 
@@ -406,7 +401,7 @@ namespace OnDoc.Tests
             // A document that needs no check refuses the whole selection.
             Liste.Waehle(liste, a, ohne);
             var warnung = Ui.Answer(DialogResult.OK, "Prüfung");
-            Menue(liste, "zurUnterschriftenPrüfungToolStripMenuItem");
+            Liste.Menue(liste, "zurUnterschriftenPrüfungToolStripMenuItem");
             Assert.Contains("keine Prüfung", warnung.Single());
             Assert.Equal("", Wert(pruefung, ohne));
         }
@@ -452,19 +447,19 @@ namespace OnDoc.Tests
             var liste = Liste.Start(1);
             Liste.Waehle(liste, a, offen);
             var fehler = Ui.Answer(DialogResult.OK, "Dokumente unterzeichnen");
-            Menue(liste, "dokumentUnterzeichnenToolStripMenuItem");
+            Liste.Menue(liste, "dokumentUnterzeichnenToolStripMenuItem");
             Assert.Contains("Nur Dokumente", fehler.Single());
 
             Liste.Waehle(liste, a, b, pdf);
             Ui.Answer(DialogResult.Yes, "Dokument unterzeichnen");
-            Menue(liste, "dokumentUnterzeichnenToolStripMenuItem");
+            Liste.Menue(liste, "dokumentUnterzeichnenToolStripMenuItem");
             Assert.Equal(new[] { "True", "True", "False", "False" }, new[] { a, b, pdf, offen }.Select(id => Wert("select signiert from dokument where dokumentid=@id", id)));
             string inhalt = new DocGet(AppParams.connectionstring).GetDoc(b).dokument;
             Assert.Equal("gez. Anna Muster", DocumentServicesTests.Bookmark(inhalt, "Unterschrift_Links"));
             Assert.Equal("gez. Beat Beispiel", DocumentServicesTests.Bookmark(inhalt, "Unterschrift_Rechts"));
 
             Liste.Waehle(liste, a);
-            Menue(liste, "unterschriftTestsToolStripMenuItem");
+            Liste.Menue(liste, "unterschriftTestsToolStripMenuItem");
             Warte(() => Office().Any(l => l.Contains(AppParams.tempdir + a + ".docx")));
             Assert.Contains("winword.exe /a " + AppParams.tempdir + a + ".docx", Office());
             Assert.Equal("gez. Anna Muster", DocumentServicesTests.Bookmark(new DocGet(AppParams.connectionstring).GetDoc(a).dokument, "Unterschrift_Links"));
