@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds the program, the stand-ins and the tests, loads the database replacement afresh, starts
-# the REST replacement and runs all tests under Xvfb with the Office stand-ins on PATH (they log
+# the REST replacement and runs all tests under Xvfb (a 1600x1000 screen) with the Office stand-ins on PATH (they log
 # to .data/office.log, printing goes to .data/printer). The last line says: N passed, N failed.
 set -e
 cd "$(dirname "$0")"
@@ -13,7 +13,7 @@ stubs/RestApi/rest.sh start
 export PATH="$PWD/stubs/bin:$PATH" ONDOC_OFFICE_LOG="$PWD/.data/office.log" ONDOC_PRINTER="$PWD/.data/printer"
 packages=$(dotnet nuget locals global-packages -l | sed 's/^[^:]*: *//')
 set +e
-xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+xvfb-run -a -s "-screen 0 1600x1000x24" mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/OnDoc.Tests/bin/Debug/net48/OnDoc.Tests.dll -parallel none -xml .data/results.xml
 status=$?
 python3 - <<'PY'

@@ -49,10 +49,11 @@ namespace OnDoc.DocMgmt
             this.ucExtern.Dock = DockStyle.Top;
             this.ucExtern.Height = 150;
             this.dokTypDetail1.dokumentpaket = true;
-            this.dokTypDetail1.Dock = DockStyle.Top;
-            this.dokTypDetail1.Height = 460;
+            this.dokTypDetail1.Dock = DockStyle.Left;
+            this.dokTypDetail1.Width = 1012;
             this.dokList1.Dock = DockStyle.Fill;
-            this.ClientSize = new Size(1200, 940);
+            this.ClientSize = new Size(1580, 930);
+            this.StartPosition = FormStartPosition.CenterScreen;
             this.Controls.Add(this.dokList1);
             this.Controls.Add(this.dokTypDetail1);
             this.Controls.Add(this.ucExtern);

@@ -343,7 +343,8 @@ namespace System.Windows.Forms
             };
         }
 
-        // Raised when the user picks an entry, after SelectedItem has changed; not when code sets the selection.
+        // Raised when the user picks an entry, after SelectedItem has changed, and when code selects
+        // another entry through SelectedIndex; not through SelectedItem.
         public event EventHandler<RibbonItemEventArgs> DropDownItemClicked;
 
         public RibbonItemCollection DropDownItems { get; } = new RibbonItemCollection();
@@ -360,6 +361,7 @@ namespace System.Windows.Forms
         }
 
         // -1 when nothing is selected; an index outside DropDownItems throws ArgumentOutOfRangeException.
+        // Another entry set here is loaded as a pick loads it; the selected entry set again raises nothing.
         public int SelectedIndex
         {
             get { return selected == null ? -1 : DropDownItems.IndexOf(selected); }
@@ -367,7 +369,10 @@ namespace System.Windows.Forms
             {
                 if (value < -1 || value >= DropDownItems.Count)
                     throw new ArgumentOutOfRangeException("value", value, "SelectedIndex outside DropDownItems");
-                SelectedItem = value == -1 ? null : DropDownItems[value];
+                if (value == -1 || DropDownItems[value] == selected)
+                    SelectedItem = value == -1 ? null : selected;
+                else
+                    PerformDropDownItemClick(DropDownItems[value]);
             }
         }
 

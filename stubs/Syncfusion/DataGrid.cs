@@ -41,6 +41,7 @@ namespace Syncfusion.WinForms.DataGrid
         private int suppress;       // > 0 while the grid itself changes the table's rows or selection
         private bool batch;         // no refresh while columns or a layout are applied
         private bool pushing;       // an edited value is being written to the row
+        private List<string[]> layoutColumns = new List<string[]>();  // the last layout's column entries, while a column is not held
 
         public SfDataGrid()
         {
@@ -176,6 +177,15 @@ namespace Syncfusion.WinForms.DataGrid
                 GenerateColumns(table, false);
                 RefreshView(false);
                 ApplyAutoSize(false);
+                if (layoutColumns.Count > 0)
+                {
+                    batch = true;
+                    ApplyColumnLayout(layoutColumns);
+                    layoutColumns.Clear();
+                    batch = false;
+                    RefreshView(true);
+                    ApplyAutoSize(true);
+                }
                 DataSourceChanged?.Invoke(this, new DataSourceChangedEventArgs());
             }
         }
@@ -257,6 +267,10 @@ namespace Syncfusion.WinForms.DataGrid
                 text.Append("column\t" + Escape(column.MappingName) + "\t" + column.Width.ToString("R", Invariant) + "\t"
                     + (column.Visible ? "1" : "0") + "\t" + Escape(column.HeaderText) + "\n");
             }
+            foreach (string[] part in layoutColumns.Where(p => Columns[p[1]] == null))
+            {
+                text.Append(string.Join("\t", part.Select(Escape)) + "\n");
+            }
             foreach (KeyValuePair<string, bool> sort in sorts)
             {
                 text.Append("sort\t" + Escape(sort.Key) + "\t" + (sort.Value ? "desc" : "asc") + "\n");
@@ -314,16 +328,7 @@ namespace Syncfusion.WinForms.DataGrid
             batch = true;
             try
             {
-                List<GridColumn> order = columns.Select(p => Columns[p[1]]).Where(c => c != null).Distinct().ToList();
-                order.AddRange(Columns.Where(c => !order.Contains(c)).ToList());
-                Columns.Reorder(order);
-                foreach (string[] part in columns.Where(p => Columns[p[1]] != null))
-                {
-                    GridColumn column = Columns[part[1]];
-                    column.Width = double.Parse(part[2], Invariant);
-                    column.Visible = part[3] == "1";
-                    column.HeaderText = part[4];
-                }
+                ApplyColumnLayout(columns);
                 sorts.Clear();
                 sorts.AddRange(newSorts);
                 GroupColumnDescriptions.Clear();
@@ -342,6 +347,26 @@ namespace Syncfusion.WinForms.DataGrid
             }
             RefreshView(true);
             ApplyAutoSize(true);
+        }
+
+        /// <summary>
+        /// Gives the held columns their places, widths, visibility and captions from a layout's column
+        /// entries. The entries stay for the columns the grid does not hold yet (a layout applied
+        /// before the data): the next data source gets them, and Serialize writes them.
+        /// </summary>
+        private void ApplyColumnLayout(List<string[]> columns)
+        {
+            List<GridColumn> order = columns.Select(p => Columns[p[1]]).Where(c => c != null).Distinct().ToList();
+            order.AddRange(Columns.Where(c => !order.Contains(c)).ToList());
+            Columns.Reorder(order);
+            foreach (string[] part in columns.Where(p => Columns[p[1]] != null))
+            {
+                GridColumn column = Columns[part[1]];
+                column.Width = double.Parse(part[2], Invariant);
+                column.Visible = part[3] == "1";
+                column.HeaderText = part[4];
+            }
+            layoutColumns = columns.Any(p => Columns[p[1]] == null) ? columns : new List<string[]>();
         }
 
         protected override void Dispose(bool disposing)

@@ -23,8 +23,12 @@ namespace OnDoc.Tests
             string vorher = db.dsdaten.Tables[0].Rows[0][0].ToString();
             var paket = AdminTests.Knopf<Dokumentpaket>(Liste.Start(1), "RibbonButtonCreateNewPaket");
             Ui.Get<Syncfusion.WinForms.ListView.SfComboBox>(paket, "cbboxpaket").SelectedValue = 1;
-            var vorlagen = (System.Data.DataTable)Ui.Get<Syncfusion.WinForms.DataGrid.SfDataGrid>(Ui.Get<DokTypDetail>(paket, "dokTypDetail1"), "sfDataGrid2").DataSource;
+            var vorlagenliste = Ui.Get<Syncfusion.WinForms.DataGrid.SfDataGrid>(Ui.Get<DokTypDetail>(paket, "dokTypDetail1"), "sfDataGrid2");
+            var vorlagen = (System.Data.DataTable)vorlagenliste.DataSource;
             Assert.Equal(new[] { "Brief an Kunde", "Kalkulation" }, vorlagen.Select().Select(r => r["DokTyp"].ToString()));
+            // The window lies on a 1600x1000 screen; the package's templates are all in sight.
+            Assert.True(Screen.PrimaryScreen.WorkingArea.Contains(paket.Bounds), paket.Bounds.ToString());
+            Assert.Equal(2, vorlagenliste.TableControl.DisplayedRowCount(false));
             Ui.WhenShown<Partnersuche>(f =>
             {
                 Ui.Get<TextBox>(f, "txtPartnerNr").Text = "1000300";
@@ -33,6 +37,7 @@ namespace OnDoc.Tests
             Ui.Invoke(Ui.Get<UCAllgemeinDokumentParamExtern>(paket, "ucExtern"), "sfButton1_Click");
             Ui.Invoke(paket, "btnErstellen_Click");
             var liste = Ui.Get<DokList>(paket, "dokList1");
+            Assert.Equal(Liste.Grid(liste).Parent.Width, Ui.Get<SplitContainer>(liste, "splitContainer1").Width);
             paket.Close();
 
             db.add_parameter("@vorher", vorher);

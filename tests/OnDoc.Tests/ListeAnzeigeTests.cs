@@ -212,6 +212,8 @@ namespace OnDoc.Tests
         {
             var liste = Liste.Start(1);
             Liste.Grid(liste).GroupColumnDescriptions.Add("DokTyp");
+            Liste.Grid(liste).Columns["Partner"].Visible = false;
+            Liste.Grid(liste).Columns["DokBez"].Width = 333;
             Klick(liste, "RibbonButtonVorschauRechts");
             Ui.WhenShown<SaveAnsicht>(f =>
             {
@@ -228,9 +230,14 @@ namespace OnDoc.Tests
             Assert.Equal("Nach Typ", ansicht.SelectedItem.Text);
             Assert.Equal(new[] { "DokTyp" }, Liste.Grid(liste).GroupColumnDescriptions);
             Assert.Equal(2, vorschau.SelectedIndex);
+            Assert.False(Liste.Grid(liste).Columns["Partner"].Visible);
+            Assert.Equal(333, Liste.Grid(liste).Columns["DokBez"].Width);
             Klick(liste, "RibbonButtonViewStandard");
             Assert.Empty(Liste.Grid(liste).GroupColumnDescriptions);
             Assert.Equal("Standard", ansicht.SelectedItem.Text);
+            Assert.Equal(0, vorschau.SelectedIndex);
+            Assert.False(Ui.Get<RibbonButton>(liste, "RibbonButtonAttributeEinAusblenden").Checked);
+            Assert.True(Liste.Grid(liste).Columns["Partner"].Visible);
             ansicht.PerformDropDownItemClick(ansicht.DropDownItems.First(a => a.Text == "Nach Typ"));
             Assert.Equal(new[] { "DokTyp" }, Liste.Grid(liste).GroupColumnDescriptions);
 
