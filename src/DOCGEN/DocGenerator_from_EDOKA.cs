@@ -78,7 +78,7 @@ namespace DOCGEN.Generator
         /// <summary>
         /// Bookmark name → value, after the type's field rules and their lookups.
         /// </summary>
-        private Dictionary<string, string> Feldwerte(string dokumentid, clsDocData docdata, string partnernr, bool mitUnterschriften)
+        public Dictionary<string, string> Feldwerte(string dokumentid, clsDocData docdata, string partnernr, bool mitUnterschriften)
         {
             var db = new DB(connectionstring);
             db.add_parameter("@partnernr", partnernr);

@@ -166,8 +166,8 @@ namespace OnDoc.UIControls
 
         /// <summary>
         /// The letter of recipient empfaengernr (0: of all to dispatch) as PDF: the template filled
-        /// with the type's fields for the recipient's partner and the TMSB_n placeholders with the
-        /// recipient's values. A preview is shown; otherwise each letter gets a document id, goes
+        /// with the type's fields for the recipient's partner and the TMSB_n placeholders with their
+        /// fields' values. A preview is shown; otherwise each letter gets a document id, goes
         /// into the print stack (folder lblLocation) and into edex_sb_serienbrief_dokument.
         /// </summary>
         private void Generate(int empfaengernr, bool preview)
@@ -178,6 +178,11 @@ namespace OnDoc.UIControls
             db.add_parameter("@nr", sb.serienbriefnr.ToString());
             db.Get_Tabledata_for_Update("select * from edex_sb_serienbrief_dokument where serienbriefnr=@nr");
             var ids = new DB(AppParams.connectionstring);
+            var generator = new DocGenerator_from_EDOKA(AppParams.connectionstring);
+            var regeln = new DB(AppParams.connectionstring);
+            regeln.add_parameter("@dokumenttypnr", sb.dokumenttypnr.ToString());
+            regeln.add_parameter("@type", "0");
+            regeln.Get_Tabledata("sp_edex_sb_get_standardvorlagenfelder", true, false);
             init_progressbar("Serienbriefe erstellen", empfaenger.Length);
             foreach (DataRow r in empfaenger)
             {
@@ -187,14 +192,27 @@ namespace OnDoc.UIControls
                     ids.Get_Tabledata("ondoc_new_dokumentid", true);
                     r["DokumentID"] = dokumentid = ids.dsdaten.Tables[0].Rows[0][0].ToString();
                 }
+                var docdata = new Model.clsDocData { DokumenttypNr = sb.dokumenttypnr.ToString(), PartnerNr = r["Partnernr"].ToString(), Bezeichnung = sbdaten["bezeichnung"].ToString(),
+                    Unterschrift_Links = sbdaten["unterschriftlinks"].ToString(), Unterschrift_Rechts = sbdaten["unterschriftrechts"].ToString(), Result_as_PDF = "True" };
+                // A placeholder of a standard field (its rule's number) gets the rule's value for
+                // the recipient's partner, one of a document-specific field (0) the recipient's column.
+                Dictionary<string, string> werte = generator.Feldwerte(dokumentid, docdata, docdata.PartnerNr, Convert.ToBoolean(sbdaten["approved"]));
                 var platzhalter = new Dictionary<string, string>();
                 foreach (DataRow feld in sb.dsempfaenger.Tables.Contains("UsedFelder") ? sb.dsempfaenger.Tables["UsedFelder"].Select("beginntextmarke like 'TMSB%'") : new DataRow[0])
                 {
-                    platzhalter[feld[3].ToString()] = t.Columns.Contains(feld[1].ToString()) ? r[feld[1].ToString()].ToString() : "";
+                    string wert = "";
+                    if (feld[0].ToString() != "0")
+                    {
+                        foreach (DataRow regel in regeln.dsdaten.Tables[0].Select("vorlagenfeldregelnr=" + Convert.ToInt32(feld[0])))
+                            werte.TryGetValue(regel["Feldname"].ToString(), out wert);
+                    }
+                    else if (t.Columns.Contains(feld[1].ToString()))
+                    {
+                        wert = r[feld[1].ToString()].ToString();
+                    }
+                    platzhalter[feld[3].ToString()] = wert ?? "";
                 }
-                var docdata = new Model.clsDocData { DokumenttypNr = sb.dokumenttypnr.ToString(), PartnerNr = r["Partnernr"].ToString(), Bezeichnung = sbdaten["bezeichnung"].ToString(),
-                    Unterschrift_Links = sbdaten["unterschriftlinks"].ToString(), Unterschrift_Rechts = sbdaten["unterschriftrechts"].ToString(), Result_as_PDF = "True" };
-                byte[] brief = Convert.FromBase64String(new DocGenerator_from_EDOKA(AppParams.connectionstring)
+                byte[] brief = Convert.FromBase64String(generator
                     .Generate_Doc_EDOKA(dokumentid, ref docdata, false, 0, Convert.ToBoolean(sbdaten["approved"]), sb.VorlageBase64, platzhalter).dokument);
                 if (preview)
                 {
@@ -277,13 +295,18 @@ namespace OnDoc.UIControls
             update_zahlen();
         }
 
+        /// <summary>
+        /// The partner search as a dialog: a double click adds its partner while it stays open
+        /// (OnListen), "Auswählen und schliessen" adds the chosen one.
+        /// </summary>
         private void ribbonButtonEmpfaenger_Click(object sender, EventArgs e)
         {
-            if (partnersuche == null || partnersuche.IsDisposed)
+            partnersuche = new Partnersuche(true);
+            if (partnersuche.ShowDialog() == DialogResult.OK)
             {
-                partnersuche = new Partnersuche(true);
+                empfaenger_hinzufuegen(partnersuche.partnernr.ToString());
             }
-            partnersuche.Show();
+            partnersuche = null;
         }
 
         private void ribbonButtonVorlage_Click(object sender, EventArgs e)

@@ -21,11 +21,24 @@ namespace OnDoc.Tests
             typeof(SerienbriefBearbeitung).GetField("regelbez", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(editor, bezeichnung);
         }
 
-        private static void Empfaenger(UIControls.Partnersuche suche, string partnernr)
+        /// <summary>
+        /// Chooses recipients in the letter's partner search: each but the last by a double click,
+        /// the last by "Auswählen und schliessen"; without partners the search is cancelled.
+        /// </summary>
+        private static void Empfaenger(UIControls.Serienbrief brief, params string[] partner)
         {
-            Ui.Get<TextBox>(suche, "txtPartnerNr").Text = partnernr;
-            Ui.Invoke(suche, "btnsuche_Click");
-            Ui.Invoke(suche, "TableControl_DoubleClick");
+            Ui.WhenShown<UIControls.Partnersuche>(suche =>
+            {
+                for (int i = 0; i < partner.Length; i++)
+                {
+                    Ui.Get<TextBox>(suche, "txtPartnerNr").Text = partner[i];
+                    Ui.Invoke(suche, "btnsuche_Click");
+                    Ui.Invoke(suche, i < partner.Length - 1 ? "TableControl_DoubleClick" : "sfButton1_Click");
+                }
+                if (partner.Length == 0)
+                    Ui.Invoke(suche, "sfButton2_Click");
+            });
+            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger"));
         }
 
         [Fact]
@@ -44,17 +57,23 @@ namespace OnDoc.Tests
             });
             Ui.Klick(Ui.Get<RibbonButton>(liste, "RibbonButtonCreateNewSerienbrief"));
             Assert.Equal(new[] { "Brief an Kunde" }, typen);
+            var erster = Ui.Get<UIControls.Serienbrief>(Application.OpenForms.OfType<frmSerienbrief>().Last(), "serienbrief1");
+            Assert.Equal(1, erster.sb.dokumenttypnr);
+            Empfaenger(erster);
+
+            // Recipients chosen in a second letter's search are added once, to that letter only.
+            Ui.WhenShown<DokTypSelect>(f => Ui.Invoke(f, "btnok_Click"));
+            Ui.Klick(Ui.Get<RibbonButton>(liste, "RibbonButtonCreateNewSerienbrief"));
             var form = Application.OpenForms.OfType<frmSerienbrief>().Last();
             var brief = Ui.Get<UIControls.Serienbrief>(form, "serienbrief1");
-            Assert.Equal(1, brief.sb.dokumenttypnr);
             int nr = brief.sb.serienbriefnr;
-            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger"));
-            var suche = Application.OpenForms.OfType<UIControls.Partnersuche>().Last();
-            Empfaenger(suche, "1000208");
-            Empfaenger(suche, "100000002");
+            Empfaenger(brief, "1000208", "100000002");
+            Assert.Empty(erster.sb.dsempfaenger.Tables[0].Rows);
             Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVorlage"));
             var editor = Application.OpenForms.OfType<SerienbriefBearbeitung>().Last();
             Waehle(editor, 0, "Kurzbezeichnung");
+            Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
+            Waehle(editor, 5, "PLZ und Ort");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
             Ui.Invoke(editor, "toolStripButton1_Click");
             Ui.Get<Button>(brief, "btnGeneriergen").PerformClick();
@@ -71,6 +90,7 @@ namespace OnDoc.Tests
             string text = Encoding.GetEncoding(28591).GetString((byte[])briefe[1][1]);
             Assert.Contains("Sehr geehrte Frau Beispiel", text);
             Assert.Contains("Beispiel Eva", text);
+            Assert.Equal(2, text.Split(new[] { "3011 Bern" }, StringSplitOptions.None).Length - 1);
 
             Ui.WhenShown<Versandstrasse.Versandstrasse>(v =>
             {
@@ -83,10 +103,11 @@ namespace OnDoc.Tests
             db.Get_Tabledata("select c.partnernr, d.dokumentid from versandcouvert c inner join versandcouvert_dokument d on d.couvertnr=c.couvertnr where c.serienbriefnr=@nr order by c.partnernr");
             Assert.Equal(briefe.Select(r => r[0] + " " + r[2]), db.dsdaten.Tables[0].Select().Select(r => r[0] + " " + r[1]));
 
-            Empfaenger(suche, "1000300");
+            Empfaenger(brief, "1000300");
             var meldung = Ui.Answer(DialogResult.OK, "Serienbrief");
             Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse"));
             form.Close();
+            ((Form)erster.TopLevelControl).Close();
             Assert.Contains("Banklagernd", meldung.Single());
         }
 
