@@ -369,10 +369,11 @@ namespace System.Windows.Forms
             {
                 if (value < -1 || value >= DropDownItems.Count)
                     throw new ArgumentOutOfRangeException("value", value, "SelectedIndex outside DropDownItems");
-                if (value == -1 || DropDownItems[value] == selected)
-                    SelectedItem = value == -1 ? null : selected;
+                RibbonItem item = value == -1 ? null : DropDownItems[value];
+                if (item == null || item == selected)
+                    SelectedItem = item;
                 else
-                    PerformDropDownItemClick(DropDownItems[value]);
+                    PerformDropDownItemClick(item);
             }
         }
 
