@@ -474,7 +474,7 @@ namespace OnDoc.DocMgmt
             update_Used_Felder();
 
             //Nachricht verschicken an den Broadcaster
-            BroadcastListener.Classes.Factory.Broadcaster().Broadcast("BtnSBVorschauSave", new BroadcastListener.Classes.SenderInfo("Speichern", "Speichern", "" ) );
+            BroadcastListener.Classes.Factory.Broadcaster().Broadcast("BtnSBVorschauSave", new BroadcastListener.Classes.SenderInfo("Speichern", "Speichern", sb.filename ) );
 
             this.Close();
         }

@@ -376,9 +376,9 @@ namespace OnDoc.UICintrols
             sfDataGrid1.ClearSelection();
             sfDataGrid1.ClearSorting();
 
-            // Index 1 selects the standard entry. The combo box's own selection handling is
-            // expected to load it.
-            ribbonCBAnsicht.SelectedIndex = 1;
+            // The standard entry is index 1 for sysadmins, who see the -102 view before it, and 0
+            // for everyone else. The combo box's own selection handling is expected to load it.
+            ribbonCBAnsicht.SelectedIndex = AppParams.isSysadmin ? 1 : 0;
         }
         private void RibbonButtonViewSave_Click(object sender, EventArgs e)
         {
@@ -478,7 +478,7 @@ namespace OnDoc.UICintrols
                     }
                 }
                 db = null;
-                ribbonCBAnsicht.SelectedIndex = 1;
+                ribbonCBAnsicht.SelectedIndex = AppParams.isSysadmin ? 1 : 0;
                 refresh_ansichten();
             }
         }

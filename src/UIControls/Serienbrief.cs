@@ -249,6 +249,7 @@ namespace OnDoc.UIControls
         /// <summary>
         /// A partner chosen in the partner search becomes a recipient; the saved editor stores the
         /// used fields and the template; the editor's preview is the letter of its chosen recipient.
+        /// The editor's messages name its template file, so only the mail merge that opened it acts.
         /// </summary>
         public void OnListen(string message, SenderInfo sender)
         {
@@ -256,14 +257,14 @@ namespace OnDoc.UIControls
             {
                 empfaenger_hinzufuegen(sender.Details);
             }
-            else if (message == "BtnSBVorschauSave" && bearbeitung != null)
+            else if (message == "BtnSBVorschauSave" && bearbeitung != null && sender.Details == sb.filename)
             {
                 bearbeitung.unload_document();
                 bearbeitung = null;
                 sb.VorlageBase64 = Convert.ToBase64String(File.ReadAllBytes(sb.filename));
                 update_serienbriefdaten(true);
             }
-            else if (message == "BtnSBVorschau" && bearbeitung != null)
+            else if (message == "BtnSBVorschau" && bearbeitung != null && sender.Details == sb.filename)
             {
                 sb.VorlageBase64 = Convert.ToBase64String(File.ReadAllBytes(sender.Details));
                 foreach (DataRow r in sb.dsempfaenger.Tables[0].Select())

@@ -267,6 +267,15 @@ namespace OnDoc.Tests
             db.add_parameter("@gespeichert", gespeichert);
             db.Exec_SQL("update mitarbeiter_gridsettings set gridsettings=@gespeichert where id=-100");
             Assert.Contains("group\tStatus", Helper.Strings.Base64Decode(ueberschrieben));
+
+            // Without the sysadmins' package view, "Standard" is the first entry.
+            liste = Liste.Start(2);
+            ansicht = Ui.Get<RibbonComboBox>(liste, "ribbonCBAnsicht");
+            vorschau = Ui.Get<ToolStripComboBox>(liste, "tsrbvorschau");
+            ansicht.PerformDropDownItemClick(ansicht.DropDownItems.First(a => a.Text == "Vorschau rechts"));
+            Klick(liste, "RibbonButtonViewStandard");
+            Assert.Equal("Standard", ansicht.SelectedItem.Text);
+            Assert.Equal(0, vorschau.SelectedIndex);
         }
 
         [Fact]

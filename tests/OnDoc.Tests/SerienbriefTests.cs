@@ -69,13 +69,25 @@ namespace OnDoc.Tests
             int nr = brief.sb.serienbriefnr;
             Empfaenger(brief, "1000208", "100000002");
             Assert.Empty(erster.sb.dsempfaenger.Tables[0].Rows);
+            // Each letter's editor is open; a preview or a save in one acts on its own letter only.
+            Ui.Klick(Ui.Get<RibbonButton>(erster, "ribbonButtonVorlage"));
+            var andere = Application.OpenForms.OfType<SerienbriefBearbeitung>().Last();
             Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVorlage"));
             var editor = Application.OpenForms.OfType<SerienbriefBearbeitung>().Last();
+            string vorlage = brief.sb.VorlageBase64;
+            Waehle(andere, 3, "Name");
+            Ui.Invoke(andere, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
+            Ui.Invoke(andere, "toolStripButton2_Click");
+            Assert.Equal(vorlage, brief.sb.VorlageBase64);
+            vorlage = erster.sb.VorlageBase64;
             Waehle(editor, 0, "Kurzbezeichnung");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
             Waehle(editor, 5, "PLZ und Ort");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
             Ui.Invoke(editor, "toolStripButton1_Click");
+            Assert.Equal(vorlage, erster.sb.VorlageBase64);
+            Ui.Invoke(andere, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
+            andere.Close();
             Ui.Get<Button>(brief, "btnGeneriergen").PerformClick();
             Assert.Equal(2, Ui.Get<Syncfusion.Windows.Forms.Tools.TreeViewAdv>(brief, "treeviewDruckstapel").Nodes.Count);
 
