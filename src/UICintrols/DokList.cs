@@ -355,15 +355,13 @@ namespace OnDoc.UICintrols
                 if (Convert.ToBoolean(x["standard"]) && Bezeichnung == "")
                 {
                     ribbonCBAnsicht.SelectedItem = new_hrp;
-                    // ndx counts every row, including a -102 row that non-sysadmins never see, so
-                    // this index can be one too high; the catch below then falls back to the
-                    // previous entry.
+                    // ndx counts the rows listed in the combo box, so it is this entry's index.
                     selectedindex = ndx;
                     r = x;
                     currentview = x;
                 }
                 if (new_hrp.Text == Bezeichnung) { r = x; }
-                ndx += 1;
+                if (ribbonCBAnsicht.DropDownItems.Contains(new_hrp)) { ndx += 1; }
             }
             // Index 0 is the combo default, so only a later position needs setting.
             if (selectedindex > 0)

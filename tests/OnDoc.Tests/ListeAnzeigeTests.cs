@@ -268,11 +268,26 @@ namespace OnDoc.Tests
             db.Exec_SQL("update mitarbeiter_gridsettings set gridsettings=@gespeichert where id=-100");
             Assert.Contains("group\tStatus", Helper.Strings.Base64Decode(ueberschrieben));
 
-            // Without the sysadmins' package view, "Standard" is the first entry.
+            // Without the sysadmins' package view, a saved standard view is shown under its own name
+            // and "Standard" is the first entry.
+            liste = Liste.Start(2);
+            foreach (string name in new[] { "Eins", "Zwei" })
+            {
+                Klick(liste, "RibbonButtonVorschauRechts");
+                Ui.WhenShown<SaveAnsicht>(f =>
+                {
+                    Ui.Get<TextBox>(f, "txtbezeichnung").Text = name;
+                    Ui.Get<CheckBox>(f, "chkstandard").Checked = name == "Eins";
+                    Ui.Invoke(f, "btnok_Click");
+                });
+                Klick(liste, "RibbonButtonViewSave");
+            }
             liste = Liste.Start(2);
             ansicht = Ui.Get<RibbonComboBox>(liste, "ribbonCBAnsicht");
             vorschau = Ui.Get<ToolStripComboBox>(liste, "tsrbvorschau");
-            ansicht.PerformDropDownItemClick(ansicht.DropDownItems.First(a => a.Text == "Vorschau rechts"));
+            db.Exec_SQL("update mitarbeiter_gridsettings set aktiv=0 where mitarbeiterid=2");
+            Assert.Equal("Eins", ansicht.SelectedItem.Text);
+            Assert.Equal(2, vorschau.SelectedIndex);
             Klick(liste, "RibbonButtonViewStandard");
             Assert.Equal("Standard", ansicht.SelectedItem.Text);
             Assert.Equal(0, vorschau.SelectedIndex);
