@@ -16,7 +16,7 @@ namespace OnDoc.Diverses
             Database.DB myDB = new Database.DB(OnDoc.Klassen.AppParams.connectionstring);
             // Loads all synchronisation records each time the form opens and binds the first
             // result table unchanged.
-            myDB.Get_Tabledata("select * from OnDoc_Admin_VorlagenSync order by desc");
+            myDB.Get_Tabledata("select * from OnDoc_Admin_VorlagenSync order by id desc");
             this.sfDataGrid1.DataSource = myDB.dsdaten.Tables[0];
         }
     }

@@ -74,7 +74,7 @@ namespace OnDoc.DocMgmt
             // Zustaendige
 
             db.clear_parameter();
-            db.add_parameter("@partnernr", "1000208");
+            db.add_parameter("@partnernr", partnernr.ToString());
             db.Get_Tabledata("sp_dokumentbearbeitung_kube",true,false,null);
             cbboxzustaendigkube.DataSource = db.dsdaten.Tables[0];
             cbboxzustaendigkube.DisplayMember = "name";
@@ -91,15 +91,16 @@ namespace OnDoc.DocMgmt
 
             // Unterschriften
 
-            cbboxunterschriftlinks.DataSource = db.dsdaten.Tables[0];
-            // The signature and responsible boxes bind to the employee table fetched just above.
-            // They must stay bound before the status query runs on the same DB object.
+            cbboxunterschriftlinks.DataSource = new DataView(db.dsdaten.Tables[0]);
+            // The signature and responsible boxes bind to the employee table fetched just above,
+            // each through its own view, so a choice in one box moves no other. They must stay
+            // bound before the status query runs on the same DB object.
             cbboxunterschriftlinks.DisplayMember = "name";
             cbboxunterschriftlinks.ValueMember = "mitarbeiternr";
-            cbboxunterschriftrechts.DataSource = db.dsdaten.Tables[0];
+            cbboxunterschriftrechts.DataSource = new DataView(db.dsdaten.Tables[0]);
             cbboxunterschriftrechts.DisplayMember = "name";
             cbboxunterschriftrechts.ValueMember = "mitarbeiternr";
-            cbboxverantwortlich.DataSource = db.dsdaten.Tables[0];
+            cbboxverantwortlich.DataSource = new DataView(db.dsdaten.Tables[0]);
             cbboxverantwortlich.DisplayMember = "name";
             cbboxverantwortlich.ValueMember = "mitarbeiternr";
             cbboxverantwortlich.SelectedValue = OnDoc.Klassen.AppParams.CurrentMitarbeiter;

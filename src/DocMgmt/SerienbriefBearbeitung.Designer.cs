@@ -233,7 +233,7 @@ namespace OnDoc.DocMgmt
             this.txtfilter.Name = "txtfilter";
             this.txtfilter.Size = new System.Drawing.Size(150, 20);
             this.txtfilter.TabIndex = 7;
-            this.txtfilter.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtfilter_KeyDown);
+            this.txtfilter.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtfilter_KeyDown);
             // 
             // groupBox2
             // 

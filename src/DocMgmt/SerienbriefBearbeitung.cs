@@ -427,13 +427,17 @@ namespace OnDoc.DocMgmt
         }
         private void sfdatagridDokspezifisch_CellClick(object sender, CellClickEventArgs e)
         {
-            DataRowBase row = e.DataRow;
-            DataRow nr = (e.DataRow.RowData as DataRowView).Row;
+            try
+            {
+                DataRowBase row = e.DataRow;
+                DataRow nr = (e.DataRow.RowData as DataRowView).Row;
 
-            // Document-specific fields have no rule number, so 0 marks them and column 0 holds the
-            // field name.
-            regelnr = 0;
-            regelbez = nr[0].ToString();
+                // Document-specific fields have no rule number, so 0 marks them and column 0 holds the
+                // field name. A row without data (the header) throws, and the selection is kept.
+                regelnr = 0;
+                regelbez = nr[0].ToString();
+            }
+            catch {}
               
             
           

@@ -13,7 +13,8 @@ namespace OnDoc.DocMgmt
     public partial class frmBewilligung : Syncfusion.WinForms.Controls.SfForm, IMessageListener1
     {
         /// <summary>
-        /// Registers with the broadcaster; Form_Closing unregisters it.
+        /// Registers with the broadcaster; Form_Closing unregisters it, and a close that
+        /// frmBewilligung_FormClosing cancels registers it again.
         /// </summary>
         public frmBewilligung()
         {
@@ -116,7 +117,7 @@ namespace OnDoc.DocMgmt
 
         private void tabControlAdv1_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if ((tabControlAdv1.SelectedIndex>1) && tabControlAdv1.SelectedIndex==1)
+            if ((tabControlAdv1.TabPages.Count>1) && tabControlAdv1.SelectedIndex==1)
             {
                 refresh_serienbief();
             }
@@ -129,7 +130,7 @@ namespace OnDoc.DocMgmt
 
         /// <summary>
         /// Needs a selected node. The approval flag and the row are handed over before Init(0) and
-        /// open_sb run. Any exception from converting Tag or from open_sb is swallowed.
+        /// open_sb run. An exception from converting Tag or from open_sb is shown.
         /// </summary>
         private void update_serienbrief()
         {
@@ -141,8 +142,10 @@ namespace OnDoc.DocMgmt
             {
                 serienbrief1.open_sb(Convert.ToInt32(treeViewAdv1.SelectedNode.Tag));
             }
-            catch 
-            {}
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "OnDoc-Bewilligung", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
            
         }
 
@@ -156,6 +159,7 @@ namespace OnDoc.DocMgmt
             {
                 MessageBox.Show("Aktuell werden noch Dokumente unterzeichnet ("+approval1.threaddoks.Count().ToString()+") - bitte warten", "OnDoc-Bewilligung", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 e.Cancel = true;
+                Factory.Broadcaster().AddListener(this);
             }
         }
     }

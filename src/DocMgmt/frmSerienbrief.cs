@@ -11,8 +11,6 @@ namespace OnDoc.DocMgmt
             this.Style.TitleBar.ForeColor = Klassen.Theaming.TitelFontColor();
             this.Style.ShadowOpacity = Klassen.Theaming.ShadowOpacity;
             this.Style.InactiveShadowOpacity = Klassen.Theaming.InactivShadowOpacity;
-            // Only this constructor subscribes Form_Closing, so the editor is released on close
-            // only for windows built without a profile number.
             this.Closing += new System.ComponentModel.CancelEventHandler(this.Form_Closing);
         }
 
@@ -28,6 +26,7 @@ namespace OnDoc.DocMgmt
             this.Style.ShadowOpacity = Klassen.Theaming.ShadowOpacity;
             this.Style.InactiveShadowOpacity = Klassen.Theaming.InactivShadowOpacity;
             this.profilnr = profilnr;
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.Form_Closing);
         }
 
 

@@ -44,9 +44,10 @@ namespace OnDoc.DocMgmt
             // another call.
             db.clear_parameter();
             db.Get_Tabledata("SP_Dokumentbearbeitung_Mitarbeiter", true, false, null);
-            // Both combos bind the same table, so both offer the same staff list.
+            // Both combos offer the same staff list, each through its own view, so choosing on one
+            // side leaves the other as it is.
             cbboxunterschriftlinks.DataSource = db.dsdaten.Tables[0];
-            cbboxunterschriftrechts.DataSource = db.dsdaten.Tables[0];
+            cbboxunterschriftrechts.DataSource = new DataView(db.dsdaten.Tables[0]);
             cbboxunterschriftlinks.DisplayMember = "name";
             cbboxunterschriftlinks.ValueMember = "mitarbeiternr";
             cbboxunterschriftrechts.DisplayMember = "name";
@@ -136,8 +137,9 @@ namespace OnDoc.DocMgmt
         private void btntoapproval_Click(object sender, EventArgs e)
         {
             insert_bewilligung();
-            // OK tells the caller that requests were submitted.
-            this.DialogResult = System.Windows.Forms.DialogResult.OK;
+            // OK tells the caller that requests were submitted; with both sides done there were none.
+            if (pxapproval1.Visible == false || pxapproval2.Visible == false)
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
 
@@ -226,7 +228,7 @@ namespace OnDoc.DocMgmt
                 sJobMailer.sendmail(bewilligungstyp, cbboxunterschriftlinks.SelectedValue.ToString(), "", "", dokumentid, "", OnDoc.Klassen.AppParams.CurrentMitarbeiter.ToString(), bewilligungsid);
                 sJobMailer = null;
 
-                if (dokumentid != "")
+                if (isserienbrief == false)
                     Logging.DocLog.Info("Dokument zur Prüfung", "Dokument zur Prüfung", dokumentid, "", cbboxunterschriftlinks.Text.ToString());
                 else
                     Logging.DocLog.Info("Serienbrief zur Prüfung", "Serienbrief zur Prüfung", serienbriefnr, "", cbboxunterschriftlinks.Text.ToString());

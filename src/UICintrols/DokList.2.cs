@@ -49,7 +49,7 @@ namespace OnDoc.UICintrols
                         {
                             // Confirming removes the document from the process watch, which
                             // releases the previous editing claim before this user takes it over.
-                            clsProcessWatch.RemoveFromList(dokid);
+                            clsProcessWatch.RemoveFromList(selected_dokumentid);
                         }
                         else
                         {
@@ -78,11 +78,11 @@ namespace OnDoc.UICintrols
                 // Quotes are doubled because the id is concatenated into the SQL literal.
                 connection.Get_Tabledata("Select * from dokument_trefferliste where dokumentid='" + selected_dokumentid.Replace("'", "''") + "'", false, true);
                 // Status -2 means the document was archived after the list was loaded. Row 0 is
-                // read without a count check; if no row exists, the outer catch skips the rest of
-                // the lock sequence.
+                // read without a count check; if no row exists, the outer catch reports it and
+                // editing stops.
                 if (Convert.ToInt32(connection.dsdaten.Tables[0].Rows[0]["Status_Bezeichnungnr"]) == -2)
                 {
-                    MessageBox.Show("Das Dokument " + dokid + " wurde zwischenzeitlich archiviert und kann nicht mehr bearbeitet werden.", "Dokument bearbeiten", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Das Dokument " + selected_dokumentid + " wurde zwischenzeitlich archiviert und kann nicht mehr bearbeitet werden.", "Dokument bearbeiten", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
                 connection.Get_Tabledata("Select * from dokument where dokumentid='" + selected_dokumentid.Replace("'", "''") + "'", false, true);
@@ -105,8 +105,10 @@ namespace OnDoc.UICintrols
                 // a refusal never leaves a stale lock behind.
                 connection.Dok_in_Bearbeitung(1, selected_dokumentid, AppParams.CurrentMitarbeiter);
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("Das Dokument " + selected_dokumentid + " konnte nicht bearbeitet werden." + Environment.NewLine + "Fehler: " + ex.Message, "Dokument bearbeiten", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             finally
@@ -315,9 +317,8 @@ namespace OnDoc.UICintrols
                     }
                     else
                     {
-                        // The temp path is passed unquoted, so a path containing spaces is split
-                        // into several arguments by Excel.
-                        System.Diagnostics.Process.Start("excel.exe", " " + tempfile);
+                        // The temp path is quoted, so a path containing spaces stays one argument.
+                        System.Diagnostics.Process.Start("excel.exe", "\"" + tempfile + "\"");
                     }
                     if (editdoc)
                     {
@@ -633,6 +634,8 @@ namespace OnDoc.UICintrols
                             System.Diagnostics.Process.Start(urischema);
                             return;
                         }
+                        // A cancelled partner search starts nothing.
+                        return;
                     }
                     else
                     {
@@ -641,8 +644,6 @@ namespace OnDoc.UICintrols
                         return;
                     }
                 }
-                // Also reached when the partner search is cancelled, so the schema then starts
-                // with the placeholder still unreplaced.
                 System.Diagnostics.Process.Start(urischema);
             }
             else
@@ -690,6 +691,7 @@ namespace OnDoc.UICintrols
                         if (dokMgmt.dokumentid != "")
                         {
                             dokument_loeschen(dokMgmt.dokumentid);
+                            refresh_dokumente();
                         }
 
                         break;

@@ -23,7 +23,7 @@ namespace OnDoc.UICintrols
                 {
                     var dataRow = e.DataRow;
                     DataRow dr = (dataRow.RowData as DataRowView).Row;
-                    if (dr["Prüfung_Reghts"].ToString().Contains("Abgelehnt"))
+                    if (dr["Prüfung_Rechts"].ToString().Contains("Abgelehnt"))
                     {
                         e.Style.BackColor = Color.Red;
                     }
@@ -46,6 +46,7 @@ namespace OnDoc.UICintrols
                     Pen p = new Pen(Brushes.LightGray);
                     e.Graphics.DrawLine(p, e.Bounds.Right, e.Bounds.Top, e.Bounds.Right, e.Bounds.Bottom);
                     e.Graphics.DrawLine(p, e.Bounds.Left, e.Bounds.Bottom, e.Bounds.Right, e.Bounds.Bottom);
+                    p.Dispose();
                     return;
                 }
 
@@ -72,7 +73,7 @@ namespace OnDoc.UICintrols
                     DataRow dr = (dataRow2.RowData as DataRowView).Row;
                     // Dates before 2000 count as placeholders, and the Termin cell then shows
                     // blank.
-                    if (System.Convert.ToDateTime(dr["Mutiert am"]) < new DateTime(2000, 1, 1))
+                    if (System.Convert.ToDateTime(dr["Termin"]) < new DateTime(2000, 1, 1))
                     {
                         e.DisplayText = "";
                     }
@@ -181,6 +182,7 @@ namespace OnDoc.UICintrols
                         Pen p = new Pen(Brushes.LightGray);
                         e.Graphics.DrawLine(p, e.Bounds.Right, e.Bounds.Top, e.Bounds.Right, e.Bounds.Bottom);
                         e.Graphics.DrawLine(p, e.Bounds.Left, e.Bounds.Bottom, e.Bounds.Right, e.Bounds.Bottom);
+                        p.Dispose();
                         return;
                     }
                     catch { }
@@ -434,12 +436,16 @@ namespace OnDoc.UICintrols
                             MessageBox.Show("Das Dokument " + dokumentid + " ist in einem Couvert für die Versandstrasse und kann nicht manuell archiviert werden.", "Dokument archivieren", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             db = null;
                             // This return ends the whole batch: later selected documents are not
-                            // archived, and the list is not refreshed.
+                            // archived. The cursor and the list are restored as at the end.
+                            this.Cursor = Cursors.Default;
+                            refresh_dokumente();
                             return;
 
                         case 2:
                             MessageBox.Show("Das Dokument " + dokumentid + " wird z.Zt. für die Versandstrasse vorbereitet und kann nicht manuell archiviert werden.", "Dokument archivieren", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             // This also ends the whole batch, as the case above does.
+                            this.Cursor = Cursors.Default;
+                            refresh_dokumente();
                             return;
                     }
                 }
@@ -479,13 +485,19 @@ namespace OnDoc.UICintrols
                                 archivedoc(dokumentid);
                             }
                             else
+                            {
+                                this.Cursor = Cursors.Default;
+                                refresh_dokumente();
                                 return;
+                            }
 
                             break;
                         case 2:
                             MessageBox.Show("Das Dokument wird aktuell bearbeitet.", "Dokumentbearbeitung", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             // This return ends the batch too, so documents after a locked one stay
                             // unprocessed.
+                            this.Cursor = Cursors.Default;
+                            refresh_dokumente();
                             return;
                     }
                 }
@@ -550,10 +562,9 @@ namespace OnDoc.UICintrols
                 foreach (var row in selectedRows)
                 {
                     DataRowView dr = row as DataRowView;
-                    // Partner numbers below 99999999 are bundled by their own number in this first
-                    // pass. Numbers above it go to the split-post pass below, and exactly 99999999
-                    // matches neither pass.
-                    if (System.Convert.ToInt32(dr["partner-nr"]) < 99999999)
+                    // Partner numbers up to 99999999 are bundled by their own number in this first
+                    // pass. Numbers above it go to the split-post pass below.
+                    if (System.Convert.ToInt32(dr["partner-nr"]) <= 99999999)
                     {
                         //kein couvert?
                         if (check_couvert(dr["dokumentid"].ToString()) > 0)

@@ -592,9 +592,10 @@ namespace OnDoc.UICintrols
                 case "prüfung_rechts":
                     if(e.DisplayText.Contains("Abgelehnt"))
                     {
-                        // The record is taken from the row before e.RowIndex, which is one row off
-                        // from the grid index.
-                        var element =  sfDataGrid1.View.GetRecordAt(e.RowIndex -1);
+                        // The grid row index (header and filter row included) is resolved to the
+                        // record index; with grouping it indexes the group's display elements.
+                        int recordIndex = Syncfusion.WinForms.DataGrid.DataGridIndexResolver.ResolveToRecordIndex(sfDataGrid1.TableControl, e.RowIndex);
+                        var element = sfDataGrid1.View.TopLevelGroup != null ? (Syncfusion.Data.RecordEntry)sfDataGrid1.View.TopLevelGroup.DisplayElements[recordIndex] : sfDataGrid1.View.GetRecordAt(recordIndex);
                         object item = element.Data;
                         DataRowView dataRowView = (item as DataRowView);
                         string dokumentid = dataRowView["dokumentid"].ToString();
@@ -623,7 +624,8 @@ namespace OnDoc.UICintrols
                 case "prüfung_links":
                     if (e.DisplayText.Contains("Abgelehnt"))
                     {
-                        var element = sfDataGrid1.View.GetRecordAt(e.RowIndex - 1);
+                        int recordIndex = Syncfusion.WinForms.DataGrid.DataGridIndexResolver.ResolveToRecordIndex(sfDataGrid1.TableControl, e.RowIndex);
+                        var element = sfDataGrid1.View.TopLevelGroup != null ? (Syncfusion.Data.RecordEntry)sfDataGrid1.View.TopLevelGroup.DisplayElements[recordIndex] : sfDataGrid1.View.GetRecordAt(recordIndex);
                         object item = element.Data;
                         DataRowView dataRowView = (item as DataRowView);
                         string dokumentid = dataRowView["dokumentid"].ToString();

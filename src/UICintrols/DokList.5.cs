@@ -170,15 +170,15 @@ namespace OnDoc.UICintrols
 
         private void dokumentFürPartnerErstellenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Convert.ToInt32 throws on a non-numeric partner number, and the empty catch then
-            // makes the click do nothing.
+            // Convert.ToInt32 throws on a non-numeric partner number, and the catch then shows
+            // the error.
             try
             {
                 createnewdoc(Convert.ToInt32(selected_partnernr), 0, false,"Yes","Yes");
             }
-            catch
+            catch (Exception d)
             {
-
+                MessageBox.Show(d.Message);
             }
         }
 
@@ -416,13 +416,14 @@ namespace OnDoc.UICintrols
                     MessageBox.Show("Das Dokument " + rv["dokumentid"].ToString() + " ist bereits couvertiert oder wird aktuell couvertiert und kann nicht erneut für die Versandstrasse verwendet werden", "Versandstrasse", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                vs.add_doc(new Model.Versanddokument(rv["dokumentid"].ToString(), rv["doktyp"].ToString(), rv["partner-nr"].ToString()), "");
-                // Reservation errors are swallowed so one failure does not stop the loop. When it
-                // throws, BringToFront for that row is skipped as well.
+                // A document joins the batch only once it is reserved. A reservation error is
+                // shown and does not stop the loop; that row is then neither added nor brought to
+                // front.
                 try { reserve_vs_dokument(rv["dokumentid"].ToString(), 1);
+                    vs.add_doc(new Model.Versanddokument(rv["dokumentid"].ToString(), rv["doktyp"].ToString(), rv["partner-nr"].ToString()), "");
                     vs.BringToFront ();
                 }
-                catch { }
+                catch (Exception d) { MessageBox.Show(d.Message); }
             }
         }
         private void dokumentAnVersandstrasseToolStripMenuItem_Click(object sender, EventArgs e)
@@ -620,7 +621,10 @@ namespace OnDoc.UICintrols
         {
             this.Cursor = Cursors.WaitCursor;
             if (!row_selected())
+            {
+                this.Cursor = Cursors.Default;
                 return;
+            }
             var selecteditems =
                 sfDataGrid1.View.GetSelectedRecords();
 

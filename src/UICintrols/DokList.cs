@@ -722,10 +722,9 @@ namespace OnDoc.UICintrols
 
                 selected_dokumentid = dokid;
                 selected_partnernr = rw["Partner-Nr"].ToString();
-                selected_cellvalue = rw[columnindex].ToString();
-                // Replaces the value read by column index with the value behind the column's
-                // mapping name, because the grid's column index need not match the table's column
-                // order.
+                // The grid's column index need not match the table's column order (grouping adds
+                // indent columns), so the value is read by the column's mapping name.
+                selected_cellvalue = rw[e.DataColumn.GridColumn.MappingName].ToString();
                 selected_cellvalue = sfDataGrid1.View.GetPropertyAccessProvider().GetValue(e.DataRow.RowData, e.DataColumn.GridColumn.MappingName).ToString();
 
                 update_ansicht(rw["Bearbeitung_Zwingend"].ToString(), rw["toapprove"].ToString(), rw["approved"].ToString(), rw["faksimile"].ToString());

@@ -411,6 +411,7 @@ namespace OnDoc.UIControls
                 Pen p = new Pen(Color.LightGray);
                 e.Graphics.DrawLine(p, e.Bounds.Right, e.Bounds.Top, e.Bounds.Right, e.Bounds.Bottom);
                 e.Graphics.DrawLine(p, e.Bounds.Left, e.Bounds.Bottom, e.Bounds.Right, e.Bounds.Bottom);
+                p.Dispose();
                 e.Handled = true;
             }
             else

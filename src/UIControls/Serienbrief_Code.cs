@@ -146,24 +146,31 @@ namespace OnDoc.UIControls
         private void vorschauToolStripMenuItem_Click(object sender, EventArgs e)
         {
             var c = sfDataGridEmpfaenger.CurrentItem as DataRowView;
+            if (c == null) return;
             DataRow r = c.Row;
             var serienbriefempfaengernr = r["IntEintragnr"].ToString();
-            // The flag is set only for the duration of the Generate call below.
+            // The flag is set only for the duration of the Generate call below, also when it fails.
             IsPreview=true;
-            var db = new DB(Klassen.AppParams.connectionstring);
-            var VorlageBase64 = db.get_sb_vorlage(this.sb.serienbriefnr, Klassen.AppParams.tempdir);
-            // The template is read from the first cell of the DB object's current result table.
-            this.sb.VorlageBase64 = db.dsdaten.Tables[0].Rows[0][0].ToString();
-            var fh = new FileHelper();
-            // The name is appended straight to tempdir, so tempdir has to end with a path
-            // separator.
-            PreviewFiename = Klassen.AppParams.tempdir + "sb_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + "_pv.pdf";
-            fh.SaveBase64ToFile(this.sb.VorlageBase64, PreviewFiename);
-            VorlageBase64 = null;
-            var empfaengernr = Convert.ToInt32(serienbriefempfaengernr);
-            update_serienbriefdaten(false);
-            this.Generate(empfaengernr, true);
-            IsPreview = false;
+            try
+            {
+                var db = new DB(Klassen.AppParams.connectionstring);
+                var VorlageBase64 = db.get_sb_vorlage(this.sb.serienbriefnr, Klassen.AppParams.tempdir);
+                // The template is read from the first cell of the DB object's current result table.
+                this.sb.VorlageBase64 = db.dsdaten.Tables[0].Rows[0][0].ToString();
+                var fh = new FileHelper();
+                // The name is appended straight to tempdir, so tempdir has to end with a path
+                // separator.
+                PreviewFiename = Klassen.AppParams.tempdir + "sb_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + "_pv.pdf";
+                fh.SaveBase64ToFile(this.sb.VorlageBase64, PreviewFiename);
+                VorlageBase64 = null;
+                var empfaengernr = Convert.ToInt32(serienbriefempfaengernr);
+                update_serienbriefdaten(false);
+                this.Generate(empfaengernr, true);
+            }
+            finally
+            {
+                IsPreview = false;
+            }
         }  
 
         private void ribbonButton1_Click_1(object sender, EventArgs e)

@@ -74,6 +74,7 @@ namespace OnDoc.UIControls
                 else lblPartner.ForeColor = System.Drawing.Color.Black;
                 this.update_partner();
             }
+            myPartner.Dispose();
         }
 
         /// <summary>

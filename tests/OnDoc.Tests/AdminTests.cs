@@ -161,6 +161,15 @@ namespace OnDoc.Tests
         }
 
         [Fact]
+        public void SynchronisedTemplatesAreListed()
+        {
+            var form = new Diverses.frmVorlagenuebernahme();
+            form.Show();
+            Assert.Equal("Brief", ((DataTable)Ui.Get<SfDataGrid>(form, "sfDataGrid1").DataSource).Rows[0]["bezeichnung"]);
+            form.Close();
+        }
+
+        [Fact]
         public void ReservationReleasedAndLogsNewestFirst()
         {
             var db = new DB(AppParams.connectionstring);

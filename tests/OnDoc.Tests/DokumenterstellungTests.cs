@@ -61,6 +61,12 @@ namespace OnDoc.Tests
             Assert.Equal("Offerte Zahlungsverkehr", bezeichnung);
             Assert.Equal(0, form.DocFunction);
             Assert.Equal(1000208, form.partnernr);
+
+            // The partner's own customer advisor comes first.
+            var alt = new Dokumenterstellung(100000003, 1, 1);
+            alt.Show();
+            Assert.Equal(2, Convert.ToInt32(Ui.Get<Syncfusion.WinForms.ListView.SfComboBox>(alt, "cbboxzustaendigkube").SelectedValue));
+            alt.Close();
         }
     }
 }

@@ -60,6 +60,7 @@ namespace OnDoc.Tests
             var erster = Ui.Get<UIControls.Serienbrief>(Application.OpenForms.OfType<frmSerienbrief>().Last(), "serienbrief1");
             Assert.Equal(1, erster.sb.dokumenttypnr);
             Empfaenger(erster);
+            Ui.Invoke(erster, "vorschauToolStripMenuItem_Click");
 
             // Recipients chosen in a second letter's search are added once, to that letter only.
             Ui.WhenShown<DokTypSelect>(f => Ui.Invoke(f, "btnok_Click"));
@@ -118,9 +119,11 @@ namespace OnDoc.Tests
             Empfaenger(brief, "1000300");
             var meldung = Ui.Answer(DialogResult.OK, "Serienbrief");
             Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVersandstrasse"));
+            Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonVorlage"));
             form.Close();
             ((Form)erster.TopLevelControl).Close();
             Assert.Contains("Banklagernd", meldung.Single());
+            Assert.Empty(Application.OpenForms.OfType<SerienbriefBearbeitung>());
         }
 
         [Fact]
