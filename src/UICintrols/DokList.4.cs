@@ -582,8 +582,9 @@ namespace OnDoc.UICintrols
         }
 
         /// <summary>
-        /// For a "Abgelehnt" status in either review column, the most recent rejection
-        /// (bewilligungstyp=2, abgelehnt=1, newest mutiert_am first) is shown as an orange tooltip.
+        /// For a "Abgelehnt" status in either review column, the most recent rejection of that side
+        /// (bewilligungstyp 1 left, 2 right, abgelehnt=1, newest mutiert_am first) is shown as an
+        /// orange tooltip.
         /// </summary>
         private void sfDataGrid1_ToolTipOpening_1(object sender, Syncfusion.WinForms.DataGrid.Events.ToolTipOpeningEventArgs e)
         {
@@ -631,7 +632,7 @@ namespace OnDoc.UICintrols
                         string dokumentid = dataRowView["dokumentid"].ToString();
 
                         DB db = new DB(AppParams.connectionstring);
-                        db.Get_Tabledata("select top 1 betreff, notizgrund, mutiert_am from dokument_bewilligung where dokumentid='" + dokumentid.Replace("'", "''") + "' and bewilligungstyp=2 and abgelehnt=1 order by mutiert_am desc");
+                        db.Get_Tabledata("select top 1 betreff, notizgrund, mutiert_am from dokument_bewilligung where dokumentid='" + dokumentid.Replace("'", "''") + "' and bewilligungstyp=1 and abgelehnt=1 order by mutiert_am desc");
 
                         try
                         {
