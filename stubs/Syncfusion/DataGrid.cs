@@ -61,6 +61,7 @@ namespace Syncfusion.WinForms.DataGrid
             TableControl.CellMouseDoubleClick += TableCellMouseDoubleClick;
             TableControl.ColumnHeaderMouseClick += TableColumnHeaderMouseClick;
             TableControl.CellToolTipTextNeeded += TableCellToolTipTextNeeded;
+            TableControl.CellMouseEnter += TableCellMouseEnter;
             TableControl.ColumnWidthChanged += (s, e) => { if (TableControl.UserInput > 0) ColumnResizing?.Invoke(this, new ColumnResizingEventArgs()); };
             TableControl.CurrentCellChanged += (s, e) => { if (suppress == 0 && TableControl.CurrentCell != null) CurrentCellActivated?.Invoke(this, new CurrentCellActivatedEventArgs()); };
             // Selection changes the table makes on its own (not from the user) are undone.
@@ -1032,17 +1033,34 @@ namespace Syncfusion.WinForms.DataGrid
 
         private void TableCellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= view.Display.Count || !(view.Display[e.RowIndex] is RecordEntry)
-                || Columns[e.ColumnIndex] is GridImageColumn)
+            string text = ToolTipText(e.RowIndex, e.ColumnIndex);
+            if (text != null)
             {
-                return;
+                e.ToolTipText = text;
             }
-            string text = Convert.ToString(TableControl.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue);
-            ToolTipOpeningEventArgs args = new ToolTipOpeningEventArgs { Column = Columns[e.ColumnIndex], DisplayText = text, RowIndex = e.RowIndex + 1 };
+        }
+
+        private readonly ToolTip cellToolTip = new ToolTip();
+
+        /// <summary>Mono's DataGridView neither asks CellToolTipTextNeeded nor shows cell tooltips, so the cell's tooltip is the table's.</summary>
+        private void TableCellMouseEnter(object sender, DataGridViewCellEventArgs e)
+        {
+            cellToolTip.SetToolTip(TableControl, ToolTipText(e.RowIndex, e.ColumnIndex) ?? "");
+        }
+
+        private string ToolTipText(int rowIndex, int columnIndex)
+        {
+            if (rowIndex < 0 || columnIndex < 0 || rowIndex >= view.Display.Count || !(view.Display[rowIndex] is RecordEntry)
+                || Columns[columnIndex] is GridImageColumn)
+            {
+                return null;
+            }
+            string text = Convert.ToString(TableControl.Rows[rowIndex].Cells[columnIndex].FormattedValue);
+            ToolTipOpeningEventArgs args = new ToolTipOpeningEventArgs { Column = Columns[columnIndex], DisplayText = text, RowIndex = rowIndex + 1 };
             args.ToolTipInfo.Items.Add(new Controls.ToolTipItem { Text = text });
             ToolTipOpening?.Invoke(this, args);
             IEnumerable<string> texts = args.ToolTipInfo.Items.Select(i => i.Text).Where(t => !string.IsNullOrEmpty(t));
-            e.ToolTipText = args.Cancel ? "" : string.Join(Environment.NewLine + Environment.NewLine, texts);
+            return args.Cancel ? "" : string.Join(Environment.NewLine + Environment.NewLine, texts);
         }
 
         /// <summary>
