@@ -62,6 +62,7 @@ namespace Syncfusion.WinForms.DataGrid
             TableControl.ColumnHeaderMouseClick += TableColumnHeaderMouseClick;
             TableControl.CellToolTipTextNeeded += TableCellToolTipTextNeeded;
             TableControl.CellMouseEnter += TableCellMouseEnter;
+            TableControl.CellMouseLeave += (s, e) => cellToolTip.SetToolTip(TableControl, "");
             TableControl.ColumnWidthChanged += (s, e) => { if (TableControl.UserInput > 0) ColumnResizing?.Invoke(this, new ColumnResizingEventArgs()); };
             TableControl.CurrentCellChanged += (s, e) => { if (suppress == 0 && TableControl.CurrentCell != null) CurrentCellActivated?.Invoke(this, new CurrentCellActivatedEventArgs()); };
             // Selection changes the table makes on its own (not from the user) are undone.
@@ -1045,7 +1046,7 @@ namespace Syncfusion.WinForms.DataGrid
         /// <summary>Mono's DataGridView neither asks CellToolTipTextNeeded nor shows cell tooltips, so the cell's tooltip is the table's.</summary>
         private void TableCellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
-            cellToolTip.SetToolTip(TableControl, ToolTipText(e.RowIndex, e.ColumnIndex) ?? "");
+            cellToolTip.SetToolTip(TableControl, TableControl.ShowCellToolTips ? ToolTipText(e.RowIndex, e.ColumnIndex) ?? "" : "");
         }
 
         private string ToolTipText(int rowIndex, int columnIndex)
