@@ -42,6 +42,7 @@ namespace Syncfusion.WinForms.DataGrid
         private bool batch;         // no refresh while columns or a layout are applied
         private bool pushing;       // an edited value is being written to the row
         private List<string[]> layoutColumns = new List<string[]>();  // the last layout's column entries, while a column is not held
+        private readonly ToolTip cellToolTip = new ToolTip();  // the cells' tooltips (Mono's DataGridView shows none)
 
         public SfDataGrid()
         {
@@ -376,6 +377,7 @@ namespace Syncfusion.WinForms.DataGrid
             if (disposing)
             {
                 ClearTableRows();
+                cellToolTip.Dispose();
             }
             base.Dispose(disposing);
         }
@@ -1040,8 +1042,6 @@ namespace Syncfusion.WinForms.DataGrid
                 e.ToolTipText = text;
             }
         }
-
-        private readonly ToolTip cellToolTip = new ToolTip();
 
         /// <summary>Mono's DataGridView neither asks CellToolTipTextNeeded nor shows cell tooltips, so the cell's tooltip is the table's.</summary>
         private void TableCellMouseEnter(object sender, DataGridViewCellEventArgs e)
