@@ -5,8 +5,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using OnDoc.UIControls;
-using OnDoc.UIControls.Dialogs;
-using OnDoc.UIControls.Wizards;
 using OnDoc.Klassen;
 using System.Globalization;
 using System.Data.OleDb;

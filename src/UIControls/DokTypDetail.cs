@@ -2,7 +2,6 @@ using Database;
 using DOCGEN;
 using Model;
 using OnDoc.Klassen;
-using OnDoc.Tools;
 using Syncfusion.WinForms.DataGrid;
 using Syncfusion.WinForms.DataGrid.Events;
 using System;
@@ -13,7 +12,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using VBFileManagement;
-using WinSign.Objects;
 
 namespace OnDoc.UIControls
 {

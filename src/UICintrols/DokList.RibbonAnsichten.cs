@@ -8,7 +8,6 @@ using System.Text;
 using System.Windows.Forms;
 using BroadcastListener.Interfaces;
 using Database;
-using ExcelNet;
 using OnDoc.Diverses;
 using OnDoc.Helper;
 using OnDoc.Klassen;

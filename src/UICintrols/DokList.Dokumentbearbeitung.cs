@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using OnDoc.DocMgmt;
 using OnDoc.Klassen;
-using OnDoc.Klassen.Grid.GridCellControls;
 using OnDoc.UICintrols;
 using OnDoc.UIControls;
 
