@@ -596,8 +596,7 @@ namespace OnDoc.UICintrols
                         // record index; with grouping it indexes the group's display elements.
                         int recordIndex = Syncfusion.WinForms.DataGrid.DataGridIndexResolver.ResolveToRecordIndex(sfDataGrid1.TableControl, e.RowIndex);
                         var element = sfDataGrid1.View.TopLevelGroup != null ? (Syncfusion.Data.RecordEntry)sfDataGrid1.View.TopLevelGroup.DisplayElements[recordIndex] : sfDataGrid1.View.GetRecordAt(recordIndex);
-                        object item = element.Data;
-                        DataRowView dataRowView = (item as DataRowView);
+                        DataRowView dataRowView = element.Data as DataRowView;
                         string dokumentid = dataRowView["dokumentid"].ToString();
 
                         DB db = new DB(AppParams.connectionstring);
@@ -626,8 +625,7 @@ namespace OnDoc.UICintrols
                     {
                         int recordIndex = Syncfusion.WinForms.DataGrid.DataGridIndexResolver.ResolveToRecordIndex(sfDataGrid1.TableControl, e.RowIndex);
                         var element = sfDataGrid1.View.TopLevelGroup != null ? (Syncfusion.Data.RecordEntry)sfDataGrid1.View.TopLevelGroup.DisplayElements[recordIndex] : sfDataGrid1.View.GetRecordAt(recordIndex);
-                        object item = element.Data;
-                        DataRowView dataRowView = (item as DataRowView);
+                        DataRowView dataRowView = element.Data as DataRowView;
                         string dokumentid = dataRowView["dokumentid"].ToString();
 
                         DB db = new DB(AppParams.connectionstring);

@@ -428,8 +428,7 @@ namespace OnDoc.UICintrols
                 // through the catch.
                 foreach (Syncfusion.Data.RecordEntry record in rl)
                 {
-                    object obj = (object)record.Data;
-                    DataRowView dr2 = obj as DataRowView;
+                    DataRowView dr2 = record.Data as DataRowView;
                     //Datenbank Dokument löschen
                     string dokumentid = dr2["dokumentid"].ToString();
 
