@@ -746,10 +746,10 @@ namespace OnDoc.UICintrols
                     DataRowView dr = row as DataRowView;
                     // The toapprove column is read through ToString, so the boolean shows up as
                     // the text "True" or "False".
-                    String dok_id = dr["toapprove"].ToString();
+                    String toApprove = dr["toapprove"].ToString();
 
                     // One document without the approval flag blocks the whole multiple selection.
-                    if (dok_id == "False")
+                    if (toApprove == "False")
                     {
                         must_quit = 1;
                     }
@@ -772,10 +772,10 @@ namespace OnDoc.UICintrols
                     {
                         DataRowView dr = row as DataRowView;
                         String dok_id = dr["dokumentid"].ToString();
-                        string prf = dr["toapprove"].ToString();
+                        string toApprove = dr["toapprove"].ToString();
 
                         // Rows whose flag is not "True" are skipped here.
-                        if (prf == "True")
+                        if (toApprove == "True")
                         {
                             f.dokumentid = dok_id;
                             f.update_dokdetails();

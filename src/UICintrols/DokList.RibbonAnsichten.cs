@@ -389,7 +389,7 @@ namespace OnDoc.UICintrols
                 MemoryStream stream = new MemoryStream();
                
                 sfDataGrid1.Serialize(stream);
-                string Base64DecodedBytes = System.Convert.ToBase64String(stream.ToArray());
+                string gridsettings = System.Convert.ToBase64String(stream.ToArray());
              
                 DB db = new DB(AppParams.connectionstring);
 
@@ -427,7 +427,7 @@ namespace OnDoc.UICintrols
                 dr[2] = DateTime.Now;
                 dr[3] = true;
                 dr[4] = sa.selectedtext;
-                dr[5] = Base64DecodedBytes;
+                dr[5] = gridsettings;
                 dr[6] = sa.alsStandard;
                 dr[7] = tsrbvorschau.SelectedIndex;
                 dr[8] = showattributes;
@@ -496,9 +496,9 @@ namespace OnDoc.UICintrols
                 {
                     MemoryStream stream = new MemoryStream();
                     sfDataGrid1.Serialize(stream);
-                    string Base64DecodedBytes = System.Convert.ToBase64String(stream.ToArray());
+                    string gridsettings = System.Convert.ToBase64String(stream.ToArray());
                     DB db = new DB(AppParams.connectionstring);
-                    db.Exec_SQL("Update mitarbeiter_gridsettings set gridsettings='" + Base64DecodedBytes + "'  where id=" + tag);
+                    db.Exec_SQL("Update mitarbeiter_gridsettings set gridsettings='" + gridsettings + "'  where id=" + tag);
                     db = null;
                 }
             }
