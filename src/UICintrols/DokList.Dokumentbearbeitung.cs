@@ -163,11 +163,11 @@ namespace OnDoc.UICintrols
                         selected_partnernr = dokmgmt.partnernr.ToString();
                         interop = dokmgmt.interop;
                         var filename = dokmgmt.filename;
-                        var xxx = System.IO.Path.GetExtension(filename);
+                        var extension = System.IO.Path.GetExtension(filename);
                         var typ = "";
                         // The extension decides which application the watch expects. Unknown
                         // extensions, including PDF, register with an empty type.
-                        switch (xxx.ToUpper())
+                        switch (extension.ToUpper())
                         {
                             case ".DOCX":
                             case ".DOCM":
@@ -219,12 +219,12 @@ namespace OnDoc.UICintrols
             // reads through DOCGEN directly.
             if (AppParams.UseAPI == "YES")
             {
-                var x = AppParams.RESTURI + "api/GetDocument?dokid=" + selected_dokumentid;
+                var url = AppParams.RESTURI + "api/GetDocument?dokid=" + selected_dokumentid;
                 if (AsPDF)
                 {
-                    x = AppParams.RESTURI + "api/GetDocumentPDF?dokid=" + selected_dokumentid;
+                    url = AppParams.RESTURI + "api/GetDocumentPDF?dokid=" + selected_dokumentid;
                 }
-                System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(x);
+                System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.HttpWebRequest.Create(url);
                 httpWebRequest.Method = "GET";
                 httpWebRequest.Headers["Authorization"] = "Bearer " + AppParams.apikey;
                 // GetResponse throws for HTTP error statuses, so the else branch only logs non-OK
@@ -234,12 +234,12 @@ namespace OnDoc.UICintrols
                     if (httpResponse.StatusCode == System.Net.HttpStatusCode.OK)
                     {
                         System.IO.StreamReader reader = new System.IO.StreamReader(httpResponse.GetResponseStream());
-                        string sss = reader.ReadToEnd();
-                        dok = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.clsdok>(sss);
+                        string json = reader.ReadToEnd();
+                        dok = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.clsdok>(json);
                     }
                     else
                     {
-                        Logging.Logging.Error(x + ": " + httpResponse.StatusCode + " / " + httpResponse.StatusDescription, "Clinet - DokList GetDocument", "");
+                        Logging.Logging.Error(url + ": " + httpResponse.StatusCode + " / " + httpResponse.StatusDescription, "Clinet - DokList GetDocument", "");
                     }
                 }
             }
@@ -729,9 +729,9 @@ namespace OnDoc.UICintrols
                         checkDB.Dok_in_Bearbeitung(1, selected_dokumentid, AppParams.CurrentMitarbeiter);
                         checkDB = null;
 
-                        var xxx = System.IO.Path.GetExtension(filename);
+                        var extension = System.IO.Path.GetExtension(filename);
                         var typ = "";
-                        switch (xxx.ToUpper())
+                        switch (extension.ToUpper())
                         {
                             case ".DOCX":
                             case ".DOCM":

@@ -39,10 +39,10 @@ namespace OnDoc.UICintrols
         /// </summary>
         private void sfDataGrid1_SelectionChanged(object sender, Syncfusion.WinForms.DataGrid.Events.SelectionChangedEventArgs e)
         {
-            var x =  sfDataGrid1.View.GetSelectedRecords();
-            if (x.Count > 1)
+            var selecteditems =  sfDataGrid1.View.GetSelectedRecords();
+            if (selecteditems.Count > 1)
             {
-                foreach (var item in x)
+                foreach (var item in selecteditems)
                 {
                     DataRowView rv = item as DataRowView;
 
@@ -79,10 +79,10 @@ namespace OnDoc.UICintrols
 
         private void historyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            var x =  sfDataGrid1.View.GetSelectedRecords();
+            var selecteditems =  sfDataGrid1.View.GetSelectedRecords();
             // The count check only guards against an empty selection. The history shown is for
             // selected_dokumentid.
-            if (x.Count < 1) { return; }
+            if (selecteditems.Count < 1) { return; }
 
             DokHistory dh = new DokHistory(selected_dokumentid);
             dh.ShowDialog();
@@ -176,9 +176,9 @@ namespace OnDoc.UICintrols
             {
                 createnewdoc(Convert.ToInt32(selected_partnernr), 0, false,"Yes","Yes");
             }
-            catch (Exception d)
+            catch (Exception ex)
             {
-                MessageBox.Show(d.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -423,7 +423,7 @@ namespace OnDoc.UICintrols
                     vs.add_doc(new Model.Versanddokument(rv["dokumentid"].ToString(), rv["doktyp"].ToString(), rv["partner-nr"].ToString()), "");
                     vs.BringToFront ();
                 }
-                catch (Exception d) { MessageBox.Show(d.Message); }
+                catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
         }
         private void dokumentAnVersandstrasseToolStripMenuItem_Click(object sender, EventArgs e)
@@ -608,9 +608,9 @@ namespace OnDoc.UICintrols
                 }
                 refresh_dokumente("");
             }
-            catch(Exception d)
+            catch(Exception ex)
             {
-                MessageBox.Show(d.Message);
+                MessageBox.Show(ex.Message);
                 // The list is refreshed even after an error, because documents edited before the
                 // failure may already have changed.
                 refresh_dokumente("");
@@ -636,15 +636,15 @@ namespace OnDoc.UICintrols
                 // selected_dokumentid is set for each row before GetDoc, which is called without a
                 // document id.
                 selected_dokumentid = dokumentid;
-                clsdok _clsdok = new clsdok("", "", "", "");// neues Dokument holen in base64 und dateiformat
-                _clsdok = GetDoc(false);
+                clsdok dok = new clsdok("", "", "", "");// neues Dokument holen in base64 und dateiformat
+                dok = GetDoc(false);
                 // base64 in datei konvertieren
 
                 Helper.FileHelper filehelper = new FileHelper();
                 // Plain concatenation, so tempdir must end with a path separator. Document "123"
                 // with extension "docx" becomes tempdir + "123.docx".
-                string filename = AppParams.tempdir + dokumentid + "." + _clsdok.extension;
-                filehelper.SaveBase64ToFile(_clsdok.dokument, filename);
+                string filename = AppParams.tempdir + dokumentid + "." + dok.extension;
+                filehelper.SaveBase64ToFile(dok.dokument, filename);
 
                 OnDocOffice.clsWordEdit cre = new OnDocOffice.clsWordEdit(OnDoc.Klassen.AppParams.connectionstring, filename, dokumentid, AppParams.RESTURI, AppParams.apikey);
                 // The existing signature is removed from the file before signdoc signs the
@@ -660,7 +660,7 @@ namespace OnDoc.UICintrols
                
                 docgen = null;
                 // The document fetched before the signature test is the one opened.
-                OpenDoc(_clsdok, false,false,false);
+                OpenDoc(dok, false,false,false);
 
             }
             this.Cursor = Cursors.Default;

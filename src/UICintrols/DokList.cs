@@ -407,8 +407,8 @@ namespace OnDoc.UICintrols
             if (grid_empty()) { return false; }
             else
             {
-                ObservableCollection<object> dr2 = sfDataGrid1.View.GetSelectedRecords();
-                if (dr2.Count < 1) { return false; } else return true;
+                ObservableCollection<object> selectedRows = sfDataGrid1.View.GetSelectedRecords();
+                if (selectedRows.Count < 1) { return false; } else return true;
             }
 
 
@@ -746,12 +746,12 @@ namespace OnDoc.UICintrols
             try
             {
                 if (!row_selected()) { return; }
-                ObservableCollection<object> dr2 = sfDataGrid1.View.GetSelectedRecords();
+                ObservableCollection<object> selectedRows = sfDataGrid1.View.GetSelectedRecords();
                 // Every selected document is logged and opened in turn; any error stops the rest
                 // silently.
-                foreach (object obj in dr2)
+                foreach (object row in selectedRows)
                 {
-                    DataRowView dr = obj as DataRowView;
+                    DataRowView dr = row as DataRowView;
                     string dokumentid = dr["dokumentid"].ToString();
 
                     selected_dokumentid = dokumentid;
@@ -775,15 +775,15 @@ namespace OnDoc.UICintrols
             try
             {
                 if (!row_selected()) { return; }
-                ObservableCollection<object> dr2 = sfDataGrid1.View.GetSelectedRecords();
+                ObservableCollection<object> selectedRows = sfDataGrid1.View.GetSelectedRecords();
                 // Asks for confirmation only when several documents would open at once.
-                if (dr2.Count > 1)
+                if (selectedRows.Count > 1)
                 {
                     if (MessageBox.Show("Mehrere Dokumente zum Bearbeiten öffnen?", "Dokument bearbeiten", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) { return; }
                 } 
-                foreach (object obj in dr2)
+                foreach (object row in selectedRows)
                 {
-                    DataRowView dr = obj as DataRowView;
+                    DataRowView dr = row as DataRowView;
                     string dokumentid = dr["dokumentid"].ToString();
 
                     dokument_bearbeiten(dokumentid);
