@@ -134,22 +134,22 @@ namespace OnDoc.DocMgmt
             if(profilnr!=0)
             {
                 db.Get_Tabledata("Select * from profil where profilnr=" + profilnr.ToString(),false,true,null);
-                int uli = 0;
-                int uri = 0;
+                int unterschriftLinks = 0;
+                int unterschriftRechts = 0;
                 try
                 {
                     // An empty or non-numeric profile value makes Convert throw. The catch leaves
                     // the combo box at its current selection.
-                    uli = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftlinks"].ToString());
-                    cbboxunterschriftlinks.SelectedValue = uli;
+                    unterschriftLinks = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftlinks"].ToString());
+                    cbboxunterschriftlinks.SelectedValue = unterschriftLinks;
                 }
-                catch { uli = 0; }
+                catch { unterschriftLinks = 0; }
                 try
                 {
-                    uri = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftrechts"].ToString());
-                    cbboxunterschriftrechts.SelectedValue = uri;
+                    unterschriftRechts = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftrechts"].ToString());
+                    cbboxunterschriftrechts.SelectedValue = unterschriftRechts;
                 }
-                catch { uri = 0; }
+                catch { unterschriftRechts = 0; }
             }
 
             // fill datagrid
@@ -214,13 +214,13 @@ namespace OnDoc.DocMgmt
         private void gridDokwertlist_QueryImageCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventArgs e)
         {
             System.Data.DataRowView datarow = (System.Data.DataRowView)e.Record;
-            string value1 = datarow.Row.ItemArray[5].ToString();
-            string value2 = datarow.Row.ItemArray[6].ToString();
+            string datentyp = datarow.Row.ItemArray[5].ToString();
+            string lookup = datarow.Row.ItemArray[6].ToString();
             try
             {
                 // Values shorter than five characters make Substring throw. The empty catch turns
                 // that into "no calendar icon".
-                if (value1.ToUpper().Substring(0, 5) == "DATUM")
+                if (datentyp.ToUpper().Substring(0, 5) == "DATUM")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\calendar.png");
                     return;
@@ -229,12 +229,12 @@ namespace OnDoc.DocMgmt
             catch { }
             try
             {
-                if (value2.ToString().Trim() != "")
+                if (lookup.ToString().Trim() != "")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\Search.png");
                 }
                 // Values of one or two characters throw here and keep the search icon already set.
-                if (value2.Substring(0, 3).ToUpper() == "&PA")
+                if (lookup.Substring(0, 3).ToUpper() == "&PA")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\Partner.png");
                 }

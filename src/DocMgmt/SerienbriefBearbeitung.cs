@@ -415,12 +415,12 @@ namespace OnDoc.DocMgmt
             try
             {
                 DataRowBase row = e.DataRow;
-                DataRow nr = (e.DataRow.RowData as DataRowView).Row;
+                DataRow feld = (e.DataRow.RowData as DataRowView).Row;
                 
                 // Column 0 must hold an integer rule number; a non-numeric value throws, the catch
                 // swallows it and the previous selection is kept.
-                regelnr = System.Convert.ToInt32(nr[0].ToString());
-                regelbez = nr[1].ToString();
+                regelnr = System.Convert.ToInt32(feld[0].ToString());
+                regelbez = feld[1].ToString();
 
             }
             catch {}
@@ -430,12 +430,12 @@ namespace OnDoc.DocMgmt
             try
             {
                 DataRowBase row = e.DataRow;
-                DataRow nr = (e.DataRow.RowData as DataRowView).Row;
+                DataRow feld = (e.DataRow.RowData as DataRowView).Row;
 
                 // Document-specific fields have no rule number, so 0 marks them and column 0 holds the
                 // field name. A row without data (the header) throws, and the selection is kept.
                 regelnr = 0;
-                regelbez = nr[0].ToString();
+                regelbez = feld[0].ToString();
             }
             catch {}
               
