@@ -154,11 +154,9 @@ namespace OnDoc.DocMgmt
 
             // fill datagrid
 
-            DataTable dt = new DataTable();
             // Only the first three columns are shown. The rest stay in the table because the icon
             // handler reads columns 5 and 6 from the row.
-            dt = db.Get_DokumentWertList("", dokumenttypnr);
-            gridDokwertlist.DataSource = dt;
+            gridDokwertlist.DataSource = db.Get_DokumentWertList("", dokumenttypnr);
             for (int i = 3; i < gridDokwertlist.Columns.Count; i++)
             {
                 gridDokwertlist.Columns[i].Visible = false;

@@ -326,7 +326,6 @@ namespace OnDoc.DocMgmt
         private void platzhalterImDokumentEinfügenToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             
-            int z = 0;            
             int anzahl = 0;
 
             for (int i = 0; i <= UsedFelder.Rows.Count - 1; i++)
@@ -344,7 +343,6 @@ namespace OnDoc.DocMgmt
                 }
                 catch {}
             }
-            z = anzahl ;
 
 
           
@@ -352,7 +350,7 @@ namespace OnDoc.DocMgmt
             // Placeholder bookmarks are numbered from the count of existing TMSB entries: with
             // TMSB_0 and TMSB_1 already listed, anzahl is 2 and the new mark is TMSB_2. The count
             // is taken before the new row is added.
-            string textmarke = "TMSB_" + z.ToString();
+            string textmarke = "TMSB_" + anzahl.ToString();
 
 
             DataRow nr = UsedFelder.NewRow();
@@ -372,7 +370,6 @@ namespace OnDoc.DocMgmt
 
         private void platzhalterImDokumentEinfügenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int z = 0;
             int anzahl = 0;
 
             for (int i = 0; i <= UsedFelder.Rows.Count - 1; i++)
@@ -388,13 +385,12 @@ namespace OnDoc.DocMgmt
                 }
                 catch { }
             }
-            z = anzahl;
 
 
 
 
 
-            string textmarke = "TMSB_" + z.ToString();
+            string textmarke = "TMSB_" + anzahl.ToString();
 
 
             DataRow nr = UsedFelder.NewRow();
@@ -414,7 +410,6 @@ namespace OnDoc.DocMgmt
         {
             try
             {
-                DataRowBase row = e.DataRow;
                 DataRow feld = (e.DataRow.RowData as DataRowView).Row;
                 
                 // Column 0 must hold an integer rule number; a non-numeric value throws, the catch
@@ -429,7 +424,6 @@ namespace OnDoc.DocMgmt
         {
             try
             {
-                DataRowBase row = e.DataRow;
                 DataRow feld = (e.DataRow.RowData as DataRowView).Row;
 
                 // Document-specific fields have no rule number, so 0 marks them and column 0 holds the
