@@ -227,7 +227,7 @@ namespace OnDoc.DocMgmt
             catch { }
             try
             {
-                if (lookup.ToString().Trim() != "")
+                if (lookup.Trim() != "")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\Search.png");
                 }

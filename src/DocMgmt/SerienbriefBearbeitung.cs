@@ -110,7 +110,7 @@ namespace OnDoc.DocMgmt
                         break;
                     default:
                         DataRow nr = idvtable.NewRow();
-                        nr[0] = this.sb.dsempfaenger.Tables[0].Columns[i].Caption.ToString();
+                        nr[0] = this.sb.dsempfaenger.Tables[0].Columns[i].Caption;
                         nr[1] = "";
                         idvtable.Rows.Add(nr);
                         break;
@@ -490,7 +490,7 @@ namespace OnDoc.DocMgmt
             {
                 // Single quotes are doubled so the filter expression stays valid; if it still
                 // fails, the catch falls back to matching all rows.
-                dv.RowFilter = "Bezeichnung like '%" + this.txtfilter.Text.ToString().Replace("'", "''") + "%'";
+                dv.RowFilter = "Bezeichnung like '%" + this.txtfilter.Text.Replace("'", "''") + "%'";
             }
             catch
             {

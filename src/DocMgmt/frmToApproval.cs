@@ -229,9 +229,9 @@ namespace OnDoc.DocMgmt
                 sJobMailer = null;
 
                 if (isserienbrief == false)
-                    Logging.DocLog.Info("Dokument zur Prüfung", "Dokument zur Prüfung", dokumentid, "", cbboxunterschriftlinks.Text.ToString());
+                    Logging.DocLog.Info("Dokument zur Prüfung", "Dokument zur Prüfung", dokumentid, "", cbboxunterschriftlinks.Text);
                 else
-                    Logging.DocLog.Info("Serienbrief zur Prüfung", "Serienbrief zur Prüfung", serienbriefnr, "", cbboxunterschriftlinks.Text.ToString());
+                    Logging.DocLog.Info("Serienbrief zur Prüfung", "Serienbrief zur Prüfung", serienbriefnr, "", cbboxunterschriftlinks.Text);
             }
             // Unlike the left side, the right request is always stored as not yet approved, even
             // when the current user is the chosen reviewer.
@@ -278,9 +278,9 @@ namespace OnDoc.DocMgmt
                 sJobMailer = null;
 
                 if (isserienbrief == false)
-                    Logging.DocLog.Info("Dokument zur Prüfung", "Dokument zur Prüfung", dokumentid, "", cbboxunterschriftrechts.Text.ToString());
+                    Logging.DocLog.Info("Dokument zur Prüfung", "Dokument zur Prüfung", dokumentid, "", cbboxunterschriftrechts.Text);
                 else
-                    Logging.DocLog.Info("Serienbrief zur Prüfung", "Serienbrief zur Prüfung", serienbriefnr, "", cbboxunterschriftrechts.Text.ToString());
+                    Logging.DocLog.Info("Serienbrief zur Prüfung", "Serienbrief zur Prüfung", serienbriefnr, "", cbboxunterschriftrechts.Text);
             }
 
             // Both sides already done, so no rows were inserted. The user is told, and the dialog
