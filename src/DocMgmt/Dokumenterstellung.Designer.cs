@@ -54,7 +54,7 @@ namespace OnDoc.DocMgmt
             this.rbasPDFarchivieren = new System.Windows.Forms.RadioButton();
             this.groupBox11 = new System.Windows.Forms.GroupBox();
             this.gridDokwertlist = new Syncfusion.WinForms.DataGrid.SfDataGrid();
-            this.sfButton2 = new Syncfusion.WinForms.Controls.SfButton();
+            this.btnErstellen = new Syncfusion.WinForms.Controls.SfButton();
             this.groupBox9 = new System.Windows.Forms.GroupBox();
             this.rbasPDF = new System.Windows.Forms.RadioButton();
             this.sfButton3 = new Syncfusion.WinForms.Controls.SfButton();
@@ -488,15 +488,15 @@ namespace OnDoc.DocMgmt
             this.gridDokwertlist.CellDoubleClick += new Syncfusion.WinForms.DataGrid.Events.CellClickEventHandler(this.gridDokwertlist_CellDoubleClick);
             this.gridDokwertlist.Click += new System.EventHandler(this.gridDokwertlist_Click);
             // 
-            // sfButton2
+            // btnErstellen
             // 
-            this.sfButton2.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
-            this.sfButton2.Location = new System.Drawing.Point(982, 656);
-            this.sfButton2.Name = "sfButton2";
-            this.sfButton2.Size = new System.Drawing.Size(124, 28);
-            this.sfButton2.TabIndex = 14;
-            this.sfButton2.Text = "Dokument erstellen";
-            this.sfButton2.Click += new System.EventHandler(this.sfButton2_Click);
+            this.btnErstellen.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
+            this.btnErstellen.Location = new System.Drawing.Point(982, 656);
+            this.btnErstellen.Name = "btnErstellen";
+            this.btnErstellen.Size = new System.Drawing.Size(124, 28);
+            this.btnErstellen.TabIndex = 14;
+            this.btnErstellen.Text = "Dokument erstellen";
+            this.btnErstellen.Click += new System.EventHandler(this.btnErstellen_Click);
             // 
             // groupBox9
             // 
@@ -546,7 +546,7 @@ namespace OnDoc.DocMgmt
             this.ClientSize = new System.Drawing.Size(1115, 703);
             this.Controls.Add(this.sfButton3);
             this.Controls.Add(this.groupBox9);
-            this.Controls.Add(this.sfButton2);
+            this.Controls.Add(this.btnErstellen);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.groupBox11);
             this.Controls.Add(this.groupBox1);
@@ -626,7 +626,7 @@ namespace OnDoc.DocMgmt
         private System.Windows.Forms.RadioButton rbasPDFarchivieren;
         private System.Windows.Forms.RadioButton rbEditlater;
         private System.Windows.Forms.GroupBox groupBox11;
-        private Syncfusion.WinForms.Controls.SfButton sfButton2;
+        private Syncfusion.WinForms.Controls.SfButton btnErstellen;
         private Syncfusion.WinForms.DataGrid.SfDataGrid gridDokwertlist;
         private System.Windows.Forms.GroupBox groupBox9;
         private System.Windows.Forms.RadioButton rbasPDF;

@@ -57,7 +57,7 @@ namespace OnDoc.DocMgmt
             partnernr = Convert.ToInt32(dokument["nrpar00"]);
             dokumenttypnr = Convert.ToInt32(dokument["dokumenttypnr"]);
             InitializeComponent();
-            sfButton2.Text = "Ausführen";
+            btnErstellen.Text = "Ausführen";
         }
 
         private void Dokumenterstellung_Load(object sender, EventArgs e)
@@ -264,7 +264,7 @@ namespace OnDoc.DocMgmt
         /// For an existing document this carries out the chosen follow-up: "als PDF speichern"
         /// stores the document as PDF here, the others are left to the caller.
         /// </summary>
-        private void sfButton2_Click(object sender, EventArgs e)
+        private void btnErstellen_Click(object sender, EventArgs e)
         {
             if (dokument == null)
             {

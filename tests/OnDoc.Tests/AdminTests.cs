@@ -205,7 +205,7 @@ namespace OnDoc.Tests
             Ui.WhenShown<Dokumenterstellung>(f =>
             {
                 Ui.Get<RadioButton>(f, "rbEditlater").Checked = true;
-                Ui.Invoke(f, "sfButton2_Click");
+                Ui.Invoke(f, "btnErstellen_Click");
                 id = f.dokumentid;
             });
             Ui.Invoke(form, "btnerstellen_Click");

@@ -40,7 +40,7 @@ namespace OnDoc.Tests
                 var form = new Dokumenterstellung(still.dokumentid);
                 form.Show();
                 Ui.Get<RadioButton>(form, fall.Item1).Checked = true;
-                Ui.Invoke(form, "sfButton2_Click");
+                Ui.Invoke(form, "btnErstellen_Click");
                 Assert.Equal(fall.Item2, form.DocFunction);
             }
             Assert.Equal("pdf", get.GetDoc(still.dokumentid).extension);

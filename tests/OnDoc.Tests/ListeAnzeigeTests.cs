@@ -334,7 +334,7 @@ namespace OnDoc.Tests
             Ui.WhenShown<Dokumenterstellung>(f =>
             {
                 Ui.Get<RadioButton>(f, "rbDokumentbearbeiten").Checked = true;
-                Ui.Invoke(f, "sfButton2_Click");
+                Ui.Invoke(f, "btnErstellen_Click");
             });
             int vorher = Office().Length;
             Liste.Doppelklick(liste, kopie);

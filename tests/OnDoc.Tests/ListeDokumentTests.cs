@@ -133,7 +133,7 @@ namespace OnDoc.Tests
                 {
                     Ui.Get<TextBox>(f, "txtbezeichnung").Text = "J12 " + verwendung;
                     Ui.Get<RadioButton>(f, verwendung).Checked = true;
-                    Ui.Invoke(f, "sfButton2_Click");
+                    Ui.Invoke(f, "btnErstellen_Click");
                 });
             return typen;
         }
