@@ -57,7 +57,7 @@ namespace OnDoc.DocMgmt
             partnernr = Convert.ToInt32(dokument["nrpar00"]);
             dokumenttypnr = Convert.ToInt32(dokument["dokumenttypnr"]);
             InitializeComponent();
-            sfButton2.Text = "Ausführen";
+            btnErstellen.Text = "Ausführen";
         }
 
         private void Dokumenterstellung_Load(object sender, EventArgs e)
@@ -134,31 +134,29 @@ namespace OnDoc.DocMgmt
             if(profilnr!=0)
             {
                 db.Get_Tabledata("Select * from profil where profilnr=" + profilnr.ToString(),false,true,null);
-                int uli = 0;
-                int uri = 0;
+                int unterschriftLinks = 0;
+                int unterschriftRechts = 0;
                 try
                 {
                     // An empty or non-numeric profile value makes Convert throw. The catch leaves
                     // the combo box at its current selection.
-                    uli = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftlinks"].ToString());
-                    cbboxunterschriftlinks.SelectedValue = uli;
+                    unterschriftLinks = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftlinks"].ToString());
+                    cbboxunterschriftlinks.SelectedValue = unterschriftLinks;
                 }
-                catch { uli = 0; }
+                catch { unterschriftLinks = 0; }
                 try
                 {
-                    uri = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftrechts"].ToString());
-                    cbboxunterschriftrechts.SelectedValue = uri;
+                    unterschriftRechts = Convert.ToInt32(db.dsdaten.Tables[0].Rows[0]["unterschriftrechts"].ToString());
+                    cbboxunterschriftrechts.SelectedValue = unterschriftRechts;
                 }
-                catch { uri = 0; }
+                catch { unterschriftRechts = 0; }
             }
 
             // fill datagrid
 
-            DataTable dt = new DataTable();
             // Only the first three columns are shown. The rest stay in the table because the icon
             // handler reads columns 5 and 6 from the row.
-            dt = db.Get_DokumentWertList("", dokumenttypnr);
-            gridDokwertlist.DataSource = dt;
+            gridDokwertlist.DataSource = db.Get_DokumentWertList("", dokumenttypnr);
             for (int i = 3; i < gridDokwertlist.Columns.Count; i++)
             {
                 gridDokwertlist.Columns[i].Visible = false;
@@ -214,13 +212,13 @@ namespace OnDoc.DocMgmt
         private void gridDokwertlist_QueryImageCellStyle(object sender, Syncfusion.WinForms.DataGrid.Events.QueryImageCellStyleEventArgs e)
         {
             System.Data.DataRowView datarow = (System.Data.DataRowView)e.Record;
-            string value1 = datarow.Row.ItemArray[5].ToString();
-            string value2 = datarow.Row.ItemArray[6].ToString();
+            string datentyp = datarow.Row.ItemArray[5].ToString();
+            string lookup = datarow.Row.ItemArray[6].ToString();
             try
             {
                 // Values shorter than five characters make Substring throw. The empty catch turns
                 // that into "no calendar icon".
-                if (value1.ToUpper().Substring(0, 5) == "DATUM")
+                if (datentyp.ToUpper().Substring(0, 5) == "DATUM")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\calendar.png");
                     return;
@@ -229,12 +227,12 @@ namespace OnDoc.DocMgmt
             catch { }
             try
             {
-                if (value2.ToString().Trim() != "")
+                if (lookup.Trim() != "")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\Search.png");
                 }
                 // Values of one or two characters throw here and keep the search icon already set.
-                if (value2.Substring(0, 3).ToUpper() == "&PA")
+                if (lookup.Substring(0, 3).ToUpper() == "&PA")
                 {
                     e.Image = System.Drawing.Image.FromFile(Application.StartupPath + "\\images\\Partner.png");
                 }
@@ -266,7 +264,7 @@ namespace OnDoc.DocMgmt
         /// For an existing document this carries out the chosen follow-up: "als PDF speichern"
         /// stores the document as PDF here, the others are left to the caller.
         /// </summary>
-        private void sfButton2_Click(object sender, EventArgs e)
+        private void btnErstellen_Click(object sender, EventArgs e)
         {
             if (dokument == null)
             {

@@ -110,7 +110,7 @@ namespace OnDoc.DocMgmt
                         break;
                     default:
                         DataRow nr = idvtable.NewRow();
-                        nr[0] = this.sb.dsempfaenger.Tables[0].Columns[i].Caption.ToString();
+                        nr[0] = this.sb.dsempfaenger.Tables[0].Columns[i].Caption;
                         nr[1] = "";
                         idvtable.Rows.Add(nr);
                         break;
@@ -326,7 +326,6 @@ namespace OnDoc.DocMgmt
         private void platzhalterImDokumentEinfügenToolStripMenuItem1_Click(object sender, EventArgs e)
         {
             
-            int z = 0;            
             int anzahl = 0;
 
             for (int i = 0; i <= UsedFelder.Rows.Count - 1; i++)
@@ -344,7 +343,6 @@ namespace OnDoc.DocMgmt
                 }
                 catch {}
             }
-            z = anzahl ;
 
 
           
@@ -352,7 +350,7 @@ namespace OnDoc.DocMgmt
             // Placeholder bookmarks are numbered from the count of existing TMSB entries: with
             // TMSB_0 and TMSB_1 already listed, anzahl is 2 and the new mark is TMSB_2. The count
             // is taken before the new row is added.
-            string textmarke = "TMSB_" + z.ToString();
+            string textmarke = "TMSB_" + anzahl.ToString();
 
 
             DataRow nr = UsedFelder.NewRow();
@@ -372,7 +370,6 @@ namespace OnDoc.DocMgmt
 
         private void platzhalterImDokumentEinfügenToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            int z = 0;
             int anzahl = 0;
 
             for (int i = 0; i <= UsedFelder.Rows.Count - 1; i++)
@@ -388,13 +385,12 @@ namespace OnDoc.DocMgmt
                 }
                 catch { }
             }
-            z = anzahl;
 
 
 
 
 
-            string textmarke = "TMSB_" + z.ToString();
+            string textmarke = "TMSB_" + anzahl.ToString();
 
 
             DataRow nr = UsedFelder.NewRow();
@@ -414,13 +410,12 @@ namespace OnDoc.DocMgmt
         {
             try
             {
-                DataRowBase row = e.DataRow;
-                DataRow nr = (e.DataRow.RowData as DataRowView).Row;
+                DataRow feld = (e.DataRow.RowData as DataRowView).Row;
                 
                 // Column 0 must hold an integer rule number; a non-numeric value throws, the catch
                 // swallows it and the previous selection is kept.
-                regelnr = System.Convert.ToInt32(nr[0].ToString());
-                regelbez = nr[1].ToString();
+                regelnr = System.Convert.ToInt32(feld[0].ToString());
+                regelbez = feld[1].ToString();
 
             }
             catch {}
@@ -429,13 +424,12 @@ namespace OnDoc.DocMgmt
         {
             try
             {
-                DataRowBase row = e.DataRow;
-                DataRow nr = (e.DataRow.RowData as DataRowView).Row;
+                DataRow feld = (e.DataRow.RowData as DataRowView).Row;
 
                 // Document-specific fields have no rule number, so 0 marks them and column 0 holds the
                 // field name. A row without data (the header) throws, and the selection is kept.
                 regelnr = 0;
-                regelbez = nr[0].ToString();
+                regelbez = feld[0].ToString();
             }
             catch {}
               
@@ -496,7 +490,7 @@ namespace OnDoc.DocMgmt
             {
                 // Single quotes are doubled so the filter expression stays valid; if it still
                 // fails, the catch falls back to matching all rows.
-                dv.RowFilter = "Bezeichnung like '%" + this.txtfilter.Text.ToString().Replace("'", "''") + "%'";
+                dv.RowFilter = "Bezeichnung like '%" + this.txtfilter.Text.Replace("'", "''") + "%'";
             }
             catch
             {
