@@ -83,7 +83,7 @@ namespace OnDoc.UIControls
             }
             else
             {
-                var ep1 = new List<Versandpaket>();
+                var pakete = new List<Versandpaket>();
                 var ep = new Versandpaket();
                 ep.Dokument = new List<Model.Versanddokument>();
                 ep.isSerienbrief = true;
@@ -123,8 +123,8 @@ namespace OnDoc.UIControls
                 }
                 db = null;
                 finish_progress();
-                ep1.Add(ep);
-                var f = new Versandstrasse.Versandstrasse(ep1);
+                pakete.Add(ep);
+                var f = new Versandstrasse.Versandstrasse(pakete);
                 f.ShowDialog();
                 // Only when the dispatch dialog reports status 1 are all recipients, not just the
                 // packed ones, set to status 2.
@@ -154,7 +154,7 @@ namespace OnDoc.UIControls
             try
             {
                 var db = new DB(Klassen.AppParams.connectionstring);
-                var VorlageBase64 = db.get_sb_vorlage(this.sb.serienbriefnr, Klassen.AppParams.tempdir);
+                var vorlagedatei = db.get_sb_vorlage(this.sb.serienbriefnr, Klassen.AppParams.tempdir);
                 // The template is read from the first cell of the DB object's current result table.
                 this.sb.VorlageBase64 = db.dsdaten.Tables[0].Rows[0][0].ToString();
                 var fh = new FileHelper();
@@ -162,7 +162,7 @@ namespace OnDoc.UIControls
                 // separator.
                 PreviewFiename = Klassen.AppParams.tempdir + "sb_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + "_pv.pdf";
                 fh.SaveBase64ToFile(this.sb.VorlageBase64, PreviewFiename);
-                VorlageBase64 = null;
+                vorlagedatei = null;
                 var empfaengernr = Convert.ToInt32(serienbriefempfaengernr);
                 update_serienbriefdaten(false);
                 this.Generate(empfaengernr, true);

@@ -15,16 +15,16 @@ namespace OnDoc.UIControls.Administrator
         private readonly DB db = new DB(AppParams.connectionstring);
         private readonly string table;
 
-        public TableEditor(string table, bool flag)
+        public TableEditor(string table, bool loeschbar)
         {
             InitializeComponent();
             Schluessel(db, table);
             this.table = table;
             Text = table;
-            // flag: rows may be deleted. True for the field rules, the EDK routing and the editing
+            // loeschbar: rows may be deleted. True for the field rules, the EDK routing and the editing
             // locks (deleting a lock releases it); false for the permission groups, which the
             // employee links refer to, and the sysadmins, who must not lock themselves out.
-            btnloeschen.Enabled = flag;
+            btnloeschen.Enabled = loeschbar;
             Laden();
         }
 
