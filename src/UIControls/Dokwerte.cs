@@ -119,8 +119,7 @@ namespace OnDoc.UIControls
 
         private void notizHistoryToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ApprovalNotes _n = new ApprovalNotes(dokumentid);
-            _n.Show();
+            new ApprovalNotes(dokumentid).Show();
         }
     }
 }

@@ -454,8 +454,7 @@ namespace OnDoc.UIControls
             // Assumes at least one selected row; the context-menu Opening handler disables this
             // item when none is selected.
             DataRowView d = records[0] as DataRowView;
-            PartnerDetails p = new PartnerDetails(Convert.ToInt32(d[0]), false);
-            p.ShowDialog();
+            new PartnerDetails(Convert.ToInt32(d[0]), false).ShowDialog();
         }
 
         private void chksaldiert_CheckedChanged(object sender, EventArgs e)
