@@ -28,7 +28,7 @@ namespace OnDoc.UIControls
             this.partnerDetailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.personDesKundenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.kundenDerPersonToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.sfButton1 = new Syncfusion.WinForms.Controls.SfButton();
+            this.btnauswaehlen = new Syncfusion.WinForms.Controls.SfButton();
             this.sfButton2 = new Syncfusion.WinForms.Controls.SfButton();
             this.chksaldiert = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -144,16 +144,16 @@ namespace OnDoc.UIControls
             this.kundenDerPersonToolStripMenuItem.Text = "Partner (BPs) der Person";
             this.kundenDerPersonToolStripMenuItem.Click += new System.EventHandler(this.kundenDerPersonToolStripMenuItem_Click);
             // 
-            // sfButton1
+            // btnauswaehlen
             // 
-            this.sfButton1.Enabled = false;
-            this.sfButton1.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
-            this.sfButton1.Location = new System.Drawing.Point(391, 363);
-            this.sfButton1.Name = "sfButton1";
-            this.sfButton1.Size = new System.Drawing.Size(155, 28);
-            this.sfButton1.TabIndex = 6;
-            this.sfButton1.Text = "Auswählen und schliessen";
-            this.sfButton1.Click += new System.EventHandler(this.sfButton1_Click);
+            this.btnauswaehlen.Enabled = false;
+            this.btnauswaehlen.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
+            this.btnauswaehlen.Location = new System.Drawing.Point(391, 363);
+            this.btnauswaehlen.Name = "btnauswaehlen";
+            this.btnauswaehlen.Size = new System.Drawing.Size(155, 28);
+            this.btnauswaehlen.TabIndex = 6;
+            this.btnauswaehlen.Text = "Auswählen und schliessen";
+            this.btnauswaehlen.Click += new System.EventHandler(this.btnauswaehlen_Click);
             // 
             // sfButton2
             // 
@@ -216,7 +216,7 @@ namespace OnDoc.UIControls
             this.Controls.Add(this.label1);
             this.Controls.Add(this.chksaldiert);
             this.Controls.Add(this.sfButton2);
-            this.Controls.Add(this.sfButton1);
+            this.Controls.Add(this.btnauswaehlen);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.btnsuche);
             this.Controls.Add(this.txtKurzname);
@@ -245,7 +245,7 @@ namespace OnDoc.UIControls
         private Syncfusion.WinForms.Controls.SfButton btnsuche;
         private System.Windows.Forms.GroupBox groupBox1;
         private Syncfusion.WinForms.DataGrid.SfDataGrid trefferlistedata;
-        private Syncfusion.WinForms.Controls.SfButton sfButton1;
+        private Syncfusion.WinForms.Controls.SfButton btnauswaehlen;
         private Syncfusion.WinForms.Controls.SfButton sfButton2;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem partnerDetailsToolStripMenuItem;

@@ -106,7 +106,7 @@ namespace OnDoc.UIControls
                 }
                 if (trefferlistedata.RowCount > 0)
                 {
-                    sfButton1.Enabled = true;
+                    btnauswaehlen.Enabled = true;
                 }
                 trefferlistedata.SelectedIndex = 0;
             }
@@ -214,13 +214,13 @@ namespace OnDoc.UIControls
             try
             {
                 if (trefferlistedata.View.Records.Count > 0)
-                    sfButton1.Enabled = true;
+                    btnauswaehlen.Enabled = true;
                 else
-                    sfButton1.Enabled = false;
+                    btnauswaehlen.Enabled = false;
             }
             catch
             {
-                sfButton1.Enabled = false;
+                btnauswaehlen.Enabled = false;
             }
         }
 
@@ -343,7 +343,7 @@ namespace OnDoc.UIControls
             }
         }
 
-        private void sfButton1_Click(object sender, EventArgs e)
+        private void btnauswaehlen_Click(object sender, EventArgs e)
         {
             if (get_details())
             {

@@ -101,7 +101,7 @@ namespace OnDoc.Tests
             {
                 Ui.Get<TextBox>(f, "txtPartnerNr").Text = "1.000.208";
                 Ui.Invoke(f, "btnsuche_Click");
-                Ui.Invoke(f, "sfButton1_Click");
+                Ui.Invoke(f, "btnauswaehlen_Click");
             });
             Klick(liste, "ribbonButton3");
             var filter = Ui.Get<RibbonLabel>(liste, "RibbonFilterLabel");

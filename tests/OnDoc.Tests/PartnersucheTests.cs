@@ -59,7 +59,7 @@ namespace OnDoc.Tests
 
             Ui.Invoke(suche, "kundenDerPersonToolStripMenuItem_Click");
             Assert.Equal(new[] { 1000208 }, Treffer(suche));
-            Ui.Invoke(suche, "sfButton1_Click");
+            Ui.Invoke(suche, "btnauswaehlen_Click");
             Assert.Equal(DialogResult.OK, suche.DialogResult);
             Assert.Equal(1000208, suche.partnernr);
         }

@@ -33,7 +33,7 @@ namespace OnDoc.Tests
                 {
                     Ui.Get<TextBox>(suche, "txtPartnerNr").Text = partner[i];
                     Ui.Invoke(suche, "btnsuche_Click");
-                    Ui.Invoke(suche, i < partner.Length - 1 ? "TableControl_DoubleClick" : "sfButton1_Click");
+                    Ui.Invoke(suche, i < partner.Length - 1 ? "TableControl_DoubleClick" : "btnauswaehlen_Click");
                 }
                 if (partner.Length == 0)
                     Ui.Invoke(suche, "sfButton2_Click");
