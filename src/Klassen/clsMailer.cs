@@ -103,7 +103,7 @@ namespace OnDoc.Klassen
                     {
                         using (StreamReader sr1 = new StreamReader(responseStream))
                         {
-                            txt = (String)sr1.ReadToEnd();
+                            txt = sr1.ReadToEnd();
                         }
                             return true;
                         }
