@@ -101,9 +101,9 @@ namespace OnDoc.Klassen
                     // the response is read inside this block.
                     using (Stream responseStream = myReq.GetResponse().GetResponseStream())
                     {
-                        using (StreamReader sr1 = new StreamReader(responseStream))
+                        using (StreamReader reader = new StreamReader(responseStream))
                         {
-                            txt = sr1.ReadToEnd();
+                            txt = reader.ReadToEnd();
                         }
                             return true;
                         }
