@@ -76,8 +76,7 @@ namespace OnDoc.Klassen
             Logging.Logging.Debug("Start Save Image", "OnDoc", "");
             string txt;
 
-            var strjson = Newtonsoft.Json.JsonConvert.SerializeObject(mail);
-            byte[] data = Encoding.UTF8.GetBytes(strjson);
+            byte[] data = Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(mail));
 
 
             WebRequest myReq;
