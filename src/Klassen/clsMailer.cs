@@ -76,8 +76,7 @@ namespace OnDoc.Klassen
             Logging.Logging.Debug("Start Save Image", "OnDoc", "");
             string txt;
 
-            var strjson = Newtonsoft.Json.JsonConvert.SerializeObject(mail);
-            byte[] data = Encoding.UTF8.GetBytes(strjson);
+            byte[] data = Encoding.UTF8.GetBytes(Newtonsoft.Json.JsonConvert.SerializeObject(mail));
 
 
             WebRequest myReq;
@@ -101,9 +100,9 @@ namespace OnDoc.Klassen
                     // the response is read inside this block.
                     using (Stream responseStream = myReq.GetResponse().GetResponseStream())
                     {
-                        using (StreamReader sr1 = new StreamReader(responseStream))
+                        using (StreamReader reader = new StreamReader(responseStream))
                         {
-                            txt = (String)sr1.ReadToEnd();
+                            txt = reader.ReadToEnd();
                         }
                             return true;
                         }
