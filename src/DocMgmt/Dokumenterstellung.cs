@@ -185,8 +185,8 @@ namespace OnDoc.DocMgmt
 
             db = null;
 
-            // Teams depend on the profile and the employee selected at line 57, so this must run
-            // after that line. Setting index 0 throws if the procedure returns no team.
+            // Teams depend on the profile and the employee selected in cbboxzustaendigmitarbeiter
+            // above, so this must run after that. Setting index 0 throws if the procedure returns no team.
             Refresh_Team();
             cbboxteam.SelectedIndex = 0;
             if (dokument != null)
