@@ -57,7 +57,7 @@ namespace OnDoc.DocMgmt
             this.btnErstellen = new Syncfusion.WinForms.Controls.SfButton();
             this.groupBox9 = new System.Windows.Forms.GroupBox();
             this.rbasPDF = new System.Windows.Forms.RadioButton();
-            this.sfButton3 = new Syncfusion.WinForms.Controls.SfButton();
+            this.btnAbbrechen = new Syncfusion.WinForms.Controls.SfButton();
             this.sfButton1 = new Syncfusion.WinForms.Controls.SfButton();
             this.groupBox1.SuspendLayout();
             this.groupBox4.SuspendLayout();
@@ -521,15 +521,15 @@ namespace OnDoc.DocMgmt
             this.rbasPDF.Text = "Dokument als PDF speichern";
             this.rbasPDF.UseVisualStyleBackColor = true;
             // 
-            // sfButton3
+            // btnAbbrechen
             // 
-            this.sfButton3.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
-            this.sfButton3.Location = new System.Drawing.Point(8, 656);
-            this.sfButton3.Name = "sfButton3";
-            this.sfButton3.Size = new System.Drawing.Size(124, 28);
-            this.sfButton3.TabIndex = 16;
-            this.sfButton3.Text = "Abbrechen";
-            this.sfButton3.Click += new System.EventHandler(this.sfButton3_Click);
+            this.btnAbbrechen.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
+            this.btnAbbrechen.Location = new System.Drawing.Point(8, 656);
+            this.btnAbbrechen.Name = "btnAbbrechen";
+            this.btnAbbrechen.Size = new System.Drawing.Size(124, 28);
+            this.btnAbbrechen.TabIndex = 16;
+            this.btnAbbrechen.Text = "Abbrechen";
+            this.btnAbbrechen.Click += new System.EventHandler(this.btnAbbrechen_Click);
             // 
             // sfButton1
             // 
@@ -544,7 +544,7 @@ namespace OnDoc.DocMgmt
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1115, 703);
-            this.Controls.Add(this.sfButton3);
+            this.Controls.Add(this.btnAbbrechen);
             this.Controls.Add(this.groupBox9);
             this.Controls.Add(this.btnErstellen);
             this.Controls.Add(this.groupBox4);
@@ -630,6 +630,6 @@ namespace OnDoc.DocMgmt
         private Syncfusion.WinForms.DataGrid.SfDataGrid gridDokwertlist;
         private System.Windows.Forms.GroupBox groupBox9;
         private System.Windows.Forms.RadioButton rbasPDF;
-        private Syncfusion.WinForms.Controls.SfButton sfButton3;
+        private Syncfusion.WinForms.Controls.SfButton btnAbbrechen;
     }
 }

@@ -463,7 +463,7 @@ namespace OnDoc.DocMgmt
             var columnIndex = Syncfusion.WinForms.DataGrid.DataGridIndexResolver.ResolveToGridVisibleColumnIndex(this.gridDokwertlist.TableControl, 2);
         }
 
-        private void sfButton3_Click(object sender, EventArgs e)
+        private void btnAbbrechen_Click(object sender, EventArgs e)
         {
             // Abort lets the caller tell a cancel apart from a completed creation.
             DialogResult = System.Windows.Forms.DialogResult.Abort;

@@ -18,10 +18,10 @@ namespace OnDoc.DocMgmt
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SerienbriefBearbeitung));
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
-            this.toolStripButton1 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonSpeichern = new System.Windows.Forms.ToolStripButton();
             this.tscomboboxbp = new System.Windows.Forms.ToolStripComboBox();
-            this.toolStripButton2 = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButton3 = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonVorschau = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonVorschauSchliessen = new System.Windows.Forms.ToolStripButton();
             this.sfdatagridstandard = new Syncfusion.WinForms.DataGrid.SfDataGrid();
             this.contextMenuStandard = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.platzhalterImDokumentEinfügenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -57,50 +57,50 @@ namespace OnDoc.DocMgmt
             // toolStrip1
             // 
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            this.toolStripButton1,
+            this.toolStripButtonSpeichern,
             this.tscomboboxbp,
-            this.toolStripButton2,
-            this.toolStripButton3});
+            this.toolStripButtonVorschau,
+            this.toolStripButtonVorschauSchliessen});
             this.toolStrip1.Location = new System.Drawing.Point(2, 2);
             this.toolStrip1.Name = "toolStrip1";
             this.toolStrip1.Size = new System.Drawing.Size(377, 25);
             this.toolStrip1.TabIndex = 0;
             this.toolStrip1.Text = "toolStrip1";
             // 
-            // toolStripButton1
+            // toolStripButtonSpeichern
             // 
-            this.toolStripButton1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton1.Image = global::OnDoc.Properties.Resources.save_24x24_32;
-            this.toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton1.Name = "toolStripButton1";
-            this.toolStripButton1.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton1.Text = "Speichern und schliessen";
-            this.toolStripButton1.Click += new System.EventHandler(this.toolStripButton1_Click);
+            this.toolStripButtonSpeichern.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonSpeichern.Image = global::OnDoc.Properties.Resources.save_24x24_32;
+            this.toolStripButtonSpeichern.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonSpeichern.Name = "toolStripButtonSpeichern";
+            this.toolStripButtonSpeichern.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonSpeichern.Text = "Speichern und schliessen";
+            this.toolStripButtonSpeichern.Click += new System.EventHandler(this.toolStripButtonSpeichern_Click);
             // 
             // tscomboboxbp
             // 
             this.tscomboboxbp.Name = "tscomboboxbp";
             this.tscomboboxbp.Size = new System.Drawing.Size(121, 25);
             // 
-            // toolStripButton2
+            // toolStripButtonVorschau
             // 
-            this.toolStripButton2.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton2.Image = global::OnDoc.Properties.Resources.Preview_Rechts_24x24_32;
-            this.toolStripButton2.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton2.Name = "toolStripButton2";
-            this.toolStripButton2.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton2.Text = "Vorschau";
-            this.toolStripButton2.Click += new System.EventHandler(this.toolStripButton2_Click);
+            this.toolStripButtonVorschau.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonVorschau.Image = global::OnDoc.Properties.Resources.Preview_Rechts_24x24_32;
+            this.toolStripButtonVorschau.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonVorschau.Name = "toolStripButtonVorschau";
+            this.toolStripButtonVorschau.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonVorschau.Text = "Vorschau";
+            this.toolStripButtonVorschau.Click += new System.EventHandler(this.toolStripButtonVorschau_Click);
             // 
-            // toolStripButton3
+            // toolStripButtonVorschauSchliessen
             // 
-            this.toolStripButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButton3.Image = global::OnDoc.Properties.Resources.Preview_Now_24x24_32;
-            this.toolStripButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButton3.Name = "toolStripButton3";
-            this.toolStripButton3.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButton3.Text = "Vorschau schliessen";
-            this.toolStripButton3.Click += new System.EventHandler(this.toolStripButton3_Click);
+            this.toolStripButtonVorschauSchliessen.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonVorschauSchliessen.Image = global::OnDoc.Properties.Resources.Preview_Now_24x24_32;
+            this.toolStripButtonVorschauSchliessen.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonVorschauSchliessen.Name = "toolStripButtonVorschauSchliessen";
+            this.toolStripButtonVorschauSchliessen.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonVorschauSchliessen.Text = "Vorschau schliessen";
+            this.toolStripButtonVorschauSchliessen.Click += new System.EventHandler(this.toolStripButtonVorschauSchliessen_Click);
             // 
             // sfdatagridstandard
             // 
@@ -349,14 +349,14 @@ namespace OnDoc.DocMgmt
         private System.Windows.Forms.ContextMenuStrip contextMenuUsed;
         private System.Windows.Forms.ToolStripMenuItem cursorImDokumentPositionierenToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem platzhalterLöschenToolStripMenuItem;
-        private System.Windows.Forms.ToolStripButton toolStripButton1;
-        private System.Windows.Forms.ToolStripButton toolStripButton2;
+        private System.Windows.Forms.ToolStripButton toolStripButtonSpeichern;
+        private System.Windows.Forms.ToolStripButton toolStripButtonVorschau;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.TextBox txtfilter;
         private System.Windows.Forms.ToolStripComboBox tscomboboxbp;
         private OnDoc.UIControls.DocPreview docPreview1;
         private System.Windows.Forms.GroupBox groupBox2;
-        private System.Windows.Forms.ToolStripButton toolStripButton3;
+        private System.Windows.Forms.ToolStripButton toolStripButtonVorschauSchliessen;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Panel panel1;

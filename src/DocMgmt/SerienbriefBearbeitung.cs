@@ -465,7 +465,7 @@ namespace OnDoc.DocMgmt
             sb.dsempfaenger.Tables["UsedFelder"].AcceptChanges();
             
         }
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripButtonSpeichern_Click(object sender, EventArgs e)
         {
             // The used-field list must be stored in sb before the save message is broadcast, since
             // the receiver reads it from there.
@@ -505,7 +505,7 @@ namespace OnDoc.DocMgmt
             
         }
 
-        private void toolStripButton2_Click(object sender, EventArgs e)
+        private void toolStripButtonVorschau_Click(object sender, EventArgs e)
         {
             update_Used_Felder();
             // The original path is kept because SaveAs2 switches the active document to the .tmp
@@ -528,7 +528,7 @@ namespace OnDoc.DocMgmt
             BroadcastListener.Classes.Factory.Broadcaster().Broadcast("BtnSBVorschau", new BroadcastListener.Classes.SenderInfo("Serienbriefbearbeitung", this.tscomboboxbp.Text, filenameorg ));
             
         }
-        private void toolStripButton3_Click(object sender, EventArgs e)
+        private void toolStripButtonVorschauSchliessen_Click(object sender, EventArgs e)
         {
             this.docPreview1.Visible = false;
             // Hiding the preview shrinks the form back to the field panel plus a 10 pixel margin.

@@ -35,7 +35,7 @@ namespace OnDoc.DocMgmt
             Syncfusion.Windows.Forms.Tools.TreeNodeAdvStyleInfo treeNodeAdvStyleInfo1 = new Syncfusion.Windows.Forms.Tools.TreeNodeAdvStyleInfo();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmBewilligung));
             toolStrip1 = new ToolStrip();
-            toolStripButton1 = new ToolStripButton();
+            toolStripButtonSchliessen = new ToolStripButton();
             tabControlAdv1 = new Syncfusion.Windows.Forms.Tools.TabControlAdv();
             tabPageAdv1 = new Syncfusion.Windows.Forms.Tools.TabPageAdv();
             approval1 = new UIControls.Approval();
@@ -55,7 +55,7 @@ namespace OnDoc.DocMgmt
             // toolStrip1
             // 
             toolStrip1.ImageScalingSize = new System.Drawing.Size(24, 24);
-            toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripButton1 });
+            toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripButtonSchliessen });
             toolStrip1.Location = new System.Drawing.Point(2, 2);
             toolStrip1.Name = "toolStrip1";
             toolStrip1.Size = new System.Drawing.Size(1608, 31);
@@ -63,15 +63,15 @@ namespace OnDoc.DocMgmt
             toolStrip1.Text = "toolStrip1";
             toolStrip1.Visible = false;
             // 
-            // toolStripButton1
+            // toolStripButtonSchliessen
             // 
-            toolStripButton1.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            toolStripButton1.Image = Properties.Resources.CloseApplication_24x24_32;
-            toolStripButton1.ImageTransparentColor = System.Drawing.Color.Magenta;
-            toolStripButton1.Name = "toolStripButton1";
-            toolStripButton1.Size = new System.Drawing.Size(28, 28);
-            toolStripButton1.Text = "toolStripButton1";
-            toolStripButton1.Click += toolStripButton1_Click;
+            toolStripButtonSchliessen.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            toolStripButtonSchliessen.Image = Properties.Resources.CloseApplication_24x24_32;
+            toolStripButtonSchliessen.ImageTransparentColor = System.Drawing.Color.Magenta;
+            toolStripButtonSchliessen.Name = "toolStripButtonSchliessen";
+            toolStripButtonSchliessen.Size = new System.Drawing.Size(28, 28);
+            toolStripButtonSchliessen.Text = "toolStripButton1";
+            toolStripButtonSchliessen.Click += toolStripButtonSchliessen_Click;
             // 
             // tabControlAdv1
             // 
@@ -216,7 +216,7 @@ namespace OnDoc.DocMgmt
         #endregion
         private UIControls.Approval approval1;
         private ToolStrip toolStrip1;
-        private ToolStripButton toolStripButton1;
+        private ToolStripButton toolStripButtonSchliessen;
         private Syncfusion.Windows.Forms.Tools.TabControlAdv tabControlAdv1;
         private Syncfusion.Windows.Forms.Tools.TabPageAdv tabPageAdv1;
         private Syncfusion.Windows.Forms.Tools.TabPageAdv tabPageAdv2;

@@ -74,7 +74,7 @@ namespace OnDoc.DocMgmt
 
 
 
-        private void toolStripButton1_Click(object sender, EventArgs e)
+        private void toolStripButtonSchliessen_Click(object sender, EventArgs e)
         {
             Close();
         }

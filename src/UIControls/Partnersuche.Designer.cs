@@ -29,7 +29,7 @@ namespace OnDoc.UIControls
             this.personDesKundenToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.kundenDerPersonToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.btnauswaehlen = new Syncfusion.WinForms.Controls.SfButton();
-            this.sfButton2 = new Syncfusion.WinForms.Controls.SfButton();
+            this.btnabbrechen = new Syncfusion.WinForms.Controls.SfButton();
             this.chksaldiert = new System.Windows.Forms.CheckBox();
             this.label1 = new System.Windows.Forms.Label();
             this.chkkeepalive = new System.Windows.Forms.CheckBox();
@@ -155,15 +155,15 @@ namespace OnDoc.UIControls
             this.btnauswaehlen.Text = "Auswählen und schliessen";
             this.btnauswaehlen.Click += new System.EventHandler(this.btnauswaehlen_Click);
             // 
-            // sfButton2
+            // btnabbrechen
             // 
-            this.sfButton2.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
-            this.sfButton2.Location = new System.Drawing.Point(12, 363);
-            this.sfButton2.Name = "sfButton2";
-            this.sfButton2.Size = new System.Drawing.Size(108, 28);
-            this.sfButton2.TabIndex = 7;
-            this.sfButton2.Text = "Abbrechen";
-            this.sfButton2.Click += new System.EventHandler(this.sfButton2_Click);
+            this.btnabbrechen.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
+            this.btnabbrechen.Location = new System.Drawing.Point(12, 363);
+            this.btnabbrechen.Name = "btnabbrechen";
+            this.btnabbrechen.Size = new System.Drawing.Size(108, 28);
+            this.btnabbrechen.TabIndex = 7;
+            this.btnabbrechen.Text = "Abbrechen";
+            this.btnabbrechen.Click += new System.EventHandler(this.btnabbrechen_Click);
             // 
             // chksaldiert
             // 
@@ -215,7 +215,7 @@ namespace OnDoc.UIControls
             this.Controls.Add(this.chkkeepalive);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.chksaldiert);
-            this.Controls.Add(this.sfButton2);
+            this.Controls.Add(this.btnabbrechen);
             this.Controls.Add(this.btnauswaehlen);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.btnsuche);
@@ -246,7 +246,7 @@ namespace OnDoc.UIControls
         private System.Windows.Forms.GroupBox groupBox1;
         private Syncfusion.WinForms.DataGrid.SfDataGrid trefferlistedata;
         private Syncfusion.WinForms.Controls.SfButton btnauswaehlen;
-        private Syncfusion.WinForms.Controls.SfButton sfButton2;
+        private Syncfusion.WinForms.Controls.SfButton btnabbrechen;
         private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem partnerDetailsToolStripMenuItem;
         private System.Windows.Forms.CheckBox chksaldiert;

@@ -352,7 +352,7 @@ namespace OnDoc.UIControls
             }
         }
 
-        private void sfButton2_Click(object sender, EventArgs e)
+        private void btnabbrechen_Click(object sender, EventArgs e)
         {
             // Cancel returns Abort rather than Cancel, so callers test for OK.
             this.DialogResult = DialogResult.Abort;

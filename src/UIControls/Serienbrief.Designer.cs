@@ -28,7 +28,7 @@ namespace OnDoc.UIControls
             this.grpDruckstapel = new System.Windows.Forms.GroupBox();
             this.treeviewDruckstapel = new Syncfusion.Windows.Forms.Tools.TreeViewAdv();
             this.lblLocation = new System.Windows.Forms.Label();
-            this.button3 = new System.Windows.Forms.Button();
+            this.btnAblageort = new System.Windows.Forms.Button();
             this.btnblexport = new System.Windows.Forms.Button();
             this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             this.panel1.SuspendLayout();
@@ -158,7 +158,7 @@ namespace OnDoc.UIControls
             // 
             this.grpDruckstapel.Controls.Add(this.treeviewDruckstapel);
             this.grpDruckstapel.Controls.Add(this.lblLocation);
-            this.grpDruckstapel.Controls.Add(this.button3);
+            this.grpDruckstapel.Controls.Add(this.btnAblageort);
             this.grpDruckstapel.Controls.Add(this.btnblexport);
             this.grpDruckstapel.Dock = System.Windows.Forms.DockStyle.Right;
             this.grpDruckstapel.Name = "grpDruckstapel";
@@ -178,13 +178,13 @@ namespace OnDoc.UIControls
             this.lblLocation.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.lblLocation.Name = "lblLocation";
             // 
-            // button3
+            // btnAblageort
             // 
-            this.button3.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.button3.Name = "button3";
-            this.button3.TabIndex = 1;
-            this.button3.Text = "Ablageort wählen";
-            this.button3.Click += new System.EventHandler(this.button3_Click);
+            this.btnAblageort.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.btnAblageort.Name = "btnAblageort";
+            this.btnAblageort.TabIndex = 1;
+            this.btnAblageort.Text = "Ablageort wählen";
+            this.btnAblageort.Click += new System.EventHandler(this.btnAblageort_Click);
             // 
             // btnblexport
             // 
@@ -234,7 +234,7 @@ namespace OnDoc.UIControls
         private System.Windows.Forms.GroupBox grpDruckstapel;
         private Syncfusion.Windows.Forms.Tools.TreeViewAdv treeviewDruckstapel;
         private System.Windows.Forms.Label lblLocation;
-        private System.Windows.Forms.Button button3;
+        private System.Windows.Forms.Button btnAblageort;
         private System.Windows.Forms.Button btnblexport;
         private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
     }

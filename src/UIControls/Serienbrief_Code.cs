@@ -195,7 +195,7 @@ namespace OnDoc.UIControls
             this.grpDruckstapel.Visible = true;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void btnAblageort_Click(object sender, EventArgs e)
         {
             this.folderBrowserDialog1.ShowNewFolderButton = true;
             this.folderBrowserDialog1.SelectedPath = Klassen.AppParams.tempdir;

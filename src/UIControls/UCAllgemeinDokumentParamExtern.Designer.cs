@@ -32,7 +32,7 @@ namespace OnDoc.UIControls
             this.txtPartnerZusteller = new System.Windows.Forms.TextBox();
             this.groupBox6 = new System.Windows.Forms.GroupBox();
             this.txtPartnerInhaber = new System.Windows.Forms.TextBox();
-            this.sfButton1 = new Syncfusion.WinForms.Controls.SfButton();
+            this.btnpartnersuche = new Syncfusion.WinForms.Controls.SfButton();
             this.lblPartner = new System.Windows.Forms.Label();
             this.lblPartnerInhaber = new System.Windows.Forms.Label();
             this.btnErneutGenerierung = new System.Windows.Forms.Button();
@@ -82,16 +82,16 @@ namespace OnDoc.UIControls
             this.txtPartnerInhaber.Size = new System.Drawing.Size(194, 81);
             this.txtPartnerInhaber.TabIndex = 0;
             // 
-            // sfButton1
+            // btnpartnersuche
             // 
-            this.sfButton1.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
-            this.sfButton1.Location = new System.Drawing.Point(5, 12);
-            this.sfButton1.Name = "sfButton1";
-            this.sfButton1.Size = new System.Drawing.Size(47, 28);
-            this.sfButton1.Style.Image = global::OnDoc.Properties.Resources.Search_24x24_32;
-            this.sfButton1.TabIndex = 28;
-            this.sfButton1.Tag = "Partner suchen";
-            this.sfButton1.Click += new System.EventHandler(this.sfButton1_Click);
+            this.btnpartnersuche.Font = new System.Drawing.Font("Segoe UI Semibold", 9F);
+            this.btnpartnersuche.Location = new System.Drawing.Point(5, 12);
+            this.btnpartnersuche.Name = "btnpartnersuche";
+            this.btnpartnersuche.Size = new System.Drawing.Size(47, 28);
+            this.btnpartnersuche.Style.Image = global::OnDoc.Properties.Resources.Search_24x24_32;
+            this.btnpartnersuche.TabIndex = 28;
+            this.btnpartnersuche.Tag = "Partner suchen";
+            this.btnpartnersuche.Click += new System.EventHandler(this.btnpartnersuche_Click);
             // 
             // lblPartner
             // 
@@ -150,7 +150,7 @@ namespace OnDoc.UIControls
             this.Controls.Add(this.label1);
             this.Controls.Add(this.groupBox5);
             this.Controls.Add(this.groupBox6);
-            this.Controls.Add(this.sfButton1);
+            this.Controls.Add(this.btnpartnersuche);
             this.Controls.Add(this.lblPartner);
             this.Controls.Add(this.lblPartnerInhaber);
             this.Controls.Add(this.btnErneutGenerierung);
@@ -171,7 +171,7 @@ namespace OnDoc.UIControls
         private System.Windows.Forms.TextBox txtPartnerZusteller;
         private System.Windows.Forms.GroupBox groupBox6;
         private System.Windows.Forms.TextBox txtPartnerInhaber;
-        private Syncfusion.WinForms.Controls.SfButton sfButton1;
+        private Syncfusion.WinForms.Controls.SfButton btnpartnersuche;
         private System.Windows.Forms.Label lblPartner;
         private System.Windows.Forms.Label lblPartnerInhaber;
         private System.Windows.Forms.Button btnErneutGenerierung;

@@ -26,7 +26,7 @@ namespace OnDoc.UIControls
         /// The document type has to be resolved first, because the search dialog is built from the
         /// person and business-partner flags.
         /// </summary>
-        private void sfButton1_Click(object sender, EventArgs e)
+        private void btnpartnersuche_Click(object sender, EventArgs e)
         {
             set_personendokument();
             show_partnerdialog();

@@ -55,7 +55,7 @@ namespace OnDoc.Tests
             Ui.WhenShown<Dokumenterstellung>(f =>
             {
                 bezeichnung = Ui.Get<TextBox>(f, "txtbezeichnung").Text;
-                Ui.Invoke(f, "sfButton3_Click");
+                Ui.Invoke(f, "btnAbbrechen_Click");
             });
             form.ShowDialog();
             Assert.Equal("Offerte Zahlungsverkehr", bezeichnung);

@@ -34,7 +34,7 @@ namespace OnDoc.Tests
                 Ui.Get<TextBox>(f, "txtPartnerNr").Text = "1000300";
                 Ui.Invoke(f, "btnsuche_Click");
             });
-            Ui.Invoke(Ui.Get<UCAllgemeinDokumentParamExtern>(paket, "ucExtern"), "sfButton1_Click");
+            Ui.Invoke(Ui.Get<UCAllgemeinDokumentParamExtern>(paket, "ucExtern"), "btnpartnersuche_Click");
             Ui.Invoke(paket, "btnErstellen_Click");
             var liste = Ui.Get<DokList>(paket, "dokList1");
             Assert.Equal(Liste.Grid(liste).Parent.Width, Ui.Get<SplitContainer>(liste, "splitContainer1").Width);

@@ -36,7 +36,7 @@ namespace OnDoc.Tests
                     Ui.Invoke(suche, i < partner.Length - 1 ? "TableControl_DoubleClick" : "btnauswaehlen_Click");
                 }
                 if (partner.Length == 0)
-                    Ui.Invoke(suche, "sfButton2_Click");
+                    Ui.Invoke(suche, "btnabbrechen_Click");
             });
             Ui.Klick(Ui.Get<RibbonButton>(brief, "ribbonButtonEmpfaenger"));
         }
@@ -78,14 +78,14 @@ namespace OnDoc.Tests
             string vorlage = brief.sb.VorlageBase64;
             Waehle(andere, 3, "Name");
             Ui.Invoke(andere, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
-            Ui.Invoke(andere, "toolStripButton2_Click");
+            Ui.Invoke(andere, "toolStripButtonVorschau_Click");
             Assert.Equal(vorlage, brief.sb.VorlageBase64);
             vorlage = erster.sb.VorlageBase64;
             Waehle(editor, 0, "Kurzbezeichnung");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
             Waehle(editor, 5, "PLZ und Ort");
             Ui.Invoke(editor, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
-            Ui.Invoke(editor, "toolStripButton1_Click");
+            Ui.Invoke(editor, "toolStripButtonSpeichern_Click");
             Assert.Equal(vorlage, erster.sb.VorlageBase64);
             Ui.Invoke(andere, "platzhalterImDokumentEinfügenToolStripMenuItem_Click");
             andere.Close();
