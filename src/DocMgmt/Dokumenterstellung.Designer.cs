@@ -26,7 +26,7 @@ namespace OnDoc.DocMgmt
             this.cbboxteam = new Syncfusion.WinForms.ListView.SfComboBox();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
             this.cbformularohneunterschrfit = new System.Windows.Forms.CheckBox();
-            this.cbdigitaleunterschrfiten = new System.Windows.Forms.CheckBox();
+            this.cbdigitaleunterschriften = new System.Windows.Forms.CheckBox();
             this.cbboxunterschriftrechts = new Syncfusion.WinForms.ListView.SfComboBox();
             this.cbboxunterschriftlinks = new Syncfusion.WinForms.ListView.SfComboBox();
             this.lblUnterschriftrechts = new System.Windows.Forms.Label();
@@ -169,7 +169,7 @@ namespace OnDoc.DocMgmt
             // groupBox7
             // 
             this.groupBox7.Controls.Add(this.cbformularohneunterschrfit);
-            this.groupBox7.Controls.Add(this.cbdigitaleunterschrfiten);
+            this.groupBox7.Controls.Add(this.cbdigitaleunterschriften);
             this.groupBox7.Controls.Add(this.cbboxunterschriftrechts);
             this.groupBox7.Controls.Add(this.cbboxunterschriftlinks);
             this.groupBox7.Controls.Add(this.lblUnterschriftrechts);
@@ -192,15 +192,15 @@ namespace OnDoc.DocMgmt
             this.cbformularohneunterschrfit.Text = "Formular ohne Unterschrift";
             this.cbformularohneunterschrfit.UseVisualStyleBackColor = true;
             // 
-            // cbdigitaleunterschrfiten
+            // cbdigitaleunterschriften
             // 
-            this.cbdigitaleunterschrfiten.AutoSize = true;
-            this.cbdigitaleunterschrfiten.Location = new System.Drawing.Point(22, 113);
-            this.cbdigitaleunterschrfiten.Name = "cbdigitaleunterschrfiten";
-            this.cbdigitaleunterschrfiten.Size = new System.Drawing.Size(130, 17);
-            this.cbdigitaleunterschrfiten.TabIndex = 10;
-            this.cbdigitaleunterschrfiten.Text = "Digitale Unterschriften";
-            this.cbdigitaleunterschrfiten.UseVisualStyleBackColor = true;
+            this.cbdigitaleunterschriften.AutoSize = true;
+            this.cbdigitaleunterschriften.Location = new System.Drawing.Point(22, 113);
+            this.cbdigitaleunterschriften.Name = "cbdigitaleunterschriften";
+            this.cbdigitaleunterschriften.Size = new System.Drawing.Size(130, 17);
+            this.cbdigitaleunterschriften.TabIndex = 10;
+            this.cbdigitaleunterschriften.Text = "Digitale Unterschriften";
+            this.cbdigitaleunterschriften.UseVisualStyleBackColor = true;
             // 
             // cbboxunterschriftrechts
             // 
@@ -613,7 +613,7 @@ namespace OnDoc.DocMgmt
         private System.Windows.Forms.RadioButton rbzustaendigkube;
         private Syncfusion.WinForms.ListView.SfComboBox cbboxteam;
         private System.Windows.Forms.CheckBox cbformularohneunterschrfit;
-        private System.Windows.Forms.CheckBox cbdigitaleunterschrfiten;
+        private System.Windows.Forms.CheckBox cbdigitaleunterschriften;
         private Syncfusion.WinForms.ListView.SfComboBox cbboxunterschriftrechts;
         private Syncfusion.WinForms.ListView.SfComboBox cbboxunterschriftlinks;
         private System.Windows.Forms.RadioButton rbDokumentbearbeiten;

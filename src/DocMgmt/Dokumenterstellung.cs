@@ -200,7 +200,7 @@ namespace OnDoc.DocMgmt
                 cbboxunterschriftlinks.SelectedValue = dokument["unterschriftlinks"];
                 cbboxunterschriftrechts.SelectedValue = dokument["unterschriftrechts"];
                 cbboxteam.SelectedValue = dokument["teamnr"];
-                cbdigitaleunterschrfiten.Checked = Convert.ToBoolean(dokument["faksimile"]);
+                cbdigitaleunterschriften.Checked = Convert.ToBoolean(dokument["faksimile"]);
             }
         }
 
@@ -322,7 +322,7 @@ namespace OnDoc.DocMgmt
             {
                 docdata.Result_as_PDF = "";
             }
-            if (cbdigitaleunterschrfiten.Checked == true)
+            if (cbdigitaleunterschriften.Checked == true)
             {
                 docdata.As_Faksimile = "True";
             }

@@ -45,7 +45,7 @@ namespace OnDoc.DocMgmt
             {
                 if (sender.SenderName == "Removesbfromlist")
                 {
-                    refresh_serienbief();
+                    refresh_serienbrief();
                 }
 
             }
@@ -62,11 +62,11 @@ namespace OnDoc.DocMgmt
             {
                 tabControlAdv1.TabPages.RemoveAt(0);
                 /// auch serienbriefe anschauen
-                refresh_serienbief();
+                refresh_serienbrief();
             }
             else
             {
-                refresh_serienbief();
+                refresh_serienbrief();
             }
 
 
@@ -83,7 +83,7 @@ namespace OnDoc.DocMgmt
         /// Rebuilds the mail-merge list for the current staff member, sorted by bezeichnung. Each
         /// node keeps serienbriefnr as text in Tag and the full row in TagObject.
         /// </summary>
-        private void refresh_serienbief()
+        private void refresh_serienbrief()
         {
             treeViewAdv1.Nodes.Clear();
             DB db = new DB(AppParams.connectionstring);
@@ -106,11 +106,11 @@ namespace OnDoc.DocMgmt
             {
                 treeViewAdv1.SelectedNode = treeViewAdv1.Nodes[0];
                 update_serienbrief();
-                serienbrief1.setfuncitons(true);
+                serienbrief1.setfunctions(true);
             }
             else
             {
-                serienbrief1.setfuncitons(false);
+                serienbrief1.setfunctions(false);
             }
            
         }
@@ -119,7 +119,7 @@ namespace OnDoc.DocMgmt
         {
             if ((tabControlAdv1.TabPages.Count>1) && tabControlAdv1.SelectedIndex==1)
             {
-                refresh_serienbief();
+                refresh_serienbrief();
             }
         }
 

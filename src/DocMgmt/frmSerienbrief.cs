@@ -33,7 +33,7 @@ namespace OnDoc.DocMgmt
 
         private int profilnr = 0;
         private bool IsPreview = false;
-        private string PreviewFiename = "";
+        private string PreviewFilename = "";
         private int broadcasterdone = 0;
 
 

@@ -23,7 +23,7 @@ namespace OnDoc.UIControls
         public bool approval = false;
         public DataRow approvaldata;
         private bool IsPreview = false;
-        private string PreviewFiename = "";
+        private string PreviewFilename = "";
         private int profilnr = 0;
         private DataRow sbdaten;
         private Partnersuche partnersuche;
@@ -51,10 +51,10 @@ namespace OnDoc.UIControls
             lblLocation.Text = AppParams.tempdir;
             treeviewDruckstapel.Nodes.Clear();
             grpDruckstapel.Visible = false;
-            setfuncitons(false);
+            setfunctions(false);
         }
 
-        public void setfuncitons(bool aktiv)
+        public void setfunctions(bool aktiv)
         {
             Enabled = aktiv;
         }
@@ -99,7 +99,7 @@ namespace OnDoc.UIControls
             ribbonButtonVersandstrasse.Enabled = check_versandstrasse();
             update_grid();
             update_zahlen();
-            setfuncitons(true);
+            setfunctions(true);
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace OnDoc.UIControls
                     .Generate_Doc_EDOKA(dokumentid, ref docdata, false, 0, Convert.ToBoolean(sbdaten["approved"]), sb.VorlageBase64, platzhalter).dokument);
                 if (preview)
                 {
-                    string datei = IsPreview ? PreviewFiename : AppParams.tempdir + dokumentid + ".pdf";
+                    string datei = IsPreview ? PreviewFilename : AppParams.tempdir + dokumentid + ".pdf";
                     File.WriteAllBytes(datei, brief);
                     ids.Save_To_DB(dokumentid, datei, "", 0);
                     if (IsPreview)

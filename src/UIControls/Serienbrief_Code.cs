@@ -160,8 +160,8 @@ namespace OnDoc.UIControls
                 var fh = new FileHelper();
                 // The name is appended straight to tempdir, so tempdir has to end with a path
                 // separator.
-                PreviewFiename = Klassen.AppParams.tempdir + "sb_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + "_pv.pdf";
-                fh.SaveBase64ToFile(this.sb.VorlageBase64, PreviewFiename);
+                PreviewFilename = Klassen.AppParams.tempdir + "sb_" + System.DateTime.Now.ToString("yyyyMMddhhmmss") + "_pv.pdf";
+                fh.SaveBase64ToFile(this.sb.VorlageBase64, PreviewFilename);
                 vorlagedatei = null;
                 var empfaengernr = Convert.ToInt32(serienbriefempfaengernr);
                 update_serienbriefdaten(false);
