@@ -1,4 +1,4 @@
--- OnDoc database: the plainest data with which every job can run. @files is set by the loader.
+-- OnDoc database: the plainest data with which every part of the program can run. @files is set by the loader.
 
 INSERT INTO mitarbeiter (mitarbeiternr, tgnummer, name, vorname, kurzzeichen, email, funktion, kube) VALUES
  (1, 'TG001', 'Muster', 'Anna', 'AMU', 'anna.muster@example.com', 'Kundenberaterin', 1),

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace OnDoc.Tests
 {
-    /// <summary>The jobs that choose, find, preview, show and edit documents in the main window's list.</summary>
+    /// <summary>Choosing, finding, previewing, showing and editing documents in the main window's list.</summary>
     public class ListeAnzeigeTests : IDisposable
     {
         public void Dispose()

@@ -23,7 +23,7 @@ using Xunit;
 
 namespace OnDoc.Tests
 {
-    /// <summary>The jobs that create, change, hand on, print and sign documents from the main window's list.</summary>
+    /// <summary>Creating, changing, handing on, printing and signing documents from the main window's list.</summary>
     public class ListeDokumentTests : IDisposable
     {
         public void Dispose()
@@ -131,7 +131,7 @@ namespace OnDoc.Tests
             if (verwendung != null)
                 Ui.WhenShown<Dokumenterstellung>(f =>
                 {
-                    Ui.Get<TextBox>(f, "txtbezeichnung").Text = "J12 " + verwendung;
+                    Ui.Get<TextBox>(f, "txtbezeichnung").Text = "Neu " + verwendung;
                     Ui.Get<RadioButton>(f, verwendung).Checked = true;
                     Ui.Invoke(f, "btnErstellen_Click");
                 });
@@ -140,7 +140,7 @@ namespace OnDoc.Tests
 
         private static string Neu(string verwendung)
         {
-            return Wert("select dokumentid from dokument where bezeichnung=@id", "J12 " + verwendung);
+            return Wert("select dokumentid from dokument where bezeichnung=@id", "Neu " + verwendung);
         }
 
         [Fact]
@@ -156,7 +156,7 @@ namespace OnDoc.Tests
             Assert.Contains(offen, Liste.Dokumente(liste));
             string inhalt = new DocGet(AppParams.connectionstring).GetDoc(offen).dokument;
             Assert.Equal("Muster AG", DocumentServicesTests.Bookmark(inhalt, "Partner_Name"));
-            Assert.Equal("J12 rbDokumentbearbeiten", DocumentServicesTests.Bookmark(inhalt, "Bezeichnung"));
+            Assert.Equal("Neu rbDokumentbearbeiten", DocumentServicesTests.Bookmark(inhalt, "Bezeichnung"));
             Assert.Equal("Beat Beispiel", DocumentServicesTests.Bookmark(inhalt, "Unterschrift_Rechts"));
             Assert.Equal(1, db.Dok_in_Bearbeitung(3, offen, 1));
             Warte(() => Office().Contains("winword.exe " + AppParams.tempdir + offen + ".docx"));
