@@ -55,6 +55,8 @@ namespace Syncfusion.WinForms.DataGrid
             TableControl.CellValueNeeded += TableCellValueNeeded;
             TableControl.CellValuePushed += TableCellValuePushed;
             TableControl.CellBeginEdit += TableCellBeginEdit;
+            // A typed text the column's type cannot take is refused: the cell keeps its value and leaves edit mode.
+            TableControl.DataError += (s, e) => { if ((e.Context & DataGridViewDataErrorContexts.Commit) != 0) TableControl.CancelEdit(); };
             TableControl.CellFormatting += TableCellFormatting;
             TableControl.CellPainting += TableCellPainting;
             TableControl.RowPostPaint += TableRowPostPaint;

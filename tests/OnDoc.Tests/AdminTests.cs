@@ -116,8 +116,19 @@ namespace OnDoc.Tests
             Ui.Invoke(form, "cbvorlage_SelectionChangeCommitted");
             erstellung.SelectedIndex = 2;
             Ui.Invoke(form, "cberstellung_SelectionChangeCommitted");
+
+            // Letters typed into a number cell are refused: the cell keeps its value and leaves edit mode.
+            var grid = Ui.Get<SfDataGrid>(form, "sfDataGrid1");
+            grid.TableControl.CurrentCell = grid.TableControl[grid.Columns.IndexOf(grid.Columns["office_vorlagenr"]), 2];
+            grid.TableControl.BeginEdit(true);
+            grid.TableControl.EditingControl.Text = "abc";
+            Ui.Invoke(grid.TableControl, "ProcessDataGridViewKey", new KeyEventArgs(Keys.Enter));
+            Assert.False(grid.TableControl.IsCurrentCellInEditMode);
+            Assert.Equal(3, Tabelle(form).Select("dokumenttypnr=3")[0]["office_vorlagenr"]);
             Ui.Invoke(form, "btnspeichern_Click");
+            Assert.Equal(Wert("select count(*) from dokumenttyp"), grid.TableControl.RowCount.ToString());
             form.Close();
+            Assert.True(form.IsDisposed);
             Assert.Equal("3", Wert("select office_vorlagenr from dokumenttyp where dokumenttypnr=98 and vertrag=1"));
             Assert.Equal("2", Wert("select erstellung from Dokumenttyp_BP_Person_Erstellung where dokumenttypnr=98"));
             db.Exec_SQL("delete from dokumenttyp where dokumenttypnr=98");
